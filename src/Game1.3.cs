@@ -1,0 +1,845 @@
+using System;
+using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.Audio;
+using Microsoft.Xna.Framework.Content;
+using Microsoft.Xna.Framework.GamerServices;
+using Microsoft.Xna.Framework.Graphics;
+using Microsoft.Xna.Framework.Input;
+using Microsoft.Xna.Framework.Media;
+
+namespace IxneVex
+{
+    /// <summary>
+    /// This is the main type for your game
+    /// </summary>
+    public partial class Game1 : Microsoft.Xna.Framework.Game
+    {
+
+////////////////////////////////////////////////////////////////////////////////////////////TERROR TUNNEL
+        public void updateTerrorTunnel()
+        {
+            // The countdown timer drives the waves. Each time it runs out, the wave rises by one
+            // and the clock restarts at 30, so waves come at a steady pace.
+            updateTimer("d");
+            if (stateEngine.timeSeconds <= 0)
+            {
+                stateEngine.wave++;
+                stateEngine.timeSeconds = 30;
+            }
+
+            updateExplosions();
+            updateParticles();
+
+            //HIT DETECTION
+            foreach (GameObject b in baddy)
+            {
+                if (b.alive) //FOR EACH ALIVE BADDY
+                {
+                    foreach (GameObject c in pBullet)
+                    {
+                        if (c.alive) //FOR EACH ALIVE BULLET
+                        {
+                            // A bullet is used up by the first live baddy it touches, so one
+                            // bullet never damages two baddies in the same frame.
+                            if (b.hitbox().Intersects(c.hitbox()))
+                            {
+                                c.alive = false;
+                                b.health--;
+                                // A type 3 baddy that is hit stops drifting sideways and falls
+                                // straight down at 4 per frame, even if it survives the hit.
+                                if(b.typeCode == 3)
+                                {
+                                    b.velocity.X = 0;
+                                    b.velocity.Y = 4;
+                                }
+                                // beenHit counts down once per frame in the movement loop below,
+                                // so a hit baddy flashes for 5 frames.
+                                b.beenHit = 5;
+                                if (b.health <= 0)
+                                {
+                                    // Clearing beenHit on death keeps a dead baddy from still
+                                    // showing the hit flash when it is reused from the pool.
+                                    b.beenHit = 0;
+                                    createExplosion(b.position, 90, 90);
+                                    b.alive = false;
+                                    PlaySFX(0);
+                                    // counter5 is the score a baddy is worth, and it is awarded
+                                    // only when shots destroy it.
+                                    stateEngine.score1 += b.counter5;
+                                }
+                            }
+                        }
+                    }
+
+                    // Checked again because the bullet loop above may already have destroyed this
+                    // baddy this frame.
+                    if (b.alive)
+                    {
+                        foreach (GameObject d in block)
+                        {
+                            if (d.alive)
+                            {
+                                if (d.hitbox().Intersects(b.hitbox()))
+                                {
+                                    // A baddy that hits a road block is destroyed with an
+                                    // explosion but gives no score and costs no lives.
+                                    b.alive = false;
+                                    PlaySFX(0);
+                                    createExplosion(b.position, 90, 90);
+                                }
+                            }
+                        }
+                    }
+
+                    // Reaching a turret is checked last, so a baddy already destroyed by a shot or
+                    // a block cannot also cost lives.
+                    if (b.alive)
+                    {
+                        for (int i = 1; i <= 5; i++)
+                        {
+                            if (zombie[i].alive)
+                            {
+                                if (b.hitbox().Intersects(zombie[i].sHitBox(80, 50)))
+                                {
+                                    b.alive = false;
+                                    PlaySFX(0);
+                                    PlaySFX(0);
+
+                                    createExplosion(b.position, 200, 200);
+                                    // counter4 is how many lives this baddy costs when it reaches
+                                    // a turret. For example, the basic spawn sets 5 and the type 2
+                                    // spawn sets 20.
+                                    stateEngine.lives1 -= b.counter4;
+                                    vibSet(1, up1, 1.0f, 10);
+                                    // The struck turret flashes for 10 frames. The loop after the
+                                    // AI step counts this back down.
+                                    zombie[i].beenHit = 10;
+                                }
+                            }
+                        }
+
+                    }
+                }
+            }
+
+            // Turrets 6 to 10 aim at the steered point each frame. Turrets 1 to 5 only take
+            // collisions and show hit flashes.
+            for (int i = 6; i <= 10; i++)
+            {
+                //AI
+                Vector2 dVect = player.position - zombie[i].position;
+                zombie[i].direction = (float)Math.Atan2((double)dVect.Y, (double)dVect.X);
+                // Subtracting a quarter turn makes (0, 1) the forward direction, which matches the
+                // (0, 15) bullet velocity used when firing. For example, a target straight to the
+                // right gives atan2 = 0 and direction = -π/2, and (0, 15) rotated by that angle
+                // becomes (15, 0).
+                zombie[i].direction -= (float)(Math.PI / 2);
+            }
+
+
+            for (int i = 1; i <= 5; i++)
+            {
+                if (zombie[i].beenHit > 0)
+                {
+                    zombie[i].beenHit--;
+                }
+            }
+
+            foreach (GameObject b in block)
+            {
+                if (b.alive)
+                {
+                    // Blocks scroll left 4 per frame. Once fully past the left edge at -64, they
+                    // jump 1536 to the right and come back around, so the pool is never emptied.
+                    b.position.X -= 4;
+                    if (b.position.X < -64)
+                    {
+                        b.position.X += 1536;
+                    }
+                }
+            }
+            
+
+            //TILE MOVE
+            tileOff += new Vector2(-0.5f, 0);
+            updateTileClamp();
+            
+
+            //BULLETS
+            foreach (GameObject b in pBullet)
+            {
+                if (b.alive)
+                {
+                    b.position += b.velocity;
+                    // Player bullets are freed once they pass the left, right or top edge, which
+                    // returns them to the pool for the fire loop.
+                    if (b.position.X < -30 || b.position.X > 1280 + 110 || b.position.Y < -30)
+                    {
+                        b.alive = false;
+                    }
+                }
+            }
+
+            //INPUT        
+            updateInput1();
+            // Holding the left trigger past 0.2 raises the aim point's speed from 8 to 15 per
+            // frame.
+            float speed = 8;
+            if (nowGP1.Triggers.Left > 0.2f)
+            {
+                speed = 15;
+            }
+            // Stick Y is positive when pushed up and screen Y grows downward, so it is subtracted
+            // here.
+            player.position.Y -= nowGP1.ThumbSticks.Left.Y * speed;
+            player.position.X += nowGP1.ThumbSticks.Left.X * speed;
+            // The aim point is kept within x 128..1152 and y 72..500.
+            player.position.X = MathHelper.Clamp(player.position.X, 128, 1152);
+            player.position.Y = MathHelper.Clamp(player.position.Y, 72, 500);
+
+            foreach (GameObject b in baddy)
+            {
+                if (b.alive)
+                {
+                    if (b.beenHit > 0)
+                    {
+                        b.beenHit--;
+                    }
+                    b.position += b.velocity;
+                    if (b.typeCode == 1 || b.typeCode == 13 || b.typeCode == 14)
+                    {
+                        // These types tilt in proportion to their fall speed. For example, a fall
+                        // speed of 3 adds 0.1 radians per frame.
+                        b.direction += (float)b.velocity.Y / 30;
+                    }
+                    if (b.typeCode == 3)
+                    {
+                        // Type 3 spins by a random 0.1 to 3.0 radians each frame and picks a
+                        // random sprite index from 6 to 8. rClamp is called after both changes.
+                        int ranD = random.Next(30) + 1;
+                        float ranDF = ranD / 10.0f;
+                        b.direction += ranDF;
+                        b.sPointer = random.Next(3) + 6; //6 - 8
+                        b.rClamp();
+
+                        // Type 3 travels sideways, so it is freed once it leaves x -100..1400
+                        // rather than by the bullet or block checks.
+                        if(b.position.X < -100 || b.position.X > 1400)
+                        {
+                            b.alive = false;
+                        }
+                    }
+                    if (b.typeCode == 13) //MOVING KAMIKAZEE
+                    {
+                        // A moving kamikaze bounces between x 128 and 1152. It turns only when
+                        // heading outward past an edge, and it picks a new speed of 5 to 10.
+                        if (b.velocity.X < 0 && b.position.X < 128)
+                        {
+                            b.velocity.X = random.Next(6) + 5;
+                        }
+                        if (b.velocity.X > 0 && b.position.X > 1152)
+                        {
+                            b.velocity.X = -(random.Next(6) + 5);
+                        }
+                    }
+
+                }
+            }
+
+            // counter1 is the fire cooldown. It must reach 0 before the trigger fires again.
+            if (player.counter1 > 0)
+            {
+                player.counter1--;
+            }
+
+////////////////////////////////////////////////////////////////////INPUT
+            if(nowGP1.Triggers.Right > 0.2f && player.counter1 == 0)
+            {
+                // The 25-frame cooldown is set before the pool search, so a press still waits 25
+                // frames even if no bullet was free.
+                player.counter1 = 25;
+                // Each live aiming turret takes the first free bullet. If the pool is empty, the
+                // remaining turrets do not fire this volley.
+                for (int i = 6; i <= 10; i++)
+                {
+                    if (zombie[i].alive)
+                    {
+                        bool fired = false;
+                        foreach (GameObject bb in pBullet)
+                        {
+                            if (!bb.alive && !fired)
+                            {
+                                bb.alive = true;
+                                bb.position = zombie[i].position;
+                                bb.velocity = new Vector2(0, 15);
+                                bb.direction = zombie[i].direction;
+                                // Rotating (0, 15) by the turret's direction gives a speed of 15
+                                // toward the aim point.
+                                bb.velocity = Vector2.Transform(bb.velocity, Matrix.CreateRotationZ(bb.direction));
+                                // The bullet starts one step ahead of the turret instead of on top
+                                // of it.
+                                bb.position += bb.velocity;
+                                fired = true;
+                            }
+                        }
+                    }
+
+                }
+            }           
+
+            if (nowGP1.Buttons.Start == ButtonState.Pressed)
+            {
+                // Pause is set only on the frame Start goes from released to pressed, so holding
+                // Start does not keep triggering it.
+                if (oldGP1.Buttons.Start == ButtonState.Released)
+                {
+                    stateEngine.paused = true;
+                }
+            }
+
+            if(stateEngine.lives1 <= 0)
+            {
+                // Running out of lives switches to section 7 with triggerCount 200, but the rest
+                // of this frame still runs.
+                stateEngine.triggerCount = 200;
+                stateEngine.section = 7;
+            }
+
+            // Each spawn block below rolls once per frame and fills at most one free pool slot. If
+            // every slot is alive, nothing spawns. Here the chance is (wave + 2) in 120, for
+            // example 3 in 120 (2.5%) at wave 1.
+            int rt = random.Next(120) + 1;
+            if (rt <= stateEngine.wave + 2)
+            {
+                bool fired = false;
+                foreach (GameObject gb in baddy)
+                {
+                    if (!gb.alive && !fired)
+                    {
+                        fired = true;
+                        gb.alive = true;
+                        gb.sPointer = 5;
+                        gb.sprite = spriteBank[5];
+                        gb.direction = 0;
+                        gb.position = new Vector2(random.Next(900) + 190, -50);
+                        gb.velocity = new Vector2(0, random.Next(2) + 1);
+                        gb.health = 1;
+                        gb.typeCode = 1;
+                        gb.beenHit = 0;
+                        gb.counter5 = 100;
+                        gb.counter4 = 5;
+                    }
+                }
+            }
+
+            if (stateEngine.wave > 4)
+            {
+                rt = random.Next(360) + 1;
+                // From wave 5 the chance is (wave - 4) in 360, for example 1 in 360 at wave 5.
+                // This fast variant worth 500 falls at 3 to 4 per frame.
+                if (rt <= stateEngine.wave - 4)
+                {
+                    bool fired = false;
+                    foreach (GameObject gb in baddy)
+                    {
+                        if (!gb.alive && !fired)
+                        {
+                            fired = true;
+                            gb.alive = true;
+                            gb.sPointer = 10;
+                            gb.sprite = spriteBank[10];
+                            gb.direction = 0;
+                            gb.position = new Vector2(random.Next(900) + 190, -50);
+                            gb.velocity = new Vector2(0, random.Next(2) + 3);
+                            gb.health = 1;
+                            gb.typeCode = 1;
+                            gb.beenHit = 0;
+                            gb.counter5 = 500;
+                            gb.counter4 = 5;
+                        }
+                    }
+                }
+            }
+
+            if (stateEngine.wave > 1)
+            {
+                rt = random.Next(240) + 1;
+                // From wave 2 the chance is (wave - 1) in 240. This baddy also moves sideways at 5
+                // to 10 in a random direction, and it is the one that bounces in the movement
+                // loop.
+                if (rt <= stateEngine.wave - 1)
+                {
+                    bool fired = false;
+                    int polar1;
+                    int dist1;
+                    foreach (GameObject gb in baddy)
+                    {
+                        if (!gb.alive && !fired)
+                        {
+                            fired = true;
+                            gb.alive = true;
+                            gb.sPointer = 9;
+                            gb.sprite = spriteBank[9];
+                            gb.direction = 0;
+                            gb.position = new Vector2(random.Next(900) + 190, -50);
+                            gb.velocity = new Vector2(0, random.Next(2) + 1);
+                            polar1 = random.Next(2) + 1;
+                            dist1 = random.Next(6) + 5;
+                            // polar1 is 1 or 2. A value of 1 flips the sideways speed to the left.
+                            gb.velocity.X = dist1;
+                            if (polar1 == 1)
+                            {
+                                gb.velocity.X = -dist1;
+                            }
+                            gb.health = 1;
+                            gb.typeCode = 13;
+                            gb.beenHit = 0;
+                            gb.counter5 = 200;
+                            gb.counter4 = 5;
+                        }
+                    }
+                }
+            }
+
+            if(stateEngine.wave > 3)
+            {
+                rt = random.Next(600) + 1;
+                // From wave 4 the chance is (wave - 2) in 600, for example 2 in 600 at wave 4.
+                // This type has 3 health and enters from one side at y 90 to 289.
+                if(rt <= stateEngine.wave - 2)
+                {
+                    bool fired = false;
+                    foreach (GameObject gb in baddy)
+                    {
+                        if (!gb.alive && !fired)
+                        {
+                            fired = true;
+                            gb.alive = true;
+                            gb.sPointer = 6;
+                            gb.sprite = spriteBank[6];
+                            gb.direction = 0;
+                            gb.position = new Vector2(-30, random.Next(200) + 90);
+                            gb.velocity = new Vector2(2, 0);
+                            // polar 2 makes it enter from the right at x 1300 and move left,
+                            // instead of entering from the left at -30 and moving right.
+                            int polar = random.Next(2) + 1;
+                            if(polar == 2)
+                            {
+                                gb.position.X = 1300;
+                                gb.velocity.X = -2;
+                            }
+                            gb.health = 3;
+                            gb.typeCode = 3;
+                            gb.beenHit = 0;
+                            gb.counter5 = 500;
+                            gb.counter4 = 10;
+                        }
+                    }
+                }
+            }
+
+            if (stateEngine.wave > 2)
+            {
+                rt = random.Next(640) + 1;
+                // From wave 3 the chance is a fixed 1 in 640, whatever the wave. This heavy baddy
+                // has 10 health and costs 20 lives on contact.
+                if (rt <= 1)
+                {
+                    bool fired = false;
+                    foreach (GameObject gb in baddy)
+                    {
+                        if (!gb.alive && !fired)
+                        {
+                            fired = true;
+                            gb.alive = true;
+                            gb.sPointer = 0;
+                            gb.sprite = spriteBank[0];
+                            gb.direction = 0;
+                            gb.position = new Vector2(random.Next(900) + 190, -50);
+                            gb.velocity = new Vector2(0, 2.5f);
+                            gb.health = 10;
+                            gb.typeCode = 2;
+                            gb.beenHit = 0;
+                            gb.counter5 = 500;
+                            gb.counter4 = 20;
+                        }
+                    }
+                }
+            }
+        }
+
+        /// <summary>
+        /// Rolls for at most one obstacle per call at aPos. Each roll tests a single random pool
+        /// slot, and if that slot is alive the roll spawns nothing, even when other slots are free.
+        /// </summary>
+        public void brumObstacle(Vector2 aPos, int aType)
+        {
+            int picker = 0;
+            bool fired = false;
+
+            // A 1 in 100 roll each call.
+            int rt = random.Next(100) + 1;
+            if (rt == 1)
+            {
+                // The first two kinds use slots 0 to 19. The later kinds use Next(29) + 20, which
+                // gives slots 20 to 48.
+                picker = random.Next(20);
+                if (!baddy[picker].alive && !fired)
+                {
+                    baddy[picker].alive = true;
+                    baddy[picker].sprite = spriteBank[11];
+                    baddy[picker].sPointer = 11;
+                    baddy[picker].direction = 0;
+                    baddy[picker].position = aPos;
+                    baddy[picker].typeCode = 1;
+                    baddy[picker].flag1 = false;
+                    baddy[picker].velocity = new Vector2(0,0);
+                    fired = true;
+                }
+            }
+
+            // A 1 in 200 roll, from wave 2 on. The fired flag makes this skip if the previous roll
+            // already spawned.
+            rt = random.Next(200) + 1;
+            if (rt == 1 && stateEngine.wave > 1)
+            {
+                picker = random.Next(20);
+                if (!baddy[picker].alive && !fired)
+                {
+                    baddy[picker].alive = true;
+                    baddy[picker].sprite = spriteBank[16];
+                    baddy[picker].sPointer = 16;
+                    baddy[picker].direction = 0;
+                    baddy[picker].position = aPos;
+                    baddy[picker].typeCode = 2;
+                    baddy[picker].flag1 = false;
+                    baddy[picker].velocity = new Vector2(0, 0);
+                    fired = true;
+                }
+            }
+
+            
+
+
+            // This roll and those below succeed on 1 or 2, and they only spawn while player.speed
+            // is at least 10. They move up at 10 per frame (11 for type 104).
+            rt = random.Next(100) + 1;
+            if (rt == 1 || rt == 2)
+            {
+                if(player.speed >= 10)
+                {
+                    picker = random.Next(29) + 20;
+                    if (!baddy[picker].alive && !fired)
+                    {
+                        baddy[picker].alive = true;
+                        baddy[picker].sprite = spriteBank[14];
+                        baddy[picker].sPointer = 14;
+                        baddy[picker].direction = (float)Math.PI;
+                        baddy[picker].position = aPos;
+                        baddy[picker].typeCode = 101;
+                        baddy[picker].flag1 = true;
+                        baddy[picker].velocity = new Vector2(0, -10);
+                        baddy[picker].counter5 = 100;
+                        baddy[picker].health = 4;
+                        fired = true;
+                    }
+                }
+                
+            }
+
+            if (stateEngine.wave > 1)
+            {
+                rt = random.Next(110) + 1;
+                if (rt == 1 || rt == 2)
+                {
+                    if (player.speed >= 10)
+                    {
+                        picker = random.Next(29) + 20;
+                        if (!baddy[picker].alive && !fired)
+                        {
+                            baddy[picker].alive = true;
+                            baddy[picker].sprite = spriteBank[15];
+                            baddy[picker].sPointer = 15;
+                            baddy[picker].direction = (float)Math.PI;
+                            baddy[picker].position = aPos;
+                            baddy[picker].typeCode = 102;
+                            baddy[picker].flag1 = true;
+                            baddy[picker].velocity = new Vector2(0, -10);
+                            baddy[picker].counter5 = 150;
+                            baddy[picker].health = 6;
+                            fired = true;
+                        }
+                    }
+                }
+            }
+
+            if (stateEngine.wave > 2)
+            {
+                rt = random.Next(150) + 1;
+                if (rt == 1 || rt == 2)
+                {
+                    if (player.speed >= 10)
+                    {
+                        picker = random.Next(29) + 20;
+                        if (!baddy[picker].alive && !fired)
+                        {
+                            baddy[picker].alive = true;
+                            baddy[picker].sprite = spriteBank[18];
+                            baddy[picker].sPointer = 18;
+                            baddy[picker].direction = (float)Math.PI;
+                            baddy[picker].position = aPos;
+                            baddy[picker].typeCode = 103;
+                            baddy[picker].flag1 = true;
+                            baddy[picker].animCounter = 0;
+                            baddy[picker].velocity = new Vector2(0, -10);
+                            baddy[picker].counter5 = 300;
+                            baddy[picker].health = 4;
+                            fired = true;
+                        }
+                    }
+                }
+            }
+
+            if (stateEngine.wave > 3)
+            {
+                rt = random.Next(120) + 1;
+                if (rt == 1 || rt == 2)
+                {
+                    if (player.speed >= 10)
+                    {
+                        picker = random.Next(29) + 20;
+                        if (!baddy[picker].alive && !fired)
+                        {
+                            baddy[picker].alive = true;
+                            baddy[picker].sprite = spriteBank[24];
+                            baddy[picker].sPointer = 24;
+                            baddy[picker].direction = (float)Math.PI;
+                            baddy[picker].position = aPos;
+                            baddy[picker].typeCode = 104;
+                            baddy[picker].flag1 = true;
+                            baddy[picker].velocity = new Vector2(0, -11);
+                            baddy[picker].counter5 = 1000;
+                            // Type 104's health of 99999 means shots effectively cannot destroy
+                            // it.
+                            baddy[picker].health = 99999;
+                            fired = true;
+                        }
+                    }
+                }
+            }
+
+        }
+
+        /// <summary>
+        /// Spawns enemy bullets at aPos in the pattern picked by aType. Any other aType spawns
+        /// nothing. Every pattern takes only free pool bullets, so it fires fewer shots if the pool
+        /// runs short.
+        /// </summary>
+        public void updateViperBullet(float aSpeed, Vector2 aPos, int aType)
+        {
+            //Type 1: ONE SHOT DIRECTED AT PLAYER
+            if(aType == 1)
+            {
+                bool fired = false;
+                foreach (GameObject b in eBullet)
+                {
+                    if (!fired && !b.alive)
+                    {
+                        b.alive = true;
+                        b.position = aPos;
+                        b.sprite = spriteBank[2];
+                        b.sPointer = 2;
+
+                        Vector2 target = b.position;
+                        Vector2 output = new Vector2(0, 0);
+                        Vector2 input = player.position;
+
+                        float dx = input.X - target.X;
+                        if (input.X == 0)
+                        {
+                            input.X = 0.02f;
+                        }
+                        float dy = input.Y - target.Y;
+                        if (input.Y == 0)
+                        {
+                            input.Y = 0.02f;
+                        }
+                        // The direction is scaled by Manhattan distance, so |vx| + |vy| equals
+                        // aSpeed rather than the true speed. For example, dx = 30, dy = 40 and
+                        // aSpeed 7 give a velocity of (3, 4). Diagonal shots are therefore slower
+                        // than straight ones.
+                        float dd = Math.Abs(dx) + Math.Abs(dy);
+                        output.X = (dx / dd) * aSpeed;
+                        output.Y = (dy / dd) * aSpeed;
+                        b.velocity = output;
+
+                        fired = true;
+
+                    }
+                }
+            }
+            if(aType == 2)
+            {
+                bool fired = false;
+                foreach (GameObject b in eBullet)
+                {
+                    if (!fired && !b.alive)
+                    {
+                        b.alive = true;
+                        b.position = aPos;
+                        b.sprite = spriteBank[6];
+                        b.sPointer = 6;
+                        b.velocity = new Vector2(0, aSpeed);
+
+                        fired = true;
+
+                    }
+                }
+            }
+            if(aType == 3)
+            {
+                // Spreads three bullets: one straight down, one leaning left and one leaning
+                // right, each sideways by half of aSpeed.
+                int counter = 0;
+                foreach (GameObject b in eBullet)
+                {
+                    if (counter < 3 && !b.alive)
+                    {
+                        b.alive = true;
+                        b.position = aPos;
+                        b.sprite = spriteBank[2];
+                        b.sPointer = 2;
+                        b.velocity = new Vector2(0, aSpeed);
+                        if(counter == 1)
+                        {
+                            b.velocity.X = -aSpeed/2;
+                        }
+                        if(counter == 2)
+                        {
+                            b.velocity.X = aSpeed/2;
+                        }
+
+                        counter++;
+
+
+                    }
+                }
+            }
+            if (aType == 4)
+            {
+                bool fired = false;
+                foreach (GameObject b in eBullet)
+                {
+                    if (!fired && !b.alive)
+                    {
+                        b.alive = true;
+                        b.position = aPos;
+                        b.sprite = spriteBank[4];
+                        b.sPointer = 4;
+
+                        Vector2 target = b.position;
+                        Vector2 output = new Vector2(0, 0);
+                        Vector2 input = player.position;
+
+                        float dx = input.X - target.X;
+                        if (input.X == 0)
+                        {
+                            input.X = 0.02f;
+                        }
+                        float dy = input.Y - target.Y;
+                        if (input.Y == 0)
+                        {
+                            input.Y = 0.02f;
+                        }
+                        float dd = Math.Abs(dx) + Math.Abs(dy);
+                        output.X = (dx / dd) * aSpeed;
+                        output.Y = (dy / dd) * aSpeed;
+                        b.velocity = output;
+
+                        // This aimed shot starts six steps along its path instead of at aPos.
+                        b.position += b.velocity * 6;
+
+
+                        fired = true;
+
+                    }
+                }
+            }
+            if (aType == 5)
+            {
+                // Spreads five bullets: three as in type 3, plus two wider ones sideways by the
+                // full aSpeed.
+                int counter = 0;
+                foreach (GameObject b in eBullet)
+                {
+                    if (counter < 5 && !b.alive)
+                    {
+                        b.alive = true;
+                        b.position = aPos;
+                        b.sprite = spriteBank[2];
+                        b.sPointer = 2;
+                        b.velocity = new Vector2(0, aSpeed);
+                        if (counter == 1)
+                        {
+                            b.velocity.X = -aSpeed / 2;
+                        }
+                        if (counter == 2)
+                        {
+                            b.velocity.X = aSpeed / 2;
+                        }
+                        if (counter == 3)
+                        {
+                            b.velocity.X = -aSpeed ;
+                        }
+                        if (counter == 4)
+                        {
+                            b.velocity.X = aSpeed ;
+                        }
+
+                        counter++;
+
+
+                    }
+                }
+            }
+
+            // An aimed shot like type 1 but with sprite 13.
+            if (aType == 99)
+            {
+                bool fired = false;
+                foreach (GameObject b in eBullet)
+                {
+                    if (!fired && !b.alive)
+                    {
+                        b.alive = true;
+                        b.position = aPos;
+                        b.sprite = spriteBank[13];
+                        b.sPointer = 13;
+
+                        Vector2 target = b.position;
+                        Vector2 output = new Vector2(0, 0);
+                        Vector2 input = player.position;
+
+                        float dx = input.X - target.X;
+                        if (input.X == 0)
+                        {
+                            input.X = 0.02f;
+                        }
+                        float dy = input.Y - target.Y;
+                        if (input.Y == 0)
+                        {
+                            input.Y = 0.02f;
+                        }
+                        float dd = Math.Abs(dx) + Math.Abs(dy);
+                        output.X = (dx / dd) * aSpeed;
+                        output.Y = (dy / dd) * aSpeed;
+                        b.velocity = output;
+
+                        fired = true;
+
+                    }
+                }
+            }
+        }
+    }
+}
