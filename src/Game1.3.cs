@@ -630,6 +630,10 @@ namespace IxneVex
 
         }
 
+        public void updateBrumBrum()
+        {
+        }
+
         /// <summary>
         /// Spawns enemy bullets at aPos in the pattern picked by aType. Any other aType spawns
         /// nothing. Every pattern takes only free pool bullets, so it fires fewer shots if the pool
@@ -840,6 +844,14 @@ namespace IxneVex
                     }
                 }
             }
+        }
+
+        public void updateViperWing()
+        {
+        }
+
+        public void updateViperLevel()
+        {
         }
     }
 }

@@ -696,5 +696,9 @@ namespace IxneVex
             
         }
         #endregion
+
+        public void updateRobotLevel()
+        {
+        }
    }
 }

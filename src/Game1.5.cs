@@ -1001,6 +1001,14 @@ namespace IxneVex
             }
                
         }
+
+        public void initRoflCoptor()
+        {
+        }
+
+        public void updateRolfPow(Vector2 aPos)
+        {
+        }
     }
     
 }

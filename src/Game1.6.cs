@@ -223,6 +223,10 @@ namespace IxneVex
                      }
         }
 
+        public void initFruitDefender()
+        {
+        }
+
         /// <summary>
         /// Builds a new maze level, sized (wave+4) by (wave+4) and capped at 10 by 10 because the
         /// cell arrays are 10 by 10. It chooses a textures set for the background and blocks, then
@@ -664,6 +668,10 @@ namespace IxneVex
             }
             if (stateEngine.counter1==99) { updateSeekerLevelGenerator(); } // transition state
             if (stateEngine.counter1==98) { updateMakeRoom(); } // transition state
+        }
+
+        public void initSeeker()
+        {
         }
     }
 }

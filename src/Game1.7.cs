@@ -15,16 +15,6 @@ namespace IxneVex
     /// </summary>
     public partial class Game1 : Microsoft.Xna.Framework.Game
     {
-        private StateEngine stateEngine;
-        private Texture2D[] spriteBank;
-        private bool[,] visited;
-        private int[,] cellContent, cellCollectable, cellBarriers;
-        private bool[,] dOpenDown, dOpenLeft, dOpenRight, dOpenUp;
-        private Random random;
-        private GameObject player;
-        private GameObject[] baddy;
-        private GameObject[] block;
-        private GameObject[] collectable;
 
 
         public void updateMakeRoom()

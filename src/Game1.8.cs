@@ -402,5 +402,13 @@ namespace IxneVex
             // counter1 is cleared last so the new level starts from zero on it.
             stateEngine.counter1 = 0;
         }
+
+        public void initImadeaclone()
+        {
+        }
+
+        public void updateImadeaclone()
+        {
+        }
     }
 }

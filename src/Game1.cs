@@ -6,7 +6,6 @@ using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Media;
-using Microsoft.Xna.Framework.Storage;
 
 namespace IxneVex
 {
@@ -143,8 +142,8 @@ namespace IxneVex
             for (int c = 0; c <= 10; c++)
             {
                 // Every slot from 0 to 10 first gets the first screenshot, so any index not
-                // reassigned below still holds a drawable texture. Index 9 is never reassigned, so
-                // it keeps that texture, and index 11 is filled only by the later load.
+                // reassigned below still holds a drawable texture; index 11 is filled only by the
+                // later load.
                 gameShot[c] = Content.Load<Texture2D>("GFX//SHOTS//sshot1");
             }
             gameShot[2] = Content.Load<Texture2D>("GFX//SHOTS//sshot2");
@@ -154,11 +153,8 @@ namespace IxneVex
             gameShot[6] = Content.Load<Texture2D>("GFX//SHOTS//sshot6");
             gameShot[7] = Content.Load<Texture2D>("GFX//SHOTS//sshot7");
             gameShot[8] = Content.Load<Texture2D>("GFX//SHOTS//sshot8");
-            // Indices 9 and 10 are loaded crosswise: slot 10 takes sshot9 and slot 9 takes
-            // sshot10. The game number used as an index and the screenshot file number do not
-            // match for these two.
-            gameShot[10] = Content.Load<Texture2D>("GFX//SHOTS//sshot9");
-            gameShot[9] = Content.Load<Texture2D>("GFX//SHOTS//sshot10");
+            gameShot[9] = Content.Load<Texture2D>("GFX//SHOTS//sshot9");
+            gameShot[10] = Content.Load<Texture2D>("GFX//SHOTS//sshot10");
             // Slot 11 is the entry after the last game, where menu choice 11 means exiting.
             gameShot[11] = Content.Load<Texture2D>("GFX//SHOTS//sshotE");
 
@@ -594,9 +590,7 @@ namespace IxneVex
                 }
                 if (nowGP1.Buttons.B == ButtonState.Pressed)
                 {
-                    // This tests the Start button's old state, not B's, so B returns to the menu
-                    // on every frame it is held while Start was up.
-                    if (oldGP1.Buttons.Start == ButtonState.Released)
+                    if (oldGP1.Buttons.B == ButtonState.Released)
                     {
 
                         stateEngine.section = 3;
@@ -704,6 +698,27 @@ namespace IxneVex
                         particle[c].alive = false;
                     }
                 }
+            }
+        }
+
+        /// <summary>
+        /// Starts aNum particles at aPos from the ring of particles, each flying off at a random
+        /// angle within aSpread percent of a full turn round aDir, at up to aScale/250 pixels a
+        /// frame, for aLife frames.
+        /// </summary>
+        public void createParticles(Vector2 aPos, int aNum, float aDir, int aSpread, int aScale, Color aCol, int aLife)
+        {
+            for (int c = 0; c < aNum; c++)
+            {
+                GameObject aPart = particle[ptIndex];
+                ptIndex = (ptIndex + 1) % particle.Length;
+                aPart.alive = true;
+                aPart.sprite = particleTex;
+                aPart.position = aPos;
+                aPart.aCol = aCol;
+                aPart.counter1 = aLife;
+                aPart.direction = aDir + (float)(random.NextDouble() - 0.5) * MathHelper.TwoPi * aSpread / 100;
+                aPart.velocity = new Vector2((float)Math.Cos(aPart.direction), (float)Math.Sin(aPart.direction)) * (float)random.NextDouble() * aScale / 250;
             }
         }
 

@@ -13,6 +13,14 @@ namespace IxneVex
     /// These values also serve as game numbers. updateLoadSound and drawBlocks compare currentGame
     /// against them, so renumbering changes which sounds and effects each game gets.
     /// </summary>
+    /// <summary>
+    /// Weapon codes held in weapon1; 0 is the plain weapon.
+    /// </summary>
+    public enum POWERUPTYPE
+    {
+        POWERUPTYPE_NORMAL = 0
+    }
+
     public class Gcon
     {
         // Gamestate consts
