@@ -38,10 +38,12 @@ namespace IxneVex
             SDL_JoystickUpdate();
         }
 
-        // value -1..1; for the sticks -1 is left or up, for the triggers 0 is released.
+        // value -1..1 for the sticks, -1 left or up; 0..1 for the triggers, whose SDL axis runs
+        // from -32768 released to 32767 full.
         public void SetAxis(int axis, float value)
         {
-            SDL_JoystickSetVirtualAxis(joystick, axis, (short)MathHelper.Clamp(value * 32767, -32768, 32767));
+            float raw = axis >= LeftTrigger ? value * 65535 - 32768 : value * 32767;
+            SDL_JoystickSetVirtualAxis(joystick, axis, (short)MathHelper.Clamp(raw, -32768, 32767));
             SDL_JoystickUpdate();
         }
 

@@ -23,6 +23,9 @@ namespace IxneVex.Tests
             Guide.IsTrialMode = true;
             Game = new Game1();
             Pad = new VirtualPad(Game);
+            // One update a step: a fixed time step would wait for the clock, or catch up with
+            // several updates when a frame ran late.
+            Game.IsFixedTimeStep = false;
             Game.RunOneFrame();
         }
 
