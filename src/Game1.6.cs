@@ -73,10 +73,9 @@ namespace IxneVex
             }
        
             if (player.counter5==1) {
-                // This compares the right trigger now against the left trigger on the previous
-                // frame, not the right trigger, so it is not a clean edge test on one trigger.
-                // Slow motion can only start from state 1, the full-meter state.
-                if ((nowGP1.Triggers.Right>0.2f) && ((oldGP1.Triggers.Left<=0.2f))) {
+                // Slow motion starts on the frame the right trigger goes past 0.2, and only from
+                // state 1, the full-meter state.
+                if ((nowGP1.Triggers.Right>0.2f) && ((oldGP1.Triggers.Right<=0.2f))) {
                     player.counter5=2;
                 }
             }
@@ -225,6 +224,23 @@ namespace IxneVex
 
         public void initFruitDefender()
         {
+            int c;
+            stateEngine.score1 = 0;
+            // lives1 counts misses here, so it starts at 0 and the game ends past 19.
+            stateEngine.lives1 = 0;
+            stateEngine.wave = 1;
+            // The first wave lasts 1500 frames like the rest; at 0 a new wave would start at once.
+            stateEngine.triggerCount = 1500;
+            stateEngine.bdrop = 0;
+            backTile = spriteBank[8];
+            tileVel = new Vector2(-1, -1);
+            // Stasis starts ready with a full meter.
+            player.counter5 = 1;
+            stateEngine.fCounter1 = 100;
+            player.beenHit = 0;
+            // The game over's resetAll kills the four hot spots, so a replay brings them back.
+            for (c = 0; c <= 3; c++) { pBullet[c].alive = true; }
+            stateEngine.ready = true;
         }
 
         /// <summary>
