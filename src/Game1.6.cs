@@ -670,8 +670,17 @@ namespace IxneVex
             if (stateEngine.counter1==98) { updateMakeRoom(); } // transition state
         }
 
+        /// <summary>
+        /// Starts a new game from the title, replays included: level 1, full power and the first
+        /// style. counter1 = 99 makes the next update build the maze and then its first room.
+        /// </summary>
         public void initSeeker()
         {
+            stateEngine.wave=1; stateEngine.bdrop=1;
+            stateEngine.lives1=999; // power, a replay comes here with it run down to 0
+            stateEngine.timeBits=30;
+            stateEngine.counter1=99; // build the level first
+            stateEngine.ready=true;
         }
     }
 }
