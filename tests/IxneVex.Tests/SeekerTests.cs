@@ -200,7 +200,7 @@ namespace IxneVex.Tests
                 EnterRoom(p, 4, 4);
                 WalkTo(p, FiringSpot);
                 power = p.State.lives1;
-                p.Tilt(VirtualPad.LeftX, 1, 40);
+                p.Tilt(VirtualPad.LeftX, 1, 30);
                 Assert.True(p.State.lives1 <= power - 25, "the mainframe's touch drains power");
                 Assert.True(player.beenHit > 0);
             }
