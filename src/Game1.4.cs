@@ -383,9 +383,8 @@ namespace IxneVex
                     }
 
 
-                    // The left probe is 1 pixel wide and 5 tall, while the right probe is 32 tall,
-                    // so the two sides catch walls over different heights of the body.
-                    Rectangle headRectangleL = new Rectangle((int)(player.position.X - (player.sprite.Width / 2) + (player.velocity.X)), (int)(player.position.Y - (player.sprite.Height / 2) + 0), 1, 5);
+                    // The left probe is 1 pixel wide and 32 tall, the mirror of the right probe.
+                    Rectangle headRectangleL = new Rectangle((int)(player.position.X - (player.sprite.Width / 2) + (player.velocity.X)), (int)(player.position.Y - (player.sprite.Height / 2) + 0), 1, 32);
                     float boxSide = player.position.X + player.velocity.X;
                     foreach (GameObject wall in block)
                     {
@@ -697,8 +696,145 @@ namespace IxneVex
         }
         #endregion
 
+        /// <summary>
+        /// Builds one 12800-pixel level: resetAll first, then ten strips of ten 128-pixel columns
+        /// (the start strip, eight picked at random, the end strip under the house), then the
+        /// player and camera. It runs while counter1 is 1 and clears it last, so play goes on.
+        /// </summary>
         public void updateRobotLevel()
         {
+            resetAll();
+
+            // Each of the four rows is one 100-character string, a strip of ten cells at a time.
+            // Row 3 is the ground; rows 2, 1 and 0 sit 160, 320 and 480 pixels above it, each
+            // within one jump of the row below. "1" is a block, "a" a block with a walker on it,
+            // "b" a block with a roller on it, "W" water, "F" water with a fish leaping from it,
+            // "H" a platform sliding 512 pixels right and back, "V" a lift from the ground row up
+            // to row 1, "e" an eyeball and "s" a sky blade in an empty cell. "0" makes nothing.
+            string[] levelset = new string[4];
+            // The start strip has no enemies and ends in water, so no walker comes onto it. A
+            // dying player slides left until a strip is free of enemies, so one must stay free.
+            levelset[0] = "0000000000"; levelset[1] = "0000000000"; levelset[2] = "0000000110"; levelset[3] = "111111111W";
+            for (int i = 1; i < 9; i++)
+            {
+                string[] array1 = new string[4];
+                // Every layout starts on ground, bridges its wider gaps with a sliding platform,
+                // a lift or raised blocks, and has at most one walker or roller, whose two turn
+                // markers keep the 50 in pBullet enough.
+                int val = random.Next(6) + 1;
+                if (val == 1) { array1[0] = "0000000000"; array1[1] = "0000011000"; array1[2] = "0011000000"; array1[3] = "1111WW1a11"; }
+                if (val == 2) { array1[0] = "0000000000"; array1[1] = "0000000000"; array1[2] = "0001100110"; array1[3] = "1a11FF11F1"; }
+                if (val == 3) { array1[0] = "0000000000"; array1[1] = "0000000000"; array1[2] = "0000000000"; array1[3] = "11H00001b1"; }
+                if (val == 4) { array1[0] = "000000e000"; array1[1] = "00001a1100"; array1[2] = "0000000000"; array1[3] = "111V000011"; }
+                if (val == 5) { array1[0] = "00e00s0000"; array1[1] = "0000000000"; array1[2] = "0000110000"; array1[3] = "1b11100111"; }
+                if (val == 6) { array1[0] = "0000000000"; array1[1] = "0000001110"; array1[2] = "0001110000"; array1[3] = "1a10000000"; }
+                for (int i1 = 0; i1 < 4; i1++) { levelset[i1] += array1[i1]; }
+            }
+            // The end strip is flat ground under the house, which is drawn at x = 12288.
+            levelset[0] += "0000000000"; levelset[1] += "0000000000"; levelset[2] += "0000000000"; levelset[3] += "1111111111";
+
+            int blockCount = 0;
+            int badCount = 0;
+            int markCount = 0;
+            int beanCount = 0;
+            // Enemies speed up by 1 every six waves, so wave 18 adds 3.
+            int mod = stateEngine.wave / 6;
+            for (int i1 = 0; i1 < 4; i1++)
+            {
+                // Row centres are 128, 288, 448 and 608. A 64-tall block on row 3 has its top at
+                // 576, where the house stands.
+                float val2 = 128 + i1 * 160;
+                for (int j1 = 0; j1 < 100; j1++)
+                {
+                    string val1 = levelset[i1].Substring(j1, 1);
+                    Vector2 cell = new Vector2(64 + j1 * 128, val2);
+                    if (val1 == "1" || val1 == "a" || val1 == "b")
+                    {
+                        block[blockCount].alive = true; block[blockCount].position = cell; block[blockCount].direction = 0.0f;
+                        block[blockCount].sPointer = 0; block[blockCount].sprite = spriteBank[0]; block[blockCount].flag1 = true; blockCount++;
+                        // A bean floats over every raised block and every second ground block, 100
+                        // at most.
+                        if (i1 < 3 || j1 % 2 == 0)
+                        {
+                            collectable[beanCount].alive = true; collectable[beanCount].position = cell - new Vector2(0, 80); beanCount++;
+                        }
+                    }
+                    if (val1 == "W" || val1 == "F")
+                    {
+                        // Water is not solid: the player falls through it and off the level.
+                        block[blockCount].alive = true; block[blockCount].position = cell; block[blockCount].direction = 0.0f;
+                        block[blockCount].sPointer = 17; block[blockCount].sprite = spriteBank[17]; block[blockCount].flag1 = false; blockCount++;
+                    }
+                    if (val1 == "H")
+                    {
+                        block[blockCount].alive = true; block[blockCount].position = cell; block[blockCount].direction = 0.0f;
+                        block[blockCount].sPointer = 18; block[blockCount].sprite = spriteBank[18]; block[blockCount].flag1 = true;
+                        block[blockCount].speed = 2; block[blockCount].velocity = new Vector2(2, 0);
+                        block[blockCount].minX = cell.X; block[blockCount].maxX = cell.X + 512; blockCount++;
+                    }
+                    if (val1 == "V")
+                    {
+                        block[blockCount].alive = true; block[blockCount].position = cell; block[blockCount].direction = 0.0f;
+                        block[blockCount].sPointer = 18; block[blockCount].sprite = spriteBank[18]; block[blockCount].flag1 = true;
+                        block[blockCount].speed = 2; block[blockCount].velocity = new Vector2(0, -2);
+                        block[blockCount].minY = 288; block[blockCount].maxY = cell.Y; blockCount++;
+                    }
+                    if (val1 == "a" || val1 == "b")
+                    {
+                        // Walkers and rollers stand on the block and set off to the left.
+                        baddy[badCount].alive = true; baddy[badCount].position = cell - new Vector2(0, 64); baddy[badCount].direction = MathHelper.Pi;
+                        baddy[badCount].typeCode = 1; baddy[badCount].sPointer = 3; baddy[badCount].sprite = spriteBank[3];
+                        baddy[badCount].speed = 2 + mod; baddy[badCount].animCounter = 0;
+                        if (val1 == "b")
+                        {
+                            baddy[badCount].typeCode = 2; baddy[badCount].sPointer = 5; baddy[badCount].sprite = spriteBank[5];
+                            baddy[badCount].speed = 3 + mod;
+                        }
+                        baddy[badCount].velocity = new Vector2(-baddy[badCount].speed, 0);
+                        badCount++;
+                        // An unseen turn marker fills the empty cell at each end of the run of
+                        // blocks it stands on, at its own height, so it turns before it walks off.
+                        int left = j1;
+                        while (left >= 0 && (levelset[i1].Substring(left, 1) == "1" || levelset[i1].Substring(left, 1) == "a" || levelset[i1].Substring(left, 1) == "b")) left--;
+                        int right = j1;
+                        while (right < 100 && (levelset[i1].Substring(right, 1) == "1" || levelset[i1].Substring(right, 1) == "a" || levelset[i1].Substring(right, 1) == "b")) right++;
+                        pBullet[markCount].alive = true; pBullet[markCount].position = new Vector2(64 + left * 128, val2 - 64); markCount++;
+                        pBullet[markCount].alive = true; pBullet[markCount].position = new Vector2(64 + right * 128, val2 - 64); markCount++;
+                    }
+                    if (val1 == "F")
+                    {
+                        // Fish start below the water at different depths, so they leap out of
+                        // step.
+                        baddy[badCount].alive = true; baddy[badCount].position = new Vector2(cell.X, 801 + random.Next(300)); baddy[badCount].direction = MathHelper.Pi;
+                        baddy[badCount].typeCode = 4; baddy[badCount].sPointer = 8; baddy[badCount].sprite = spriteBank[8];
+                        baddy[badCount].velocity = new Vector2(0, 1); baddy[badCount].yTarget = 900; badCount++;
+                    }
+                    if (val1 == "e")
+                    {
+                        // counter1 holds the centre of the patrol and counter2 the time to the
+                        // next shot.
+                        baddy[badCount].alive = true; baddy[badCount].position = cell; baddy[badCount].direction = MathHelper.Pi;
+                        baddy[badCount].typeCode = 3; baddy[badCount].sPointer = 6; baddy[badCount].sprite = spriteBank[6];
+                        baddy[badCount].speed = 2 + mod; baddy[badCount].velocity = new Vector2(baddy[badCount].speed, 0);
+                        baddy[badCount].counter1 = (int)cell.X; baddy[badCount].counter2 = 90; badCount++;
+                    }
+                    if (val1 == "s")
+                    {
+                        // Sky blades bounce between y = 31 and yTarget, just above the ground.
+                        baddy[badCount].alive = true; baddy[badCount].position = cell; baddy[badCount].direction = MathHelper.Pi;
+                        baddy[badCount].typeCode = 5; baddy[badCount].sPointer = 21; baddy[badCount].sprite = spriteBank[21];
+                        baddy[badCount].speed = 2 + mod; baddy[badCount].velocity = new Vector2(0, baddy[badCount].speed);
+                        baddy[badCount].yTarget = 520; badCount++;
+                    }
+                }
+            }
+
+            // The player drops in at the left end, facing as at the start and standing still.
+            player.position = new Vector2(128, 0); player.velocity = new Vector2(0, 0);
+            player.direction = MathHelper.Pi; player.sPointer = 2; player.counter1 = 0; player.counter2 = 0;
+            cameraOff = new Vector2(640, 360);
+            // counter1 is cleared last so the player code runs from the next frame.
+            stateEngine.counter1 = 0;
         }
    }
 }
