@@ -712,8 +712,8 @@ namespace IxneVex
             // "H" a platform sliding 512 pixels right and back, "V" a lift from the ground row up
             // to row 1, "e" an eyeball and "s" a sky blade in an empty cell. "0" makes nothing.
             string[] levelset = new string[4];
-            // The start strip has no enemies and ends in water, so no walker comes onto it. A
-            // dying player slides left until a strip is free of enemies, so one must stay free.
+            // No enemy starts in the start strip, and it ends in water, so no walker comes onto
+            // it: a dying player slides left until a strip is free of enemies, and here one is.
             levelset[0] = "0000000000"; levelset[1] = "0000000000"; levelset[2] = "0000000110"; levelset[3] = "111111111W";
             for (int i = 1; i < 9; i++)
             {
