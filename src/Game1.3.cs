@@ -846,12 +846,378 @@ namespace IxneVex
             }
         }
 
+        /// <summary>
+        /// Runs one frame of Viper Wing in the same order as the other shooters: explosions, every
+        /// collision check, then scrolling, input and firing, movement of shots and baddies, and
+        /// last the launching of baddies and the end of the wave. The ship's death is handled after
+        /// the wave check, so on a frame where both hold, section 8 wins.
+        /// </summary>
         public void updateViperWing()
         {
+            updateExplosions();
+            // Every hit on the ship this frame is gathered into this one flag and handled once at
+            // the end.
+            bool boom = false;
+
+            // Touching a pickup replaces the weapon with the pickup's type code, 1 to 3.
+            foreach (GameObject who in collectable)
+            {
+                if (who.alive)
+                {
+                    if (who.hitbox().Intersects(player.hitbox()))
+                    {
+                        who.alive = false;
+                        stateEngine.weapon1 = who.typeCode;
+                        PlaySFX(4);
+                    }
+                }
+            }
+
+            //HIT DETECTION
+            foreach (GameObject b in baddy)
+            {
+                if (b.alive)
+                {
+                    foreach (GameObject c in pBullet)
+                    {
+                        // A shot is used up by the first live baddy it touches, and a baddy
+                        // destroyed by one shot takes no more this frame.
+                        if (c.alive && b.alive)
+                        {
+                            if (b.hitbox().Intersects(c.hitbox()))
+                            {
+                                c.alive = false;
+                                b.health--;
+                                // beenHit counts down in the movement loop below, so a hit baddy
+                                // shows red for 5 frames.
+                                b.beenHit = 5;
+                                if (b.health <= 0)
+                                {
+                                    b.beenHit = 0;
+                                    b.alive = false;
+                                    createExplosion(b.position, 80, 80);
+                                    PlaySFX(0);
+                                    // counter5 is the score the baddy is worth, set at launch.
+                                    stateEngine.score1 += b.counter5;
+                                    // Rolls 1..30; 1, 2 and 3 drop pow1, pow2 and powT (sprites 8
+                                    // to 10), which give weapons 1 to 3. If every pickup slot is
+                                    // alive the drop is lost.
+                                    int rt = random.Next(30) + 1;
+                                    if (rt <= 3)
+                                    {
+                                        bool dropped = false;
+                                        foreach (GameObject p in collectable)
+                                        {
+                                            if (!p.alive && !dropped)
+                                            {
+                                                p.alive = true;
+                                                p.sPointer = 7 + rt;
+                                                p.sprite = spriteBank[p.sPointer];
+                                                p.typeCode = rt;
+                                                p.position = b.position;
+                                                p.velocity = new Vector2(0, 2);
+                                                p.direction = 0;
+                                                dropped = true;
+                                            }
+                                        }
+                                    }
+                                }
+                            }
+                        }
+                    }
+
+                    // A baddy that rams the ship is destroyed with it, for no score. The ship is
+                    // tested with a 24 x 24 box round its centre, smaller than its sprite.
+                    if (b.alive)
+                    {
+                        if (b.hitbox().Intersects(player.sHitBox(24, 24)))
+                        {
+                            b.alive = false;
+                            createExplosion(b.position, 80, 80);
+                            boom = true;
+                        }
+                    }
+                }
+            }
+
+            // An enemy shot that reaches the ship is used up, so it is not waiting there when the
+            // ship respawns.
+            foreach (GameObject bullet in eBullet)
+            {
+                if (bullet.alive)
+                {
+                    if (bullet.hitbox().Intersects(player.sHitBox(24, 24)))
+                    {
+                        bullet.alive = false;
+                        boom = true;
+                    }
+                }
+            }
+
+            //TILE MOVE
+            tileOff += tileVel;
+            updateTileClamp();
+
+            // Pickups fall a little faster than the backdrop and are freed below the screen.
+            foreach (GameObject who in collectable)
+            {
+                if (who.alive)
+                {
+                    who.position += who.velocity;
+                    if (who.position.Y > 770)
+                    {
+                        who.alive = false;
+                    }
+                }
+            }
+
+            //INPUT
+            updateInput1();
+            // The ship moves 5 pixels a frame on each axis and is held inside the strip between
+            // the two bars, x 325 to 955, and on the screen, by half its sprite size.
+            if (mHeldLeft1())
+            {
+                player.position.X -= 5;
+                if (player.position.X < 325 + player.sprite.Width / 2)
+                {
+                    player.position.X = 325 + player.sprite.Width / 2;
+                }
+            } //left
+            if (mHeldRight1())
+            {
+                player.position.X += 5;
+                if (player.position.X > 955 - player.sprite.Width / 2)
+                {
+                    player.position.X = 955 - player.sprite.Width / 2;
+                }
+            } //right
+            if (mHeldDown1())
+            {
+                player.position.Y += 5;
+                if (player.position.Y > 720 - player.sprite.Height / 2)
+                {
+                    player.position.Y = 720 - player.sprite.Height / 2;
+                }
+            } //down
+            if (mHeldUp1())
+            {
+                player.position.Y -= 5;
+                if (player.position.Y < player.sprite.Height / 2)
+                {
+                    player.position.Y = player.sprite.Height / 2;
+                }
+            } //up
+
+            // counter1 is the fire cooldown. It must reach 0 before the trigger fires again.
+            if (player.counter1 > 0)
+            {
+                player.counter1--;
+            }
+
+            if (nowGP1.Triggers.Right > 0.2f && player.counter1 <= 0)
+            {
+                // Shots leave the ship's nose and fly up at 10 a frame.
+                Vector2 nose = player.position + new Vector2(0, -player.sprite.Height / 2);
+                // Weapons 0 and 3 fire one shot from the first free slot, weapon 0 every 20
+                // frames and weapon 3 every 7. With the pool full nothing fires and the cooldown
+                // is not set.
+                if (stateEngine.weapon1 == 0 || stateEngine.weapon1 == 3)
+                {
+                    bool fired = false;
+                    foreach (GameObject bullet in pBullet)
+                    {
+                        if (!bullet.alive && !fired)
+                        {
+                            bullet.alive = true;
+                            bullet.sPointer = 1;
+                            bullet.sprite = spriteBank[1];
+                            bullet.position = nose;
+                            bullet.velocity = new Vector2(0, -10);
+                            bullet.direction = 0;
+                            fired = true;
+                            player.counter1 = 20;
+                            if (stateEngine.weapon1 == 3)
+                            {
+                                player.counter1 = 7;
+                            }
+                            PlaySFX(2);
+                        }
+                    }
+                }
+                // Weapons 1 and 2 fire up to three shots every 20 frames: weapon 1 straight up
+                // and 0.30 radians either side, weapon 2 straight up, left and right.
+                if (stateEngine.weapon1 == 1 || stateEngine.weapon1 == 2)
+                {
+                    player.counter1 = 20;
+                    PlaySFX(2);
+                    int fired = 0;
+                    foreach (GameObject bullet in pBullet)
+                    {
+                        if (!bullet.alive && fired < 3)
+                        {
+                            bullet.alive = true;
+                            bullet.sPointer = 1;
+                            bullet.sprite = spriteBank[1];
+                            bullet.position = nose;
+                            bullet.direction = 0;
+                            if (fired == 1)
+                            {
+                                bullet.direction = -0.30f;
+                                if (stateEngine.weapon1 == 2)
+                                {
+                                    bullet.direction = -MathHelper.PiOver2;
+                                }
+                            }
+                            if (fired == 2)
+                            {
+                                bullet.direction = 0.30f;
+                                if (stateEngine.weapon1 == 2)
+                                {
+                                    bullet.direction = MathHelper.PiOver2;
+                                }
+                            }
+                            bullet.velocity = Vector2.Transform(new Vector2(0, -10), Matrix.CreateRotationZ(bullet.direction));
+                            fired++;
+                        }
+                    }
+                }
+            }
+
+            if (nowGP1.Buttons.Start == ButtonState.Pressed)
+            {
+                if (oldGP1.Buttons.Start == ButtonState.Released)
+                {
+                    stateEngine.paused = true;
+                }
+            }
+
+            //BULLETS
+            updatePlayerBullets(0);
+            updateEBullets(0);
+
+            //BADDIES
+            foreach (GameObject b in baddy)
+            {
+                if (b.alive)
+                {
+                    if (b.beenHit > 0)
+                    {
+                        b.beenHit--;
+                    }
+                    b.position += b.velocity;
+                    // Types 3 and 5 weave, turning only when heading outward past the strip's
+                    // edge.
+                    if (b.velocity.X < 0 && b.position.X < 325 + b.sprite.Width / 2)
+                    {
+                        b.velocity.X = -b.velocity.X;
+                    }
+                    if (b.velocity.X > 0 && b.position.X > 955 - b.sprite.Width / 2)
+                    {
+                        b.velocity.X = -b.velocity.X;
+                    }
+                    // Baddies are freed once they pass below the screen.
+                    if (b.position.Y > 770)
+                    {
+                        b.alive = false;
+                    }
+                    // counter4 is the updateViperBullet pattern a baddy fires, 0 for none, and
+                    // counter3 its fire delay. Once on screen and past the delay, each frame has a
+                    // 1 in 30 chance to fire; the delay is 120 less 5 a wave.
+                    if (b.counter4 > 0 && b.position.Y > 0)
+                    {
+                        b.counter3--;
+                        if (b.counter3 < 0)
+                        {
+                            if (random.Next(30) + 1 == 1)
+                            {
+                                PlaySFX(1);
+                                updateViperBullet(5.0f, b.position, b.counter4);
+                                b.counter3 = 120 - stateEngine.wave * 5;
+                            }
+                        }
+                    }
+                }
+            }
+
+            // counter1 is the wave clock and counter2 the number of baddies launched. One baddy is
+            // launched every 60 less 5 a wave frames, until the wave's quota of 10 plus 5 a wave
+            // is spent: 15 baddies at wave 1. If every pool slot is alive, the launch waits.
+            stateEngine.counter1++;
+            if (stateEngine.counter1 >= 60 - stateEngine.wave * 5 && stateEngine.counter2 < 10 + stateEngine.wave * 5)
+            {
+                bool fired = false;
+                foreach (GameObject gb in baddy)
+                {
+                    if (!gb.alive && !fired)
+                    {
+                        fired = true;
+                        stateEngine.counter1 = 0;
+                        stateEngine.counter2++;
+                        // Each wave adds one kind to the mix: wave 1 launches types 1 and 2, and
+                        // wave 6 all seven.
+                        gb.typeCode = random.Next(stateEngine.wave + 1) + 1;
+                        if (gb.typeCode > 7)
+                        {
+                            gb.typeCode = 7;
+                        }
+                        gb.alive = true;
+                        gb.beenHit = 0;
+                        gb.direction = 0;
+                        gb.counter3 = 30;
+                        gb.position = new Vector2(random.Next(580) + 350, -50);
+                        // Per type: sprite, health, score, speed and fire pattern.
+                        if (gb.typeCode == 1) { gb.sPointer = 3; gb.health = 1; gb.counter5 = 50; gb.velocity = new Vector2(0, 6); gb.counter4 = 0; } //speeders
+                        if (gb.typeCode == 2) { gb.sPointer = 4; gb.health = 2; gb.counter5 = 100; gb.velocity = new Vector2(0, 2); gb.counter4 = 2; }
+                        if (gb.typeCode == 3) { gb.sPointer = 5; gb.health = 2; gb.counter5 = 150; gb.velocity = new Vector2(2, 2); gb.counter4 = 1; }
+                        if (gb.typeCode == 4) { gb.sPointer = 7; gb.health = 3; gb.counter5 = 200; gb.velocity = new Vector2(0, 2); gb.counter4 = 3; }
+                        if (gb.typeCode == 5) { gb.sPointer = 11; gb.health = 3; gb.counter5 = 250; gb.velocity = new Vector2(-3, 3); gb.counter4 = 99; } //red raider
+                        if (gb.typeCode == 6) { gb.sPointer = 12; gb.health = 4; gb.counter5 = 300; gb.velocity = new Vector2(0, 1.5f); gb.counter4 = 5; }
+                        if (gb.typeCode == 7) { gb.sPointer = 14; gb.health = 8; gb.counter5 = 500; gb.velocity = new Vector2(0, 1); gb.counter4 = 5; }
+                        gb.sprite = spriteBank[gb.sPointer];
+                    }
+                }
+            }
+
+            // The wave ends once its quota is launched and no baddy is left, shot down or gone
+            // below the screen. The level-complete step flies the ship off and builds the next.
+            if (stateEngine.counter2 >= 10 + stateEngine.wave * 5)
+            {
+                bool left = false;
+                foreach (GameObject b in baddy)
+                {
+                    if (b.alive)
+                    {
+                        left = true;
+                    }
+                }
+                if (!left)
+                {
+                    stateEngine.section = 6;
+                }
+            }
+
+            // The dying step counts dieCount down, takes the life and respawns the ship. 25
+            // frames lets the 18-frame explosion finish first.
+            if (boom)
+            {
+                PlaySFX(0);
+                createExplosion(player.position, 128, 128);
+                vibSet(1, up1, 1.0f, 15);
+                stateEngine.dieCount = 25;
+                stateEngine.section = 8;
+            }
         }
 
+        /// <summary>
+        /// Builds the next wave after the level-complete step has raised wave and bdrop: its clock
+        /// and launch count start at zero, as wave 1's do from the loader and initViperWing.
+        /// Score, lives, weapon and section carry on. Only one backdrop exists, so bdrop picks
+        /// none.
+        /// </summary>
         public void updateViperLevel()
         {
+            stateEngine.counter1 = 0;
+            stateEngine.counter2 = 0;
         }
     }
 }
