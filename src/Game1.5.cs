@@ -58,15 +58,15 @@ namespace IxneVex
             }
             {
                 // Each live player shot is tested against every live enemy, and then against every
-                // wall. The shot is not skipped after its first hit, so a shot killed by one enemy
-                // can still hit the other enemies and walls in the same pass.
+                // wall. The shot is checked again for each enemy, so a shot spent on its first hit
+                // kills no other enemy in the same pass.
                 foreach (GameObject who in pBullet)
                 {
                     if (who.alive)
                     {
                         foreach (GameObject baddie in baddy)
                         {
-                            if (baddie.alive)
+                            if (baddie.alive && who.alive)
                             {
                                 // Types 1 to 6 each pick their own hitbox: a fixed-size box for
                                 // types 1 and 4, a box from the rHitBox call for type 6, and the
@@ -1002,12 +1002,61 @@ namespace IxneVex
                
         }
 
+        /// <summary>
+        /// Sets up a new game from the title, replays included. The loader leaves score, lives and
+        /// wave as they were, and after a game over the wave timer stands at 0, which would raise
+        /// the wave on the first frame.
+        /// </summary>
         public void initRoflCoptor()
         {
+            stateEngine.score1 = 0;
+            stateEngine.lives1 = 3;
+            stateEngine.wave = 1;
+            stateEngine.triggerCount = 1500;
+            stateEngine.weapon1 = 0;
+            // counter1 is the wall column height of 1 to 6 blocks, and may be left over from
+            // another game.
+            stateEngine.counter1 = random.Next(6) + 1;
+            player.position = new Vector2(100, 300);
+            stateEngine.ready = true;
         }
 
+        /// <summary>
+        /// The power-up drop at a killed enemy's place. A roll of 1 to 3 out of 30, about one kill
+        /// in ten, drops the pickup for weapon 1, 2 or 3 into the first free slot; if every slot
+        /// is alive the drop is lost. The pickup drifts left with the walls.
+        /// </summary>
         public void updateRolfPow(Vector2 aPos)
         {
+            int chanceOfPowerUp = random.Next(30) + 1;
+            if (chanceOfPowerUp <= 3)
+            {
+                bool dropped = false;
+                foreach (GameObject pow in collectable)
+                {
+                    if (!pow.alive && !dropped)
+                    {
+                        dropped = true;
+                        pow.alive = true;
+                        // The type code is the weapon the pickup gives: 1 the three-way shot, 2
+                        // the forward, up and down shot, 3 the rapid shot.
+                        pow.typeCode = chanceOfPowerUp;
+                        pow.sPointer = 7;
+                        if (pow.typeCode == 2)
+                        {
+                            pow.sPointer = 11;
+                        }
+                        if (pow.typeCode == 3)
+                        {
+                            pow.sPointer = 14;
+                        }
+                        pow.sprite = spriteBank[pow.sPointer];
+                        pow.position = aPos;
+                        pow.direction = 0;
+                        pow.velocity = new Vector2(-2, 0);
+                    }
+                }
+            }
         }
     }
     
