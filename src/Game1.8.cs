@@ -1,3 +1,4 @@
+using System;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
@@ -83,8 +84,8 @@ namespace IxneVex
                 // exactly 10 characters, because the tile loop reads columns 0..9.
                 for(int i1 = 0; i1 < 10; i1++) {array1[i1] = "6000000004";}
                 // The variant is rolled again for each strip, so rooms of the same code can
-                // differ. It only ranges over 1..4, so the "val == 5" and "val == 9" layouts are
-                // never chosen. Code "5" uses its val 1 layout for both 1 and 3.
+                // differ. It only ranges over 1..4, so the "val == 9" layout is never chosen.
+                // Code "5" uses its val 1 layout for both 1 and 3.
                 val = (random.Next(4)) + 1;
                 if (val1 == "E") { array1[0] = "6EEEEEEEE4"; array1[1]="6EEEEEEEE4"; array1[2]="6EEEEEEEE4"; }
                 // Code "x" is never produced by the levelset generator, so this layout is not
@@ -161,7 +162,7 @@ namespace IxneVex
                     if (val == 4) { array1[0] = "3000000001"; array1[1] = "S00000000S"; array1[2] = "9000000007"; array1[3] = "3000000001"; array1[4] = "S00000000S";
                         array1[5] = "9000000007"; array1[6] = "3000000001"; array1[7] = "S00000000S"; array1[8] = "9000000007"; array1[9] = "6000000004";
                     }
-                    if (val == 5)
+                    if (stateEngine.bdrop == 5)
                     {array1[0] = "3000000001";array1[1] = "S00000000S";array1[2] = "9000000007";array1[3] = "3000000001";array1[4] = "S00000000S";
                         array1[5] = "9000000007";array1[6] = "3000000001";array1[7] = "S00000000S";array1[8] = "9000000007";array1[9] = "6000000004";
                     }
@@ -403,12 +404,311 @@ namespace IxneVex
             stateEngine.counter1 = 0;
         }
 
+        /// <summary>
+        /// A new game from the title, replays included. counter1 = 99 makes the first update build
+        /// the level, as level completion does for the later stages.
+        /// </summary>
         public void initImadeaclone()
         {
+            stateEngine.wave = 1;
+            // updateZombieLevel reads bdrop for the tileset, and nothing else sets it first.
+            stateEngine.bdrop = 1;
+            stateEngine.score1 = 0;
+            stateEngine.lives1 = 3;
+            stateEngine.weapon1 = (int)POWERUPTYPE.POWERUPTYPE_NORMAL;
+            stateEngine.wepTimer1 = 0;
+            player.counter1 = 0;
+            player.direction = MathHelper.Pi;
+            stateEngine.counter1 = 99;
+            stateEngine.ready = true;
         }
 
+        /// <summary>
+        /// counter1 picks the mode: 99 builds a new level, below that is normal play. The level is
+        /// 1280 wide and 12800 tall; the player walks up from the bottom to the "E" tiles.
+        /// </summary>
         public void updateImadeaclone()
         {
+            if (stateEngine.counter1 < 99) { // normal playfield
+                     // the red tint after a death
+                     if (player.beenHit>0) { player.beenHit--; }
+
+                     updateExplosions();
+                     updateParticles();
+
+                     //Reduce weapon time left within powerup
+                     if (stateEngine.weapon1>0) {
+                         stateEngine.wepTimer1--;
+                         if (stateEngine.wepTimer1<=0) { stateEngine.weapon1=0; }
+                     }
+
+                     updateInput1();
+                     if (nowGP1.Buttons.Start==ButtonState.Pressed) {
+                         if (oldGP1.Buttons.Start==ButtonState.Released) { stateEngine.paused=true; }
+                     }
+
+                     // Move Player
+                     player.velocity = new Vector2( 0, 0 ); // new position, nothing held
+                     if (mHeldLeft1()) { player.velocity.X = -4; }
+                     if (mHeldRight1()) { player.velocity.X = 4; }
+                     if (mHeldUp1()) { player.velocity.Y = -4; }
+                     if (mHeldDown1()) { player.velocity.Y = 4; }
+                     // Each axis is tested one step ahead on its own, so a wall stops only the
+                     // axis that runs into it and the player slides along it. "E" tiles have
+                     // flag1 false and do not block.
+                     Rectangle pXRect = new Rectangle((int)(player.position.X+player.velocity.X - player.sprite.Width/2), (int)(player.position.Y - player.sprite.Height/2), player.sprite.Width, player.sprite.Height);
+                     Rectangle pYRect = new Rectangle((int)(player.position.X - player.sprite.Width/2), (int)(player.position.Y+player.velocity.Y - player.sprite.Height/2), player.sprite.Width, player.sprite.Height);
+                     foreach (GameObject g in block) {
+                             if (g.alive && g.flag1) {
+                                 if (g.hitbox().Intersects(pXRect)) { player.velocity.X=0; }
+                                 if (g.hitbox().Intersects(pYRect)) { player.velocity.Y=0; }
+                             }
+                     }
+                     player.position+=player.velocity;
+                     // "S" cells leave gaps in the side walls, so the player is held inside the
+                     // 1280-wide level.
+                     player.position.X = MathHelper.Clamp(player.position.X, player.sprite.Width/2, 1280 - player.sprite.Width/2);
+
+                     // Aim with the right stick. Its Y is positive up, so it is turned over for the
+                     // screen, and a quarter turn is taken off because (0, 1) is the forward
+                     // direction: stick up gives -pi (pi), facing up the level.
+                     if (Math.Abs(nowGP1.ThumbSticks.Right.X)>0.2f || Math.Abs(nowGP1.ThumbSticks.Right.Y)>0.2f) {
+                         player.direction = (float)Math.Atan2(-nowGP1.ThumbSticks.Right.Y, nowGP1.ThumbSticks.Right.X) - (float)(Math.PI / 2);
+                         player.rClamp();
+                     }
+                     player.firePoint = Vector2.Transform(new Vector2 ( 0.0f, 20.0f ), Matrix.CreateRotationZ( player.direction ) );
+
+                     //Fire Bullets
+                     if (player.counter1>0) { player.counter1--; }
+                     // counter1 is the fire cooldown in frames: 15 for the pistol, 5 for the
+                     // machine gun, 20 for the shotgun and 10 for the rifle.
+                     if ((nowGP1.Triggers.Right>0.2f) && (player.counter1<=0)) {
+                         PlaySFX(2);
+                         int j = 1;
+                         int shots = 1;
+                         player.counter1 = 15;
+                         if (stateEngine.weapon1==1) { player.counter1 = 5; }
+                         if (stateEngine.weapon1==2) { player.counter1 = 20; shots = 3; }
+                         if (stateEngine.weapon1==3) { player.counter1 = 10; }
+                         foreach (GameObject o in pBullet) {
+                             if (!o.alive && j<=shots) {
+                                 o.alive = true;
+                                 o.position = player.position + player.firePoint;
+                                 o.velocity = player.firePoint * 0.75f;
+                                 o.direction = player.direction;
+                                 // Bullets live 50 frames unless a wall stops them first.
+                                 o.counter3 = 50;
+                                 o.flag1 = false;
+                                 // The shotgun's second and third bullets go 0.35 radians
+                                 // either side.
+                                 if (j==2) { o.velocity = Vector2.Transform( o.velocity, Matrix.CreateRotationZ ( -0.35f ) ); }
+                                 if (j==3) { o.velocity = Vector2.Transform( o.velocity, Matrix.CreateRotationZ ( 0.35f ) ); }
+                                 // The rifle's bullet is twice as fast and goes through zombies
+                                 // (flag1), hitting each one it crosses.
+                                 if (stateEngine.weapon1==3) { o.velocity = o.velocity * 2; o.flag1 = true; }
+                                 j++;
+                             }
+                         }
+                     }
+
+                     //Update Bullets and cull
+                     updatePlayerBullets(1);
+                     foreach (GameObject c in pBullet) {
+                             if (c.alive) {
+                                 c.counter3--;
+                                 if (c.counter3<=0) { c.alive=false; }
+                             }
+                     }
+                     // Bullets are checked against walls first, so shots cannot pass through walls
+                     // to hit zombies.
+                     foreach (GameObject c in pBullet) {
+                             if (c.alive) {
+                                 foreach (GameObject h in block) {
+                                         if (h.alive && h.flag1) {
+                                             if (h.hitbox().Intersects(c.hitbox())) { c.alive=false; }
+                                         }
+                                 }
+                             }
+                     }
+                     // Zombies have no sprite, so their box is given: 64x64 inside the 72x72 they
+                     // are drawn at.
+                     foreach (GameObject c in pBullet) {
+                             if (c.alive) {
+                                 foreach (Zombie z in zombie) {
+                                         if (c.alive && z.alive) {
+                                             if (c.hitbox().Intersects(z.sHitBox(64, 64))) {
+                                                 if (!c.flag1) { c.alive=false; }
+                                                 z.health--;
+                                                 if (z.health<=0) {
+                                                     z.alive=false;
+                                                     PlaySFX(0);
+                                                     createExplosion(z.position, 72, 72);
+                                                     createParticles(z.position, 20, 0, 100, 500, Color.DarkRed, 30);
+                                                     // basic 10, fast 20, tough 30, the specials 50
+                                                     if (z.sPointer==2) { stateEngine.score1+=10; }
+                                                     if (z.sPointer==9) { stateEngine.score1+=20; }
+                                                     if (z.sPointer==8) { stateEngine.score1+=30; }
+                                                     if (z.sPointer==10 || z.sPointer==12) { stateEngine.score1+=50; }
+                                                     // Rolls 1..30: 1 drops a machine gun (pow1),
+                                                     // 2 a shotgun (powS), 3 a rifle (pow2), so one
+                                                     // kill in ten drops a pickup. The first dead
+                                                     // slot is taken; with none free the drop is
+                                                     // lost.
+                                                     int chanceOfPowerUp = random.Next(30) + 1;
+                                                     if (chanceOfPowerUp<=3) {
+                                                         bool flag1 = false;
+                                                         foreach (GameObject p in collectable) {
+                                                             if (!p.alive && !flag1) {
+                                                                 p.alive = true;
+                                                                 p.typeCode = chanceOfPowerUp;
+                                                                 if (chanceOfPowerUp==1) { p.sPointer = 5; }
+                                                                 if (chanceOfPowerUp==2) { p.sPointer = 7; }
+                                                                 if (chanceOfPowerUp==3) { p.sPointer = 11; }
+                                                                 p.sprite = spriteBank[p.sPointer];
+                                                                 p.position = z.position;
+                                                                 p.direction = 0;
+                                                                 flag1 = true;
+                                                             }
+                                                         }
+                                                     }
+                                                 }
+                                             }
+                                         }
+                                 }
+                             }
+                     }
+
+                     // do collectable interactions: typeCode is the weapon it gives
+                     foreach (GameObject b in collectable) {
+                             if (b.alive) {
+                                 if (b.hitbox().Intersects(player.hitbox())) {
+                                     b.alive=false;
+                                     stateEngine.weapon1 = b.typeCode;
+                                     stateEngine.wepTimer1 = 750;
+                                     PlaySFX(3);
+                                 }
+                             }
+                     }
+
+                     // Zombies within two screens of the camera turn and walk at the player; the
+                     // rest wait, or every zombie in the level would converge at once.
+                     bool playerDead = false;
+                     foreach (Zombie z in zombie) {
+                             if (z.alive && Math.Abs(z.position.Y-cameraOff.Y)<1440) {
+                                 if (z.position.X<128 || z.position.X>1152) {
+                                     // Outside the side walls, just fed in from a spawn point: it
+                                     // walks straight on through the gap of its "S" cell.
+                                     z.position += Vector2.Transform(new Vector2(0, z.speed), Matrix.CreateRotationZ(z.direction));
+                                 } else {
+                                     Vector2 dVect = player.position - z.position;
+                                     // As Terror Tunnel's turrets: a quarter turn off atan2
+                                     // makes (0, speed) point at the player.
+                                     z.direction = (float)Math.Atan2((double)dVect.Y, (double)dVect.X) - (float)(Math.PI / 2);
+                                     z.velocity = Vector2.Transform(new Vector2(0, z.speed), Matrix.CreateRotationZ(z.direction));
+                                     // Walls stop each axis on its own, as for the player.
+                                     Rectangle zXRect = new Rectangle((int)(z.position.X+z.velocity.X-32), (int)(z.position.Y-32), 64, 64);
+                                     Rectangle zYRect = new Rectangle((int)(z.position.X-32), (int)(z.position.Y+z.velocity.Y-32), 64, 64);
+                                     foreach (GameObject g in block) {
+                                             if (g.alive && g.flag1) {
+                                                 if (g.hitbox().Intersects(zXRect)) { z.velocity.X=0; }
+                                                 if (g.hitbox().Intersects(zYRect)) { z.velocity.Y=0; }
+                                             }
+                                     }
+                                     z.position += z.velocity;
+                                 }
+                                 if (!playerDead && z.sHitBox(64, 64).Intersects(player.rHitBox(10))) { // player got nailed
+                                     playerDead = true;
+                                     createExplosion(player.position, 256, 256);
+                                     PlaySFX(0);
+                                     vibSet(1, up1, 1.0f, 30);
+                                     // The dying section takes the life and clears the
+                                     // zombies; the tint shows once play is back.
+                                     player.beenHit = 30;
+                                     stateEngine.dieCount = 50;
+                                 }
+                             }
+                     }
+
+                     // Feed zombies in from the spawn points near the camera. The roll in
+                     // 1..MAXZOMBIES is at most wave+2, so wave 1 spawns about once in 100 frames.
+                     int randomNum = random.Next(MAXZOMBIES) + 1;
+                     if (randomNum <= stateEngine.wave + 2) {
+                         int nearOnes = 0;
+                         for (int i = 1; i <= specCount; i++) {
+                             if (aSpec[i].active && Math.Abs(aSpec[i].position.Y-cameraOff.Y)<1440) { nearOnes++; }
+                         }
+                         if (nearOnes>0) {
+                             int pick = random.Next(nearOnes);
+                             for (int i = 1; i <= specCount; i++) {
+                                 if (aSpec[i].active && Math.Abs(aSpec[i].position.Y-cameraOff.Y)<1440) {
+                                     if (pick==0) {
+                                         bool bstop = false;
+                                         // Only the first dead slot is reused. If every slot is
+                                         // alive, nothing spawns.
+                                         foreach (Zombie z in zombie) {
+                                             if (!bstop && !z.alive) {
+                                                 bstop = true;
+                                                 z.position = aSpec[i].position;
+                                                 // var1 1 enters moving right, 2 moving left, 3
+                                                 // comes down from above the level.
+                                                 if (aSpec[i].var1==1) { z.direction = -(float)(Math.PI / 2); }
+                                                 if (aSpec[i].var1==2) { z.direction = (float)(Math.PI / 2); }
+                                                 if (aSpec[i].var1==3) { z.direction = 0.0f; }
+                                                 // The same type roll as updateZombieLevel.
+                                                 int val1 = stateEngine.wave + 4; if (val1 > 9) { val1 = 9; }
+                                                 int typeId = random.Next(val1) + 1;
+                                                 if (typeId < 6) {
+                                                     z.alive = true; z.typeCode = 1;
+                                                     z.sPointer = 2; z.health = random.Next(4) + 1; z.speed = random.Next(3) + 1;
+                                                 }
+                                                 if (typeId == 6) {
+                                                     z.alive = true; z.typeCode = 1;
+                                                     z.sPointer = 8; z.health = random.Next(10) + 8; z.speed = (random.Next(3) + 1) / 1.5f;
+                                                 }
+                                                 if (typeId == 7) {
+                                                     z.alive = true; z.typeCode = 1;
+                                                     z.sPointer = 9; z.health = random.Next(3) + 1; z.speed = 5 + (random.Next(5) / 2);
+                                                 }
+                                                 if (typeId == 8) {
+                                                     z.alive = true; z.typeCode = 1;
+                                                     z.sPointer = 10; z.health = random.Next(5) + 1; z.speed = 1.0f;
+                                                 }
+                                                 if (typeId == 9) {
+                                                     z.alive = true; z.typeCode = 1;
+                                                     z.sPointer = 12; z.health = random.Next(4) + 5; z.speed = 1.5f;
+                                                 }
+                                             }
+                                         }
+                                     }
+                                     pick--;
+                                 }
+                             }
+                         }
+                     }
+
+                     //Update Camera Offset
+                     // The camera's X stays at 640, the level's middle. Its Y follows the player; a
+                     // step that would take it above 360 or below 12440 is dropped, which keeps the
+                     // view inside the 12800-pixel level.
+                     camVel = new Vector2(0, player.position.Y - cameraOff.Y);
+                     if ((cameraOff.Y + camVel.Y) < 360) { camVel.Y = 0; }
+                     if ((cameraOff.Y + camVel.Y) > 12440) { camVel.Y = 0; }
+                     cameraOff += camVel;
+                     // The floor tiles move with the blocks.
+                     tileOff -= camVel;
+                     updateTileClamp();
+
+                     // Touching a live "E" tile (sPointer 6) survives the stage.
+                     foreach (GameObject g in block) {
+                             if (g.alive && g.sPointer==6) {
+                                 if (g.hitbox().Intersects(player.hitbox())) { stateEngine.triggerCount=MAXPOWERUP; stateEngine.section=6; }
+                             }
+                     }
+                     // Death is checked after the stage end, so on a frame where both hold,
+                     // section 8 wins.
+                     if (playerDead) { stateEngine.section=8; }
+            }
+            if (stateEngine.counter1==99) { updateZombieLevel(); } // transition state
         }
     }
 }
