@@ -601,7 +601,7 @@ namespace IxneVex
                                      z.position += Vector2.Transform(new Vector2(0, z.speed), Matrix.CreateRotationZ(z.direction));
                                  } else {
                                      Vector2 dVect = player.position - z.position;
-                                     // As Terror Tunnel's turrets: a quarter turn off atan2
+                                     // As game 9 aims its turrets: a quarter turn off atan2
                                      // makes (0, speed) point at the player.
                                      z.direction = (float)Math.Atan2((double)dVect.Y, (double)dVect.X) - (float)(Math.PI / 2);
                                      z.velocity = Vector2.Transform(new Vector2(0, z.speed), Matrix.CreateRotationZ(z.direction));
