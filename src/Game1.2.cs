@@ -727,6 +727,8 @@ namespace IxneVex
             stateEngine.triggerCount = 1000; //Gun Secs
             stateEngine.fCounter1 = 128; //MOVE Points
             stateEngine.timeSeconds = 30;
+            stateEngine.timeMinutes = 0;
+            stateEngine.timerGone = false;
             for (i = 1; i <= 5; i++)
             {
                 zombie[i].alive = true;

@@ -37,7 +37,7 @@ namespace IxneVex
                 {
                     foreach (GameObject c in pBullet)
                     {
-                        if (c.alive) //FOR EACH ALIVE BULLET
+                        if (c.alive && b.alive) //FOR EACH ALIVE BULLET, WHILE THE BADDY LIVES
                         {
                             // A bullet is used up by the first live baddy it touches, so one
                             // bullet never damages two baddies in the same frame.

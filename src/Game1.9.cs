@@ -427,7 +427,7 @@ namespace IxneVex
 
             //bullets
 
-            int br = 11 - stateEngine.wave; if (br < 1) { br = 1; }
+            int br = 14 - stateEngine.wave; if (br < 1) { br = 1; }
             //firing of standard baddies
             if (random.Next(br) == 1)
             {

@@ -70,13 +70,13 @@ namespace IxneVex
         {
             Rectangle aBox;
             // Example: a 32x32 sprite with inby 4 gives a box starting 4 pixels right and down
-            // from the sprite's corner, 28x28 in size.
+            // from the sprite's corner, 24x24 in size, centred like hitbox().
             Vector2 rbPos = position - new Vector2(sprite.Width / 2, sprite.Height / 2)+new Vector2(inby,inby);
             aBox = new Rectangle(
                 (int)rbPos.X,
                 (int)rbPos.Y,
-                sprite.Width - inby,
-                sprite.Height - inby);
+                sprite.Width - inby * 2,
+                sprite.Height - inby * 2);
             return aBox;
         }
 
