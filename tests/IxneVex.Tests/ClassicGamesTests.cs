@@ -8,7 +8,7 @@ using Xunit;
 
 namespace IxneVex.Tests
 {
-    /// <summary>Games 3 (Grid Warrior), 6 (Disasteroids) and 9 (Terror Tunnel), and the pause.</summary>
+    /// <summary>Games 3 (Grid Warrior), 6 (Nastyroids) and 9 (Terror Tunnel), and the pause.</summary>
     public class ClassicGamesTests
     {
         // The stand-in pad's trigger axes run from -1 (released) to 1 (full): at 0 a trigger
