@@ -821,9 +821,11 @@ namespace IxneVex
             stateEngine.counter4 = 0;
             stateEngine.counter8 = 0;
             stateEngine.wave = 1;
+            stateEngine.score1 = 0;
             stateEngine.bdrop = 1;
             player.yTarget = 0;
             player.counter4 = 0;
+            player.speed = 0;
             //Map Gen
             float i1, j1;
             int newBlock;

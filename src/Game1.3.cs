@@ -630,8 +630,439 @@ namespace IxneVex
 
         }
 
+        /// <summary>
+        /// Runs one frame of a BrumBrum race against the clock: the car drives up a road that
+        /// scrolls down by player.speed, new rows are laid at the top as the old ones leave the
+        /// bottom, and the course ends when the goal row reaches the car. There is no dying
+        /// section here: a wreck only costs time, and running out of time ends the game.
+        /// </summary>
         public void updateBrumBrum()
         {
+            updateExplosions();
+
+            // The clock counts down from the 1:19:59 the builders set. Time running out is the
+            // only way to lose, and it leaves at once for the OUT OF TIME screen.
+            updateTimer("d");
+            if (stateEngine.timerGone)
+            {
+                stateEngine.triggerCount = 200;
+                stateEngine.section = 7;
+                return;
+            }
+
+            //INPUT
+            updateInput1();
+            if (nowGP1.Buttons.Start == ButtonState.Pressed)
+            {
+                if (oldGP1.Buttons.Start == ButtonState.Released)
+                {
+                    stateEngine.paused = true;
+                }
+            }
+
+            // counter1 is the fire cooldown. It must reach 0 before X fires again.
+            if (player.counter1 > 0)
+            {
+                player.counter1--;
+            }
+
+            if (player.alive)
+            {
+                // RT accelerates by 0.2 a frame up to 16 (180 MPH on the status line), LT brakes by
+                // 0.5, and with neither the car slows by 0.05 a frame.
+                float topSpeed = 16;
+                bool turbo = false;
+                // Turbo adds 0.4 a frame up to 20 and drains 2 power a frame. Power stops at 0,
+                // since the status bar is drawn with power as its height.
+                if (nowGP1.Buttons.B == ButtonState.Pressed && stateEngine.power > 0)
+                {
+                    turbo = true;
+                    topSpeed = 20;
+                    player.speed += 0.4f;
+                    stateEngine.power -= 2;
+                    if (stateEngine.power < 0)
+                    {
+                        stateEngine.power = 0;
+                    }
+                }
+                if (nowGP1.Triggers.Right > 0.2f)
+                {
+                    player.speed += 0.2f;
+                }
+                else
+                {
+                    player.speed -= 0.05f;
+                }
+                if (nowGP1.Triggers.Left > 0.2f)
+                {
+                    player.speed -= 0.5f;
+                }
+                // Turbo holds at its top speed. Once it ends, the car falls back to 16 by 0.5 a
+                // frame rather than at once.
+                if (player.speed > topSpeed)
+                {
+                    if (turbo)
+                    {
+                        player.speed = topSpeed;
+                    }
+                    else
+                    {
+                        player.speed -= 0.5f;
+                        if (player.speed < topSpeed)
+                        {
+                            player.speed = topSpeed;
+                        }
+                    }
+                }
+                if (player.speed < 0)
+                {
+                    player.speed = 0;
+                }
+
+                // The stick only steers. The car stays at y = 520 and the road moves instead.
+                player.position.X += nowGP1.ThumbSticks.Left.X * 8;
+
+                // A starts a jump only from the ground. counter4 is the jump's climb speed, and
+                // yTarget its height, which drawPlayer adds to the car's size.
+                if (nowGP1.Buttons.A == ButtonState.Pressed && oldGP1.Buttons.A == ButtonState.Released)
+                {
+                    if (player.yTarget == 0)
+                    {
+                        player.counter4 = 8;
+                    }
+                }
+                if (player.counter4 != 0 || player.yTarget > 0)
+                {
+                    player.yTarget += player.counter4;
+                    player.counter4--;
+                    // With a climb of 8 the car lands 17 frames later, after a top height of 36.
+                    if (player.yTarget <= 0)
+                    {
+                        player.yTarget = 0;
+                        player.counter4 = 0;
+                    }
+                }
+
+                // The shots use the eBullet pool, whose sprite the loader set to pBullet.
+                if (nowGP1.Buttons.X == ButtonState.Pressed && player.counter1 == 0)
+                {
+                    player.counter1 = 10;
+                    bool fired = false;
+                    foreach (GameObject bb in eBullet)
+                    {
+                        if (!bb.alive && !fired)
+                        {
+                            bb.alive = true;
+                            bb.position = player.position;
+                            bb.velocity = new Vector2(0, -20);
+                            fired = true;
+                        }
+                    }
+                    PlaySFX(2);
+                }
+            }
+
+            // A wrecked car stands still until wepTimer1 runs out, then drives on from the nearest
+            // point of the road, so a wreck costs only time.
+            if (!player.alive)
+            {
+                player.speed = 0;
+                stateEngine.wepTimer1--;
+                if (stateEngine.wepTimer1 <= 0)
+                {
+                    player.alive = true;
+                    stateEngine.weapon1 = 0;
+                    player.position.X = MathHelper.Clamp(player.position.X, cameraOff.X, cameraOff.X + (stateEngine.counter2 - 1) * 128);
+                }
+            }
+
+            //BULLETS
+            updateEBullets(0);
+
+            //SCROLL
+            // Everything on the road moves down by the car's speed. The backdrop moves with it
+            // through tileVel, which the loader left at zero.
+            tileVel = new Vector2(0, player.speed);
+            tileOff += tileVel;
+            updateTileClamp();
+            foreach (GameObject b in block)
+            {
+                if (b.alive)
+                {
+                    b.position.Y += player.speed;
+                    // A row is dropped once it is fully below the screen, which frees its slots
+                    // for the counter3 ring.
+                    if (b.position.Y > 784)
+                    {
+                        b.alive = false;
+                    }
+                }
+            }
+            foreach (GameObject b in pBullet)
+            {
+                if (b.alive)
+                {
+                    b.position.Y += player.speed;
+                    if (b.position.Y > 784)
+                    {
+                        b.alive = false;
+                    }
+                }
+            }
+            foreach (GameObject b in baddy)
+            {
+                if (b.alive)
+                {
+                    // Cars (flag1) also drive up the road at their own speed, so a car only comes
+                    // back toward the player when the player is faster.
+                    b.position.Y += player.speed;
+                    if (b.flag1)
+                    {
+                        b.position += b.velocity;
+                    }
+                    // Mines flash between their two sprites, and type 103 between its own two,
+                    // every 10 frames.
+                    if (b.typeCode == 2 || b.typeCode == 103)
+                    {
+                        b.animCounter++;
+                        if (b.animCounter > 19) b.animCounter = 0;
+                        if (b.typeCode == 2)
+                        {
+                            b.sPointer = 16;
+                            if (b.animCounter > 9) b.sPointer = 17;
+                        }
+                        if (b.typeCode == 103)
+                        {
+                            b.sPointer = 18;
+                            if (b.animCounter > 9) b.sPointer = 19;
+                        }
+                    }
+                    if (b.beenHit > 0)
+                    {
+                        b.beenHit--;
+                    }
+                    // Obstacles are laid at about y = -600, so anything above -800 or below the
+                    // screen is gone for good and its slot can be used again by brumObstacle.
+                    if (b.position.Y > 900 || b.position.Y < -800)
+                    {
+                        b.alive = false;
+                    }
+                }
+            }
+
+            //NEW ROAD
+            // lastleft is the top row's left barrier. When it has come down past -512 a new row
+            // is laid 128 above it, the same way the builders lay theirs, so the road never ends.
+            while (pBullet[lastleft].position.Y > -512)
+            {
+                float i1, j1;
+                int newBlock;
+                i1 = pBullet[lastleft].position.Y - 128;
+                updateRC();
+                // cameraOff.Y counts the rows laid this course, one further up for each, from the
+                // 0 the builders set. The row where it reaches goal is the finish line.
+                cameraOff.Y--;
+                for (j1 = cameraOff.X; j1 < cameraOff.X + stateEngine.counter2 * 128; j1 += 128)
+                {
+                    newBlock = stateEngine.counter3;
+                    block[newBlock].alive = true;
+                    block[newBlock].direction = (float)Math.PI;
+                    block[newBlock].sPointer = 0;
+                    if (cameraOff.Y == goal)
+                    {
+                        block[newBlock].sPointer = 10;
+                    }
+                    block[newBlock].aCol = stateEngine.workCol;
+                    block[newBlock].position = new Vector2(j1, i1);
+                    block[newBlock].processed = true;
+
+                    if (j1 == cameraOff.X)
+                    {
+                        block[newBlock].processed = false;
+                        block[newBlock].counter5 = 1;
+                    }
+                    if (j1 == cameraOff.X + (stateEngine.counter2 - 1) * 128)
+                    {
+                        block[newBlock].processed = false;
+                        block[newBlock].counter5 = 2;
+                    }
+                    brumObstacle(block[newBlock].position, 0);
+
+                    stateEngine.counter3++;
+                    if (stateEngine.counter3 > 100)
+                    {
+                        stateEngine.counter3 = 0;
+                    }
+                }
+                //Add in Barriers etc
+                int newSlot;
+                foreach (GameObject thisBlock in block)
+                {
+                    if (thisBlock.alive && !thisBlock.processed)
+                    {
+                        //Create the new Barrier
+                        newSlot = stateEngine.counter4;
+                        pBullet[newSlot].alive = true;
+                        pBullet[newSlot].direction = 0;
+                        thisBlock.processed = true;
+                        if (thisBlock.counter5 == 1)
+                        {
+                            pBullet[newSlot].position = thisBlock.position + new Vector2(-74, 0);
+                            pBullet[newSlot].sPointer = 6; //Fixed Right
+                            pBullet[newSlot].sprite = spriteBank[6];
+                            pBullet[newSlot].counter1 = 2;
+                            lastleft = newSlot;
+                        }
+                        if (thisBlock.counter5 == 2)
+                        {
+                            pBullet[newSlot].position = thisBlock.position + new Vector2(74, 0);
+                            pBullet[newSlot].sPointer = 6; //Fixed Right
+                            pBullet[newSlot].sprite = spriteBank[6];
+                            pBullet[newSlot].counter1 = 1;
+                            lastright = newSlot;
+                        }
+
+                        stateEngine.counter4++;
+                        if (stateEngine.counter4 > 49)
+                        {
+                            stateEngine.counter4 = 0;
+                        }
+                    }
+                }
+            }
+
+            //HIT DETECTION
+            // Shots hit cars only. bCar4's health of 99999 makes it bulletproof, so it can only be
+            // destroyed by jumping on it.
+            foreach (GameObject b in baddy)
+            {
+                if (b.alive && b.flag1)
+                {
+                    foreach (GameObject c in eBullet)
+                    {
+                        if (c.alive && b.alive)
+                        {
+                            if (b.hitbox().Intersects(c.hitbox()))
+                            {
+                                c.alive = false;
+                                b.health--;
+                                b.beenHit = 5;
+                                if (b.health <= 0)
+                                {
+                                    b.beenHit = 0;
+                                    createExplosion(b.position, 90, 90);
+                                    b.alive = false;
+                                    PlaySFX(0);
+                                    stateEngine.score1 += b.counter5;
+                                }
+                            }
+                        }
+                    }
+                }
+            }
+
+            if (player.alive)
+            {
+                // Every wreck found this frame is gathered into one flag and handled once below.
+                bool wreck = false;
+                foreach (GameObject b in baddy)
+                {
+                    if (b.alive && b.hitbox().Intersects(player.hitbox()))
+                    {
+                        // A car landed on in a jump is destroyed and scores as if shot. On the
+                        // ground a car wrecks the player's car instead.
+                        if (b.flag1)
+                        {
+                            if (player.yTarget > 0)
+                            {
+                                createExplosion(b.position, 90, 90);
+                                b.alive = false;
+                                PlaySFX(0);
+                                stateEngine.score1 += b.counter5;
+                            }
+                            else
+                            {
+                                createExplosion(player.position, 90, 90);
+                                PlaySFX(0);
+                                wreck = true;
+                            }
+                        }
+                        // Mud and mines are on the road, so a jump clears them.
+                        if (b.typeCode == 1 && player.yTarget == 0)
+                        {
+                            player.speed = player.speed * 0.9f;
+                        }
+                        if (b.typeCode == 2 && player.yTarget == 0)
+                        {
+                            createExplosion(b.position, 90, 90);
+                            b.alive = false;
+                            PlaySFX(0);
+                            wreck = true;
+                        }
+                    }
+                }
+
+                // The barriers hold the car on the road: it is put back beside the barrier it
+                // touches, on the road side. A jump goes over them.
+                if (player.yTarget == 0)
+                {
+                    foreach (GameObject c in pBullet)
+                    {
+                        if (c.alive && c.hitbox().Intersects(player.hitbox()))
+                        {
+                            // counter1 2 is a left barrier and 1 a right one.
+                            if (c.counter1 == 2)
+                            {
+                                player.position.X = c.position.X + c.sprite.Width / 2 + player.sprite.Width / 2;
+                            }
+                            if (c.counter1 == 1)
+                            {
+                                player.position.X = c.position.X - c.sprite.Width / 2 - player.sprite.Width / 2;
+                            }
+                        }
+                    }
+
+                    // A car that comes down with its centre over no road falls off.
+                    bool onRoad = false;
+                    foreach (GameObject d in block)
+                    {
+                        if (d.alive && d.hitbox().Contains((int)player.position.X, (int)player.position.Y))
+                        {
+                            onRoad = true;
+                        }
+                    }
+                    if (!onRoad)
+                    {
+                        wreck = true;
+                    }
+                }
+
+                // weapon1 99 makes drawPlayer show the ghost car while the wreck lasts.
+                if (wreck)
+                {
+                    player.alive = false;
+                    stateEngine.weapon1 = 99;
+                    stateEngine.wepTimer1 = 60;
+                    player.speed = 0;
+                    vibSet(1, up1, 1f, 60);
+                }
+            }
+
+            //GOAL
+            // The course is over when the goal row reaches the car.
+            foreach (GameObject d in block)
+            {
+                if (d.alive && d.sPointer == 10 && d.position.Y >= 520)
+                {
+                    stateEngine.triggerCount = MAXPOWERUP;
+                    stateEngine.section = 6;
+                }
+            }
+
+            if (player.beenHit > 0)
+            {
+                player.beenHit--;
+            }
         }
 
         /// <summary>
