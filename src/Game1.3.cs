@@ -719,6 +719,25 @@ namespace IxneVex
                     player.speed = 0;
                 }
 
+                // The shots use the eBullet pool, whose sprite the loader set to pBullet. They
+                // leave from where the car stood after last frame's barrier push, before it steers.
+                if (nowGP1.Buttons.X == ButtonState.Pressed && player.counter1 == 0)
+                {
+                    player.counter1 = 10;
+                    bool fired = false;
+                    foreach (GameObject bb in eBullet)
+                    {
+                        if (!bb.alive && !fired)
+                        {
+                            bb.alive = true;
+                            bb.position = player.position;
+                            bb.velocity = new Vector2(0, -20);
+                            fired = true;
+                        }
+                    }
+                    PlaySFX(2);
+                }
+
                 // The stick only steers. The car stays at y = 520 and the road moves instead.
                 player.position.X += nowGP1.ThumbSticks.Left.X * 8;
 
@@ -741,24 +760,6 @@ namespace IxneVex
                         player.yTarget = 0;
                         player.counter4 = 0;
                     }
-                }
-
-                // The shots use the eBullet pool, whose sprite the loader set to pBullet.
-                if (nowGP1.Buttons.X == ButtonState.Pressed && player.counter1 == 0)
-                {
-                    player.counter1 = 10;
-                    bool fired = false;
-                    foreach (GameObject bb in eBullet)
-                    {
-                        if (!bb.alive && !fired)
-                        {
-                            bb.alive = true;
-                            bb.position = player.position;
-                            bb.velocity = new Vector2(0, -20);
-                            fired = true;
-                        }
-                    }
-                    PlaySFX(2);
                 }
             }
 
