@@ -1059,11 +1059,6 @@ namespace IxneVex
                     stateEngine.section = 6;
                 }
             }
-
-            if (player.beenHit > 0)
-            {
-                player.beenHit--;
-            }
         }
 
         /// <summary>
