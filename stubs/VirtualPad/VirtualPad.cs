@@ -29,6 +29,8 @@ namespace IxneVex
         {
             int index = SDL_JoystickAttachVirtual(1, 6, 15, 0);
             joystick = SDL_JoystickOpen(index);
+            SetAxis(LeftTrigger, 0);
+            SetAxis(RightTrigger, 0);
             game.Disposed += (sender, e) => { SDL_JoystickClose(joystick); SDL_JoystickDetachVirtual(index); SDL_JoystickUpdate(); };
         }
 

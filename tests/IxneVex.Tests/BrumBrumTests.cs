@@ -13,9 +13,7 @@ namespace IxneVex.Tests
         // meets it.
         const float BetweenLanes = 512;
 
-        // The stand-in pad reads a trigger axis set to 0 as half pulled (0.5, past the game's
-        // 0.2), so a trigger is let go with -1.
-        const float Released = -1;
+        const float Released = 0;
 
         /// <summary>Puts a car or hazard on the road as brumObstacle lays one.</summary>
         static GameObject Place(Play p, int slot, int sPointer, int typeCode, Vector2 at, int health, int score)

@@ -11,9 +11,7 @@ namespace IxneVex.Tests
     /// <summary>Games 3 (Grid Warrior), 6 (Nastyroids) and 9 (Terror Tunnel), and the pause.</summary>
     public class ClassicGamesTests
     {
-        // The stand-in pad's trigger axes run from -1 (released) to 1 (full): at 0 a trigger
-        // reads half pulled.
-        const float Released = -1;
+        const float Released = 0;
 
         /// <summary>From the start to the game's play, the logo's countdown run out at once.</summary>
         static void Open(Play p, int game)

@@ -27,12 +27,11 @@ namespace IxneVex.Tests
         }
 
         /// <summary>
-        /// Pulls RT full or lets it go. The stand-in's trigger reads released at -1 (its 0 reads
-        /// half pulled), so letting go sets -1.
+        /// Pulls RT full or lets it go.
         /// </summary>
         static void RT(Play p, bool pulled)
         {
-            p.Pad.SetAxis(VirtualPad.RightTrigger, pulled ? 1 : -1);
+            p.Pad.SetAxis(VirtualPad.RightTrigger, pulled ? 1 : 0);
         }
 
         [Fact]

@@ -33,27 +33,17 @@ namespace IxneVex.Tests
             c.position = at;
         }
 
-        // One update a step. This machine draws slower than 60 frames a second, and with a fixed
-        // time step one RunOneFrame would catch up with several updates, so frame counts and
-        // cooldowns would drift with the load.
-        static Play Begin(Play p)
-        {
-            p.Game.IsFixedTimeStep = false;
-            return p;
-        }
-
-        // The stand-in maps a trigger's whole axis, -1..1, onto 0..1: -1 lets go of it.
         static void Fire(Play p)
         {
             p.Pad.SetAxis(VirtualPad.RightTrigger, 1);
             p.Step();
-            p.Pad.SetAxis(VirtualPad.RightTrigger, -1);
+            p.Pad.SetAxis(VirtualPad.RightTrigger, 0);
         }
 
         [Fact]
         public void AStageIsWalkedShotThroughDiedInAndEscapedAndTheGameEndsAtTheTitle()
         {
-            using (Play p = Begin(new Play()))
+            using (Play p = new Play())
             {
                 p.Start(GameList.IMADEACLONE);
                 p.Step();
@@ -75,7 +65,7 @@ namespace IxneVex.Tests
                 p.Pad.SetAxis(VirtualPad.RightTrigger, 1);
                 p.StepUntil(() => !target.alive, 30, "a shot up the level kills the zombie");
                 p.Pad.SetAxis(VirtualPad.RightY, 0);
-                p.Pad.SetAxis(VirtualPad.RightTrigger, -1);
+                p.Pad.SetAxis(VirtualPad.RightTrigger, 0);
                 p.Step();
                 Assert.Equal(10, s.score1);
                 Assert.Equal(MathHelper.Pi, Math.Abs(player.direction), 3);
@@ -126,7 +116,7 @@ namespace IxneVex.Tests
         [Fact]
         public void WallsStopTheWalkAndTheShotsAndEachPickupGivesItsWeaponForItsTime()
         {
-            using (Play p = Begin(new Play()))
+            using (Play p = new Play())
             {
                 p.Start(GameList.IMADEACLONE);
                 p.Step();
@@ -199,7 +189,7 @@ namespace IxneVex.Tests
         [Fact]
         public void OnlyZombiesNearTheCameraWalkAndAfterADeathTheSpawnPointsNearItFeedMore()
         {
-            using (Play p = Begin(new Play()))
+            using (Play p = new Play())
             {
                 p.Start(GameList.IMADEACLONE);
                 p.Step();
@@ -243,7 +233,7 @@ namespace IxneVex.Tests
         [Fact]
         public void TheEscapeTilesDoNotBlockTheCameraStaysInTheLevelAndTheTrialEndsAfterStageTwo()
         {
-            using (Play p = Begin(new Play()))
+            using (Play p = new Play())
             {
                 p.Start(GameList.IMADEACLONE);
                 p.Step();
@@ -273,7 +263,7 @@ namespace IxneVex.Tests
         [Fact]
         public void OnBackdropFiveEveryRoomBetweenStartAndEscapeIsBare()
         {
-            using (Play p = Begin(new Play()))
+            using (Play p = new Play())
             {
                 Guide.IsTrialMode = false;
                 p.Start(GameList.IMADEACLONE);

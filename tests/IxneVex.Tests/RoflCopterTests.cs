@@ -49,13 +49,12 @@ namespace IxneVex.Tests
             throw new InvalidOperationException("no free shot slot");
         }
 
-        // Holds the right trigger, then lets it go all the way: the stand-in pad reads a trigger
-        // set back to 0 as half pulled, which the game takes as held.
+        // Holds the right trigger, then lets it go.
         static void Fire(Play p, int frames)
         {
             p.Pad.SetAxis(VirtualPad.RightTrigger, 1);
             p.Step(frames);
-            p.Pad.SetAxis(VirtualPad.RightTrigger, -1);
+            p.Pad.SetAxis(VirtualPad.RightTrigger, 0);
             p.Step();
         }
 

@@ -108,7 +108,6 @@ namespace IxneVex.Tests
                     player.velocity = new Vector2(5, 3);
                     p.State.counter1 = 1;
                     p.Step();
-                    // (A step may run more than one update: he may have begun to drop.)
                     Assert.Equal(0, p.State.counter1);
                     Assert.Equal(128, player.position.X);
                     Assert.InRange(player.position.Y, 0, 40);
@@ -240,8 +239,6 @@ namespace IxneVex.Tests
                 GameObject[] raised = Alive(p.Get<GameObject[]>("block")).Where(b => b.position.Y == Ground - 160 && b.position.X < 1280).ToArray();
                 Assert.Equal(2, raised.Length);
 
-                // (A step may run more than one update: once his head is below the blocks he may
-                // walk on under them.)
                 player.position = new Vector2(1151 + 35, 416 - 16 + 32);
                 player.velocity = new Vector2(-6, 0);
                 p.Pad.SetAxis(VirtualPad.LeftX, -1);

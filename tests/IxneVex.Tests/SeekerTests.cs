@@ -48,13 +48,12 @@ namespace IxneVex.Tests
         }
 
         /// <summary>
-        /// From the title into play with both triggers let go. The stand-in's trigger reads
-        /// released at -1 (its 0 reads half pulled).
+        /// From the title into play with both triggers let go.
         /// </summary>
         static void StartSeeker(Play p)
         {
-            p.Pad.SetAxis(VirtualPad.LeftTrigger, -1);
-            p.Pad.SetAxis(VirtualPad.RightTrigger, -1);
+            p.Pad.SetAxis(VirtualPad.LeftTrigger, 0);
+            p.Pad.SetAxis(VirtualPad.RightTrigger, 0);
             p.Start(GameList.SEEKER);
             p.Step(2);
         }
@@ -65,7 +64,7 @@ namespace IxneVex.Tests
             p.Tilt(VirtualPad.LeftX, 1, 1);
             p.Pad.SetAxis(VirtualPad.RightTrigger, 1);
             p.StepUntil(done, max, what);
-            p.Pad.SetAxis(VirtualPad.RightTrigger, -1);
+            p.Pad.SetAxis(VirtualPad.RightTrigger, 0);
         }
 
         /// <summary>From the firing spot, RT until the mainframe falls.</summary>
@@ -167,7 +166,7 @@ namespace IxneVex.Tests
                 p.Pad.SetAxis(VirtualPad.LeftTrigger, 1);
                 p.Step(2);
                 Assert.Equal(1, p.State.counter7);
-                p.Pad.SetAxis(VirtualPad.LeftTrigger, -1);
+                p.Pad.SetAxis(VirtualPad.LeftTrigger, 0);
                 p.Step(2);
                 Assert.Equal(0, p.State.counter7);
 

@@ -10,13 +10,12 @@ namespace IxneVex.Tests
     public class ViperWingTests
     {
         /// <summary>
-        /// From the start to the first frame of play, with the right trigger at rest: the stand-in
-        /// pad reads its trigger axis at 0 as half pulled, so -1 is the released trigger.
+        /// From the start to the first frame of play, with the right trigger at rest.
         /// </summary>
         static void Begin(Play p)
         {
             p.Start(GameList.VIPERWING);
-            p.Pad.SetAxis(VirtualPad.RightTrigger, -1);
+            p.Pad.SetAxis(VirtualPad.RightTrigger, 0);
             p.Step();
         }
 
@@ -73,7 +72,7 @@ namespace IxneVex.Tests
                 last.position = player.position + new Vector2(0, -150);
                 p.Pad.SetAxis(VirtualPad.RightTrigger, 1);
                 p.StepUntil(() => p.State.score1 > 0, 40, "a shot destroys the baddy");
-                p.Pad.SetAxis(VirtualPad.RightTrigger, -1);
+                p.Pad.SetAxis(VirtualPad.RightTrigger, 0);
                 Assert.False(last.alive);
                 Assert.Equal(last.counter5, p.State.score1);
                 Assert.Contains(p.Get<Explosion[]>("explosion"), e => e.active);
@@ -135,7 +134,7 @@ namespace IxneVex.Tests
                 // puts the shots 200 apart.
                 p.Pad.SetAxis(VirtualPad.RightTrigger, 1);
                 p.StepUntil(() => pBullet.Count(b => b.alive) == 2, 30, "a second shot");
-                p.Pad.SetAxis(VirtualPad.RightTrigger, -1);
+                p.Pad.SetAxis(VirtualPad.RightTrigger, 0);
                 GameObject[] two = pBullet.Where(b => b.alive).OrderBy(b => b.position.Y).ToArray();
                 Assert.All(two, b => Assert.Equal(new Vector2(0, -10), b.velocity));
                 Assert.Equal(200, two[1].position.Y - two[0].position.Y);
@@ -160,7 +159,7 @@ namespace IxneVex.Tests
                     p.Step(25);
                     p.Pad.SetAxis(VirtualPad.RightTrigger, 1);
                     p.StepUntil(() => pBullet.Count(b => b.alive) >= 2, 10, "weapon " + w + " fires");
-                    p.Pad.SetAxis(VirtualPad.RightTrigger, -1);
+                    p.Pad.SetAxis(VirtualPad.RightTrigger, 0);
                     GameObject[] shots = pBullet.Where(b => b.alive).OrderBy(b => b.position.Y).ToArray();
                     if (w == 1)
                     {
@@ -230,7 +229,7 @@ namespace IxneVex.Tests
                 Assert.True(tough.beenHit > 0);
                 Assert.Equal(0, p.State.score1);
                 p.StepUntil(() => !tough.alive, 30, "the second shot destroys it");
-                p.Pad.SetAxis(VirtualPad.RightTrigger, -1);
+                p.Pad.SetAxis(VirtualPad.RightTrigger, 0);
                 Assert.Equal(100, p.State.score1);
 
                 // Once on screen, it fires its pattern: type 2 drops a ufoBul2 straight down.
