@@ -109,7 +109,8 @@ namespace IxneVex.Tests
                 Fire(p, 30);
                 Assert.Equal(10, s.score1);
 
-                // Kills close ahead of the ship until one drops a pickup, which drifts onto it.
+                // Kills ahead of the ship until one drops a pickup, which drifts onto it (a shot may
+                // also kill further ahead).
                 GameObject[] collectable = p.Get<GameObject[]>("collectable");
                 for (int c = 0; c < 300 && Alive(collectable).Count == 0; c++)
                 {
@@ -119,7 +120,7 @@ namespace IxneVex.Tests
                     p.Step();
                 }
                 GameObject pow = Assert.Single(Alive(collectable));
-                p.StepUntil(() => !pow.alive, 20, "the ship picks the pickup up");
+                p.StepUntil(() => !pow.alive, 150, "the ship picks the pickup up");
                 Assert.Equal(pow.typeCode, s.weapon1);
 
                 // The new weapon fires.
