@@ -220,7 +220,9 @@ namespace IxneVex.Tests
                 p.Tilt(VirtualPad.LeftX, -1, 10);
                 Assert.Equal(32, player.position.X);
 
-                // ...and zombies come in from the spawn points near the camera.
+                // ...and zombies come in from the spawn points near the camera (any fed in meanwhile
+                // gone, so the first to come is seen where it came in).
+                foreach (Zombie z in zombie) { z.alive = false; }
                 s.wave = 2;
                 p.StepUntil(() => zombie.Any(z => z.alive), 600, "a zombie comes in");
                 Zombie fed = zombie.Single(z => z.alive);
