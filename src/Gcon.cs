@@ -10,10 +10,6 @@ using Microsoft.Xna.Framework.Media;
 namespace IxneVex
 {
     /// <summary>
-    /// These values also serve as game numbers. updateLoadSound and drawBlocks compare currentGame
-    /// against them, so renumbering changes which sounds and effects each game gets.
-    /// </summary>
-    /// <summary>
     /// Weapon codes held in weapon1; 0 is the plain weapon.
     /// </summary>
     public enum POWERUPTYPE
@@ -21,6 +17,10 @@ namespace IxneVex
         POWERUPTYPE_NORMAL = 0
     }
 
+    /// <summary>
+    /// These values also serve as game numbers. updateLoadSound and drawBlocks compare currentGame
+    /// against them, so renumbering changes which sounds and effects each game gets.
+    /// </summary>
     public class Gcon
     {
         // Gamestate consts
