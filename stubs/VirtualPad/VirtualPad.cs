@@ -10,7 +10,7 @@ namespace IxneVex
 {
     public class VirtualPad : GameComponent
     {
-        public const int A = 0, B = 1, X = 2, Y = 3, Back = 4, Start = 6, DPadUp = 11, DPadDown = 12, DPadLeft = 13, DPadRight = 14;
+        public const int A = 0, B = 1, X = 2, Y = 3, Back = 4, Start = 6, DPadRight = 14;
         public const int LeftX = 0, LeftY = 1, RightX = 2, RightY = 3, LeftTrigger = 4, RightTrigger = 5;
 
         [DllImport("libSDL2-2.0.so.0")] static extern int SDL_JoystickAttachVirtual(int type, int naxes, int nbuttons, int nhats);
