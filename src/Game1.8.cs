@@ -418,6 +418,7 @@ namespace IxneVex
             stateEngine.weapon1 = (int)POWERUPTYPE.POWERUPTYPE_NORMAL;
             stateEngine.wepTimer1 = 0;
             player.counter1 = 0;
+            player.beenHit = 0;
             player.direction = MathHelper.Pi;
             stateEngine.counter1 = 99;
             stateEngine.ready = true;
