@@ -31,9 +31,9 @@ namespace IxneVex
                 stateEngine.extraLife += 30000;
             }
 
-            // This count is taken before this frame's kills and spawns, so the end-of-wave check
-            // at the bottom sees last frame's survivors; only sPointer 3 and 7 count, so edge
-            // baddies never hold a wave open.
+            // This count is taken before this frame's kills, so the end-of-wave check at the
+            // bottom sees last frame's survivors and this frame's spawns; only sPointer 3 and 7
+            // count, so edge baddies never hold a wave open.
             stateEngine.counter1 = 0; //count standard baddies
             foreach (GameObject baddie in baddy)
             {
@@ -280,6 +280,7 @@ namespace IxneVex
                             // From wave 6, each new baddie has a 1 in 8 chance of being a
                             // suicider.
                             if (stateEngine.wave > 5 && (random.Next(8)+1) == 1) { baddie.sPointer = 7; baddie.typeCode = 6; } //SUICIDER
+                            stateEngine.counter1++;
                             con++;
                         }
                     }

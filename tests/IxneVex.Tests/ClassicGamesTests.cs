@@ -113,6 +113,12 @@ namespace IxneVex.Tests
                 p.StepUntil(() => p.Section == Gcon.GS_PLAYING, 70, "the ship respawns");
                 Assert.Equal(new Vector2(560, 600), player.position);
 
+                // The grid is clear; the wave's last spawn tick brings two orbs, and the wave waits for them.
+                p.State.timeMinutes = 2; p.State.timeBits = 1;
+                p.Step();
+                Assert.Equal(2, baddy.Count(o => o.alive && o.typeCode == 1));
+                Assert.Equal(Gcon.GS_PLAYING, p.Section);
+
                 p.State.lives1 = 0;
                 shot.alive = true; shot.counter1 = 1; shot.position = player.position;
                 p.Step();
