@@ -77,7 +77,7 @@ namespace IxneVex
                     {
                         foreach (GameObject d in block)
                         {
-                            if (d.alive)
+                            if (d.alive && b.alive)
                             {
                                 if (d.hitbox().Intersects(b.hitbox()))
                                 {
@@ -97,7 +97,7 @@ namespace IxneVex
                     {
                         for (int i = 1; i <= 5; i++)
                         {
-                            if (zombie[i].alive)
+                            if (zombie[i].alive && b.alive)
                             {
                                 if (b.hitbox().Intersects(zombie[i].sHitBox(80, 50)))
                                 {
