@@ -822,9 +822,8 @@ namespace IxneVex
                 }
                 foreach (GameObject bb in baddy)
                 {
-                    // The division here is between integers, so the value stored in direction is a
-                    // whole number.
-                    bb.direction = (random.Next(MAXZOMBIES) + 1) / 100;
+                    // Dividing by a float keeps the fraction, as game 6 does: a roll of 37 gives 0.37.
+                    bb.direction = (random.Next(MAXZOMBIES) + 1) / 100f;
                     bb.sPointer = 3;
                     bb.sprite = spriteBank[bb.sPointer];
                 }
