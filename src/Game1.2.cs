@@ -980,6 +980,7 @@ namespace IxneVex
             stateEngine.timeMinutes = 20 + stateEngine.wave * 20;
             stateEngine.timeBits = 0;
             stateEngine.score1 = 0;
+            stateEngine.extraLife = 30000;
             stateEngine.lives1 = 3;
             stateEngine.flag1 = false;
             MediaPlayer.IsRepeating = true;

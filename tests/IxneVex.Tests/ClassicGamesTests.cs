@@ -79,6 +79,9 @@ namespace IxneVex.Tests
                 GameObject player = p.Get<GameObject>("player");
                 GameObject[] baddy = p.Get<GameObject[]>("baddy");
                 Assert.Equal(new Vector2(560, 600), player.position);
+                p.State.score1 = 30000;
+                p.Step();
+                Assert.Equal(4, p.State.lives1);
                 p.Tilt(VirtualPad.LeftX, 1, 10);
                 Assert.True(player.position.X > 590);
 
@@ -109,7 +112,7 @@ namespace IxneVex.Tests
                 shot.alive = true; shot.counter1 = 1; shot.position = player.position;
                 p.Step();
                 Assert.Equal(Gcon.GS_PLAYERDYING, p.Section);
-                Assert.Equal(2, p.State.lives1);
+                Assert.Equal(3, p.State.lives1);
                 p.StepUntil(() => p.Section == Gcon.GS_PLAYING, 70, "the ship respawns");
                 Assert.Equal(new Vector2(560, 600), player.position);
 
@@ -126,6 +129,12 @@ namespace IxneVex.Tests
                 p.State.triggerCount = 1;
                 p.Step();
                 Assert.Equal(Gcon.GS_TITLESCREEN, p.Section);
+
+                // A new game's first extra life comes at 30000 again.
+                p.Press(VirtualPad.Start);
+                p.State.score1 = 30000;
+                p.Step();
+                Assert.Equal(4, p.State.lives1);
             }
         }
 
