@@ -528,7 +528,7 @@ namespace IxneVex
                      foreach (GameObject c in pBullet) {
                              if (c.alive) {
                                  foreach (GameObject b in baddy) {
-                                         if (b.alive) {
+                                         if (b.alive && c.alive) {
                                               if (b.hitbox().Intersects(c.hitbox())) {
                                                    c.alive=false;
                                                    // An enemy with flag1 set takes no damage from
