@@ -598,14 +598,14 @@ namespace IxneVex {
 			// prevent the break.
 			if ( stateEngine.counter1 == 0 ) {
 				stateEngine.triggerCount = MAXPOWERUP;
-				stateEngine.section = 6;	//Break Section
+				stateEngine.section = Gcon.GS_LEVELCOMPLETE;	//Break Section
 			}
 			
 			// Death is checked after the break check, so on a frame where both hold, section 8
 			// wins.
 			if ( stateEngine.lives1 < 0 ) {
 				createExplosion( player.position, 256, 256);
-				stateEngine.section = 8;	// Player Dies
+				stateEngine.section = Gcon.GS_PLAYERDYING;	// Player Dies
 				stateEngine.triggerCount = 30;
 			}
 			}
@@ -664,7 +664,7 @@ namespace IxneVex {
 		}
 		
 		public void updateEnemies() {
-			if ( stateEngine.currentGame == 6 ) {
+			if ( stateEngine.currentGame == GameList.NASTYROIDS ) {
 				foreach ( GameObject o in baddy ) {
 					if ( o.alive == true ) {
 						if ( o.sPointer > 2 && o.sPointer < 6 ) {
@@ -776,7 +776,7 @@ namespace IxneVex {
 							pB.alive = false;
 						}
 					}
-					if ( dType == 1 && stateEngine.currentGame == 6 ) {
+					if ( dType == 1 && stateEngine.currentGame == GameList.NASTYROIDS ) {
 						Rectangle rp = new Rectangle ( 0, 0, 2560, 2560 );
 						if ( rp.Intersects ( pB.hitbox() ) == false ) {
 							pB.alive = false;
@@ -800,13 +800,13 @@ namespace IxneVex {
 					}
 					
 					if ( dType == 1 ) {
-						if ( stateEngine.currentGame == 6 ) {
+						if ( stateEngine.currentGame == GameList.NASTYROIDS ) {
 							Rectangle r = new Rectangle ( 0, 0, 2560, 2560 );
 							if ( r.Intersects ( eB.hitbox() ) == false ) {
 								eB.alive = false;
 							}
 						}
-						if ( stateEngine.currentGame == 1 ) {
+						if ( stateEngine.currentGame == GameList.RUBBISHROBOTS ) {
 							Rectangle r = new Rectangle ( 0, 0, 12500, 720 );
 							if ( r.Intersects ( eB.hitbox() ) == false ) {
 								eB.alive = false;

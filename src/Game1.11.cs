@@ -35,7 +35,7 @@ namespace IxneVex
             //Load music and sounds
             updateLoadSound();
             //===================================================================
-            if (stateEngine.currentGame == 8)
+            if (stateEngine.currentGame == GameList.MICROCARS)
             {
                 // resetAll runs before any of this game's values are set, so the positions,
                 // sprites and counters assigned below are the ones in place when this method ends.
@@ -123,10 +123,10 @@ namespace IxneVex
                 // Every game block ends by setting section to 9. That hands over to the next
                 // stage, which places the game objects. Nothing this block sets may be needed
                 // after that hand-over.
-                stateEngine.section = 9; //tell system to load game objects
+                stateEngine.section = Gcon.GS_TITLESCREEN; //tell system to load game objects
             }
             //===================================================================
-            if (stateEngine.currentGame == 9)
+            if (stateEngine.currentGame == GameList.TERRORTUNNEL)
             {
                 // resetAll comes before the per-game values, as in the other blocks.
                 resetAll();
@@ -204,10 +204,10 @@ namespace IxneVex
                 stateEngine.flag1 = false;
                 stateEngine.wave = 1;
                 stateEngine.fCounter1 = 1;
-                stateEngine.section = 9; //tell system to load game objects
+                stateEngine.section = Gcon.GS_TITLESCREEN; //tell system to load game objects
             }
             //===================================================================
-            if (stateEngine.currentGame == 7)
+            if (stateEngine.currentGame == GameList.SEEKER)
             {
                 //Load specific title banner
                 banner = Content.Load<Texture2D>("GFX//BANNERS//ban_seeker");
@@ -298,10 +298,10 @@ namespace IxneVex
                 stateEngine.flag1 = false;
                 stateEngine.wave = 1;
                 stateEngine.fCounter1 = 1;
-                stateEngine.section = 9; //tell system to load game objects
+                stateEngine.section = Gcon.GS_TITLESCREEN; //tell system to load game objects
             }
             //===================================================================
-            if (stateEngine.currentGame == 4)
+            if (stateEngine.currentGame == GameList.IMADEACLONE)
             {
                 // This game's explosion texture replaces the shared one loaded at the top of the
                 // method.
@@ -382,10 +382,10 @@ namespace IxneVex
                 // This game, game 5 and game 6 start on the normal weapon. The other games do not
                 // set weapon1 here.
                 stateEngine.weapon1 = (int)POWERUPTYPE.POWERUPTYPE_NORMAL;
-                stateEngine.section = 9; //tell system to load game objects
+                stateEngine.section = Gcon.GS_TITLESCREEN; //tell system to load game objects
             }
             //===================================================================
-            if (stateEngine.currentGame == 1)
+            if (stateEngine.currentGame == GameList.RUBBISHROBOTS)
             {
                 resetAll();
                 //Load specific title banner
@@ -478,10 +478,10 @@ namespace IxneVex
                 stateEngine.flag1 = false;
                 stateEngine.wave = 1;
                 stateEngine.fCounter1 = 1;
-                stateEngine.section = 9; //tell system to load game objects
+                stateEngine.section = Gcon.GS_TITLESCREEN; //tell system to load game objects
             }
             //===================================================================
-            if (stateEngine.currentGame == 2)
+            if (stateEngine.currentGame == GameList.FRUITDEFENDER)
             {
                 resetAll();
                 //Load specific title banner
@@ -549,10 +549,10 @@ namespace IxneVex
                 //Load music
                 gameMusic = Content.Load<Song>("MUSIC//song4");
                 // This block sets section without resetting score, lives, wave or ready.
-                stateEngine.section = 9; //tell system to load game objects
+                stateEngine.section = Gcon.GS_TITLESCREEN; //tell system to load game objects
             }
             //===================================================================
-            if (stateEngine.currentGame == 10)
+            if (stateEngine.currentGame == GameList.VIPERWING)
             {
                 resetAll();
                 //Load specific title banner
@@ -619,11 +619,11 @@ namespace IxneVex
                 stateEngine.bdrop = 1;
                 stateEngine.counter1 = 0;
                 stateEngine.counter2 = 0;
-                stateEngine.section = 9; //tell system to load game objects
+                stateEngine.section = Gcon.GS_TITLESCREEN; //tell system to load game objects
             }
 
             //===================================================================
-            if (stateEngine.currentGame == 5)
+            if (stateEngine.currentGame == GameList.ROFLCOPTER)
             {
                 resetAll();
                 //Load specific title banner
@@ -695,10 +695,10 @@ namespace IxneVex
                 }
                 // Unlike most blocks, this one hands over without resetting score, lives, wave or
                 // ready.
-                stateEngine.section = 9; //tell system to load game objects
+                stateEngine.section = Gcon.GS_TITLESCREEN; //tell system to load game objects
             }
             //===================================================================
-            if (stateEngine.currentGame == 6)
+            if (stateEngine.currentGame == GameList.NASTYROIDS)
             {
                 resetAll();
                 //Load specific title banner
@@ -778,10 +778,10 @@ namespace IxneVex
                 stateEngine.flag1 = false;
                 stateEngine.wave = 1;
                 stateEngine.fCounter1 = 1;
-                stateEngine.section = 9; //tell system to load game objects
+                stateEngine.section = Gcon.GS_TITLESCREEN; //tell system to load game objects
             }
             //===================================================================
-            if (stateEngine.currentGame == 3)
+            if (stateEngine.currentGame == GameList.GRIDWARRIOR)
             {
                 resetAll();
                 //Load specific title banner
@@ -836,7 +836,7 @@ namespace IxneVex
                 stateEngine.lives1 = 3;
                 stateEngine.flag1 = false;
                 stateEngine.wave = 1;
-                stateEngine.section = 9; //tell system to load game objects
+                stateEngine.section = Gcon.GS_TITLESCREEN; //tell system to load game objects
             }
         }
     }

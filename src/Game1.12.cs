@@ -150,7 +150,7 @@ namespace IxneVex
             // The background is drawn first so the title, text and screenshot layer on top of it.
             spriteBatch.Draw(selectBack, new Vector2(0f, 0f), Color.White);
 
-            if (stateEngine.currentGame == 1)
+            if (stateEngine.currentGame == GameList.RUBBISHROBOTS)
             {
                 // The title is centred on x = 640, the middle of a 1280-wide screen. The
                 // description lines are left-aligned at x = 650 and spaced 30 px apart, from y =
@@ -164,7 +164,7 @@ namespace IxneVex
                 spriteBatch.DrawString(font24, "Eat 100 beans for an extra life!", new Vector2(650f, 410f), Color.LightSkyBlue);
             }
 
-            if (stateEngine.currentGame == 8)
+            if (stateEngine.currentGame == GameList.MICROCARS)
             {
                 sCentreText("STORMWHEEL", font36, 640f, 190f, Color.LightGreen);
 
@@ -177,7 +177,7 @@ namespace IxneVex
                 spriteBatch.DrawString(font24, "out of time.", new Vector2(650f, 470f), Color.LightSkyBlue);
             }
 
-            if (stateEngine.currentGame == 2)
+            if (stateEngine.currentGame == GameList.FRUITDEFENDER)
             {
                 sCentreText("FRUIT DEFENDER", font36, 640f, 190f, Color.LightGreen);
 
@@ -190,7 +190,7 @@ namespace IxneVex
                 spriteBatch.DrawString(font24, "STASIS to slow the fruit and give", new Vector2(650f, 440f), Color.LightSkyBlue);
                 spriteBatch.DrawString(font24, "yourself a fighting chance.", new Vector2(650f, 470f), Color.LightSkyBlue);
             }
-            if (stateEngine.currentGame == 3)
+            if (stateEngine.currentGame == GameList.GRIDWARRIOR)
             {
                 sCentreText("GRID WARRIOR", font36, 640f, 190f, Color.LightGreen);
 
@@ -202,7 +202,7 @@ namespace IxneVex
                 spriteBatch.DrawString(font24, "Use you emergency Shield to protect you", new Vector2(650f, 440f), Color.LightSkyBlue);
                 spriteBatch.DrawString(font24, "when in danger.", new Vector2(650f, 470f), Color.LightSkyBlue);
             }
-            if (stateEngine.currentGame == 4)
+            if (stateEngine.currentGame == GameList.IMADEACLONE)
             {
                 sCentreText("I MADEZ A CLONE WIV ZOMBIES INNIT!", font36, 640f, 190f, Color.LightGreen);
 
@@ -215,7 +215,7 @@ namespace IxneVex
                 spriteBatch.DrawString(font24, "zombies and learn what they do!", new Vector2(650f, 470f), Color.LightSkyBlue);
                 
             }
-            if (stateEngine.currentGame == 11)
+            if (stateEngine.currentGame == GameList.EXIT)
             {
                 sCentreText("EXIT GAME!", font36, 640f, 190f, Color.LightGreen);
 
@@ -227,7 +227,7 @@ namespace IxneVex
                 spriteBatch.DrawString(font24, "", new Vector2(650f, 440f), Color.LightSkyBlue);
                 spriteBatch.DrawString(font24, "", new Vector2(650f, 470f), Color.LightSkyBlue);
             }
-            if (stateEngine.currentGame == 7)
+            if (stateEngine.currentGame == GameList.SEEKER)
             {
                 sCentreText("SEEKER", font36, 640f, 190f, Color.LightGreen);
 
@@ -239,7 +239,7 @@ namespace IxneVex
                 spriteBatch.DrawString(font24, "power and keycards to bypass the", new Vector2(650f, 440f), Color.LightSkyBlue);
                 spriteBatch.DrawString(font24, "computers security.", new Vector2(650f, 470f), Color.LightSkyBlue);
             }
-            if (stateEngine.currentGame == 5)
+            if (stateEngine.currentGame == GameList.ROFLCOPTER)
             {
                 sCentreText("LAME INVADERS 2", font36, 640f, 190f, Color.LightGreen);
 
@@ -251,7 +251,7 @@ namespace IxneVex
                 spriteBatch.DrawString(font24, "out as many of those rockets and lame", new Vector2(650f, 440f), Color.LightSkyBlue);
                 spriteBatch.DrawString(font24, "aliens as you can!", new Vector2(650f, 470f), Color.LightSkyBlue);
             }
-            if (stateEngine.currentGame == 6)
+            if (stateEngine.currentGame == GameList.NASTYROIDS)
             {
                 sCentreText("NASTYROIDS", font36, 640f, 190f, Color.LightGreen);
 
@@ -262,7 +262,7 @@ namespace IxneVex
                 spriteBatch.DrawString(font24, "and destroy all the nastyroids in each", new Vector2(650f, 410f), Color.LightSkyBlue);
                 spriteBatch.DrawString(font24, "level to progress to the next.", new Vector2(650f, 440f), Color.LightSkyBlue);
             }
-            if (stateEngine.currentGame == 9)
+            if (stateEngine.currentGame == GameList.TERRORTUNNEL)
             {
                 sCentreText("TERROR TUNNEL", font36, 640f, 190f, Color.LightGreen);
 
@@ -274,7 +274,7 @@ namespace IxneVex
                 spriteBatch.DrawString(font24, "before your tanks take too much", new Vector2(650f, 440f), Color.LightSkyBlue);
                 spriteBatch.DrawString(font24, "damage?", new Vector2(650f, 470f), Color.LightSkyBlue);
             }
-            if (stateEngine.currentGame == 10)
+            if (stateEngine.currentGame == GameList.VIPERWING)
             {
                 sCentreText("VIPER WING", font36, 640f, 190f, Color.LightGreen);
 
@@ -337,7 +337,7 @@ namespace IxneVex
         /// </summary>
         public void drawDying()
         {
-            if (stateEngine.currentGame == 7)
+            if (stateEngine.currentGame == GameList.SEEKER)
             {
                 drawBackTile();
 
@@ -361,7 +361,7 @@ namespace IxneVex
 
             // No player is drawn here, and particles come after enemies so the effects sit over
             // them.
-            if (stateEngine.currentGame == 4)
+            if (stateEngine.currentGame == GameList.IMADEACLONE)
             {
                 drawBackTile();
 
@@ -375,7 +375,7 @@ namespace IxneVex
 
             }
 
-            if (stateEngine.currentGame == 9)
+            if (stateEngine.currentGame == GameList.TERRORTUNNEL)
             {
                 drawBackTile();
 
@@ -403,7 +403,7 @@ namespace IxneVex
 
             }
 
-            if (stateEngine.currentGame == 10)
+            if (stateEngine.currentGame == GameList.VIPERWING)
             {
 
                 drawBackTile();
@@ -419,7 +419,7 @@ namespace IxneVex
                 drawStatus();
             }
 
-            if (stateEngine.currentGame == 6)
+            if (stateEngine.currentGame == GameList.NASTYROIDS)
             {
                 drawBackTile();
 
@@ -433,7 +433,7 @@ namespace IxneVex
 
             }
 
-            if (stateEngine.currentGame == 1)
+            if (stateEngine.currentGame == GameList.RUBBISHROBOTS)
             {
                 drawBackTile();
 
@@ -468,7 +468,7 @@ namespace IxneVex
                 drawStatus();
 
             }
-            if (stateEngine.currentGame == 5)
+            if (stateEngine.currentGame == GameList.ROFLCOPTER)
             {
                 drawBackTile();
                 drawEnemies(0);
@@ -480,7 +480,7 @@ namespace IxneVex
             }
             // The arena tiles are 32 px. tX runs 160..800 (21 columns) and tY runs 104..584 (16
             // rows), each loop stopping before its upper bound.
-            if (stateEngine.currentGame == 3)
+            if (stateEngine.currentGame == GameList.GRIDWARRIOR)
             {
                 drawBackTile();
 

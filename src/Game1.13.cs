@@ -18,7 +18,7 @@ namespace IxneVex
         {
             // Each game's scene is drawn back to front: every later draw covers the earlier ones,
             // so reordering calls changes what sits on top.
-            if (stateEngine.currentGame == 8)
+            if (stateEngine.currentGame == GameList.MICROCARS)
             {
                 drawBackTile();
                 drawBlocks(0);
@@ -30,7 +30,7 @@ namespace IxneVex
                 drawPlayer(0);
                 drawStatus();
             }
-            if (stateEngine.currentGame == 9)
+            if (stateEngine.currentGame == GameList.TERRORTUNNEL)
             {
                 drawBackTile();
                 drawPlayerBullets(0);
@@ -47,7 +47,7 @@ namespace IxneVex
                 // sprite covers the status display where they overlap.
                 drawPlayer(0);
             }
-            if (stateEngine.currentGame == 4)
+            if (stateEngine.currentGame == GameList.IMADEACLONE)
             {
                 drawBackTile();
 
@@ -68,7 +68,7 @@ namespace IxneVex
                 //Draw status flags
                 drawStatus();
             }
-            if (stateEngine.currentGame == 7)
+            if (stateEngine.currentGame == GameList.SEEKER)
             {
                 // counter7 picks the view: 0 draws the playfield, 1 draws only the overhead map;
                 // any other value leaves just the overlay and status.
@@ -96,7 +96,7 @@ namespace IxneVex
                 //Draw status flags
                 drawStatus();
             }
-            if (stateEngine.currentGame == 10)
+            if (stateEngine.currentGame == GameList.VIPERWING)
             {
                 drawBackTile();
 
@@ -115,7 +115,7 @@ namespace IxneVex
                 //Draw status flags
                 drawStatus();
             }
-            if (stateEngine.currentGame == 1)
+            if (stateEngine.currentGame == GameList.RUBBISHROBOTS)
             {
                 drawBackTile();
 
@@ -156,7 +156,7 @@ namespace IxneVex
                 //Draw status flags
                 drawStatus();
             }
-            if (stateEngine.currentGame == 5)
+            if (stateEngine.currentGame == GameList.ROFLCOPTER)
             {
                 drawBackTile();
 
@@ -179,7 +179,7 @@ namespace IxneVex
                 //Draw status flags
                 drawStatus();
             }
-            if (stateEngine.currentGame == 6)
+            if (stateEngine.currentGame == GameList.NASTYROIDS)
             {
                 drawBackTile();
                 // In this game the fore tiles come right after the back tiles, so every actor
@@ -192,7 +192,7 @@ namespace IxneVex
 
                 // In section 5 flag1 chooses between a fixed 100x100 box and one sized by
                 // MAXPOWERUP; exactly one of the two is drawn.
-                if (stateEngine.section == 5)
+                if (stateEngine.section == Gcon.GS_PLAYING)
                 {
                     if (stateEngine.flag1)
                         spriteBatch.Draw(bOut, new Rectangle(1052, 548, 100, 100), Color.White);
@@ -216,7 +216,7 @@ namespace IxneVex
                 drawStatus();
             }
 
-            if (stateEngine.currentGame == 3)
+            if (stateEngine.currentGame == GameList.GRIDWARRIOR)
             {
                 drawBackTile();
 
@@ -262,7 +262,7 @@ namespace IxneVex
                 drawStatus();
             }
 
-            if (stateEngine.currentGame == 2)
+            if (stateEngine.currentGame == GameList.FRUITDEFENDER)
             {
                 drawBackTile();
 
@@ -292,7 +292,7 @@ namespace IxneVex
             //Banner graphic at top of screen
             spriteBatch.Draw(banner, new Vector2(128, 72), Color.White);
 
-            if (stateEngine.currentGame == 1)
+            if (stateEngine.currentGame == GameList.RUBBISHROBOTS)
             {
                 //Controls
                 spriteBatch.Draw(ctrl_leftThumb, new Vector2(128, 400), Color.White);
@@ -302,7 +302,7 @@ namespace IxneVex
                 spriteBatch.Draw(ctrl_A, new Vector2(128 + 200, 400), Color.White);
             }
 
-            if (stateEngine.currentGame == 3)
+            if (stateEngine.currentGame == GameList.GRIDWARRIOR)
             {
                 //Controls
                 spriteBatch.Draw(ctrl_leftThumb, new Vector2(128, 400), Color.White);
@@ -314,7 +314,7 @@ namespace IxneVex
                 spriteBatch.Draw(ctrl_LT, new Vector2(128 + 400, 400), Color.White);
                 sCentreText("SHIELD", font24, 128 + 480, 400, Color.Goldenrod);
             }
-            if (stateEngine.currentGame == 9)
+            if (stateEngine.currentGame == GameList.TERRORTUNNEL)
             {
                 //Controls
                 spriteBatch.Draw(ctrl_leftThumb, new Vector2(128, 400), Color.White);
@@ -326,7 +326,7 @@ namespace IxneVex
                 spriteBatch.Draw(ctrl_LT, new Vector2(128 + 400, 400), Color.White);
                 sCentreText("QUICK", font24, 128 + 480, 400, Color.Goldenrod);
             }
-            if (stateEngine.currentGame == 10)
+            if (stateEngine.currentGame == GameList.VIPERWING)
             {
                 //Controls
                 spriteBatch.Draw(ctrl_leftThumb, new Vector2(128, 400), Color.White);
@@ -335,7 +335,7 @@ namespace IxneVex
                 spriteBatch.Draw(ctrl_RT, new Vector2(128 + 200, 400), Color.White);
                 sCentreText("FIRE", font24, 128 + 280, 400, Color.Goldenrod);
             }
-            if (stateEngine.currentGame == 5)
+            if (stateEngine.currentGame == GameList.ROFLCOPTER)
             {
                 //Controls
                 spriteBatch.Draw(ctrl_leftThumb, new Vector2(128, 400), Color.White);
@@ -344,7 +344,7 @@ namespace IxneVex
                 spriteBatch.Draw(ctrl_RT, new Vector2(128 + 200, 400), Color.White);
                 sCentreText("FIRE", font24, 128 + 280, 400, Color.Goldenrod);
             }
-            if (stateEngine.currentGame == 6)
+            if (stateEngine.currentGame == GameList.NASTYROIDS)
             {
                 //Controls
                 spriteBatch.Draw(ctrl_leftThumb, new Vector2(128, 400), Color.White);
@@ -357,7 +357,7 @@ namespace IxneVex
                 sCentreText("THRUST", font24, 128 + 480, 400, Color.Goldenrod);
             }
 
-            if (stateEngine.currentGame == 8)
+            if (stateEngine.currentGame == GameList.MICROCARS)
             {
                 //Controls
                 spriteBatch.Draw(ctrl_leftThumb, new Vector2(128, 400), Color.White);
@@ -378,7 +378,7 @@ namespace IxneVex
                 spriteBatch.Draw(ctrl_B, new Vector2(128 + 400, 400 + 60), Color.White);
                 sCentreText("TURBO", font24, 128 + 480, 400 + 60, Color.Goldenrod);
             }
-            if (stateEngine.currentGame == 4)
+            if (stateEngine.currentGame == GameList.IMADEACLONE)
             {
                 //Controls
                 spriteBatch.Draw(ctrl_leftThumb, new Vector2(128, 400), Color.White);
@@ -390,7 +390,7 @@ namespace IxneVex
                 spriteBatch.Draw(ctrl_RT, new Vector2(128 + 400, 400), Color.White);
                 sCentreText("FIRE", font24, 128 + 480, 400, Color.Goldenrod);
             }
-            if (stateEngine.currentGame == 2)
+            if (stateEngine.currentGame == GameList.FRUITDEFENDER)
             {
                 //Controls
                 spriteBatch.Draw(ctrl_RT, new Vector2(128, 400 + 10), Color.White);
@@ -404,7 +404,7 @@ namespace IxneVex
                 spriteBatch.Draw(ctrl_Y, new Vector2(128 + 200, 400 - 20), Color.White);
                 sCentreText("POP FRUIT", font24, 128 + 330, 400 + 10, Color.Goldenrod);
             }
-            if (stateEngine.currentGame == 7)
+            if (stateEngine.currentGame == GameList.SEEKER)
             {
                 //Controls
                 spriteBatch.Draw(ctrl_leftThumb, new Vector2(128, 400), Color.White);
@@ -496,7 +496,7 @@ namespace IxneVex
         } //********************************************************
         public void drawLevelComplete()
         {
-            if (stateEngine.currentGame == 8)
+            if (stateEngine.currentGame == GameList.MICROCARS)
             {
                 drawBackTile();
                 drawBlocks(0);
@@ -519,7 +519,7 @@ namespace IxneVex
             }
 
 
-            if (stateEngine.currentGame == 7)
+            if (stateEngine.currentGame == GameList.SEEKER)
             {
                 drawBackTile();
                 drawBlocks(0);
@@ -541,7 +541,7 @@ namespace IxneVex
                 sCentreText("LEVEL COMPLETE", font36, 490, 360, Color.White);
             }
 
-            if (stateEngine.currentGame == 10)
+            if (stateEngine.currentGame == GameList.VIPERWING)
             {
                 drawBackTile();
 
@@ -568,7 +568,7 @@ namespace IxneVex
 
             // No scene is drawn for game 4 here, only the banner and status flags over whatever is
             // already in the frame.
-            if (stateEngine.currentGame == 4)
+            if (stateEngine.currentGame == GameList.IMADEACLONE)
             {
                 String text = "STAGE " + stateEngine.wave.ToString() + " SURVIVED!";
                 sCentreText(text, font36, 640 - 2, 340, Color.Red);
@@ -581,7 +581,7 @@ namespace IxneVex
                 drawStatus();
             }
 
-            if (stateEngine.currentGame == 1)
+            if (stateEngine.currentGame == GameList.RUBBISHROBOTS)
             {
                 // wave - 1 is shown, which means wave has already been incremented for the next
                 // stage by this point; with wave 3 the text reads "STAGE 2 COMPLETE!".
@@ -593,7 +593,7 @@ namespace IxneVex
                 sCentreText(text, font36, 640, 340, Color.White);
 
             }
-            if (stateEngine.currentGame == 6)
+            if (stateEngine.currentGame == GameList.NASTYROIDS)
             {
                 drawBackTile();
                 drawForeTile();
@@ -623,7 +623,7 @@ namespace IxneVex
                 }
             }
 
-            if (stateEngine.currentGame == 3)
+            if (stateEngine.currentGame == GameList.GRIDWARRIOR)
             {
                 drawBackTile();
 

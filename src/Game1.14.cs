@@ -18,7 +18,7 @@ namespace IxneVex
         /// what overlaps what, because later draws land on top within the sprite batch.
         /// </summary>
         public void drawGameOver() {
-            if (stateEngine.currentGame == 8) {
+            if (stateEngine.currentGame == GameList.MICROCARS) {
                 drawBackTile();
                 drawBlocks(0);
                 drawPlayerBullets(0);
@@ -35,7 +35,7 @@ namespace IxneVex
                 sCentreText("OUT OF TIME!",font36,640,341,Color.Red);
                 sCentreText("OUT OF TIME!",font36,640,340,Color.White);
             }
-            if (stateEngine.currentGame == 10) {
+            if (stateEngine.currentGame == GameList.VIPERWING) {
                 drawBackTile();
                 drawEnemies(0);
                 // Two fixed panels cover 0..325 and 955..1280, leaving a 630 pixel wide play strip
@@ -50,7 +50,7 @@ namespace IxneVex
                 sCentreText("GAME OVER",font36,640,340,Color.White);
                 drawStatus();
             }
-            if (stateEngine.currentGame == 9) {
+            if (stateEngine.currentGame == GameList.TERRORTUNNEL) {
                 drawBackTile();
                 drawEnemies(0);
                 drawBlocks(0);
@@ -64,7 +64,7 @@ namespace IxneVex
                 sCentreText("GAME OVER",font36,576,340,Color.White);
                 drawStatus();
             }
-            if (stateEngine.currentGame == 5) {
+            if (stateEngine.currentGame == GameList.ROFLCOPTER) {
                 drawBackTile();
                 drawStackWalls();
                 drawExplosions(0);
@@ -78,7 +78,7 @@ namespace IxneVex
                 drawStatus();
                 drawStatus();
             }
-            if (stateEngine.currentGame == 4) {
+            if (stateEngine.currentGame == GameList.IMADEACLONE) {
                 sCentreText("GAME OVER",font36,638,340,Color.Red);
                 sCentreText("GAME OVER",font36,642,340,Color.Red);
                 sCentreText("GAME OVER",font36,640,339,Color.Red);
@@ -86,7 +86,7 @@ namespace IxneVex
                 sCentreText("GAME OVER",font36,640,340,Color.White);
                 drawStatus();
             }
-            if(stateEngine.currentGame==1) {
+            if(stateEngine.currentGame==GameList.RUBBISHROBOTS) {
                 drawBackTile();
                 drawEnemies(1);
                 drawEnemyBullets(1);
@@ -101,7 +101,7 @@ namespace IxneVex
                 sCentreText("GAME OVER",font36,640,340,Color.White);
                 drawStatus();
             }
-            if(stateEngine.currentGame==6) {
+            if(stateEngine.currentGame==GameList.NASTYROIDS) {
                 drawBackTile();
                 drawForeTile();
                 drawPlayerBullets(1);
@@ -114,7 +114,7 @@ namespace IxneVex
                 sCentreText("GAME OVER",font36,640,341,Color.Red);
                 sCentreText("GAME OVER",font36,640,340,Color.DarkRed);
             }
-              if(stateEngine.currentGame==3) {
+              if(stateEngine.currentGame==GameList.GRIDWARRIOR) {
                 drawBackTile();
                 drawStatus();
                 // The text is centred at x 440 because the right side of the screen holds the
@@ -125,7 +125,7 @@ namespace IxneVex
                 sCentreText("GAME OVER",font36,440,341,Color.Green);
                 sCentreText("GAME OVER",font36,440,340,Color.LightGreen);
             }
-            if(stateEngine.currentGame==2) {
+            if(stateEngine.currentGame==GameList.FRUITDEFENDER) {
                 drawBackTile();
 
                 drawExplosions(0);
@@ -141,7 +141,7 @@ namespace IxneVex
                 sCentreText("GAME OVER",font36,460,340,Color.White);
 
             }
-            if(stateEngine.currentGame==7) {
+            if(stateEngine.currentGame==GameList.SEEKER) {
                 drawExplosions(0);
                 drawParticles(0);
                 spriteBatch.Draw(spriteBank[1],(new Vector2(0,0)),Color.White);
@@ -161,7 +161,7 @@ namespace IxneVex
             // print lives1 directly.
             cLives=stateEngine.lives1;
             if(stateEngine.lives1<0)cLives=0;
-            if(stateEngine.currentGame==1) {
+            if(stateEngine.currentGame==GameList.RUBBISHROBOTS) {
                 sCentreText("SCORE",font18,340,72,Color.White);
                 sCentreText("LIVES",font18,940,72,Color.White);
                 sCentreText("BEANS",font18,640,72,Color.White);
@@ -169,7 +169,7 @@ namespace IxneVex
                 sCentreText("" + stateEngine.lives1,font18,940,92,Color.White);
                 sCentreText("" + player.counter4,font18,640,92,Color.White);
             }
-            if(stateEngine.currentGame==3) {
+            if(stateEngine.currentGame==GameList.GRIDWARRIOR) {
                 // The text shows "OK!" unless a counter is running. counter2 is checked after
                 // counter3, so "ACTIVE" wins when both are above zero.
                 string tankString="OK!";
@@ -189,7 +189,7 @@ namespace IxneVex
                 sCentreText(tankString,font36,1000,500,Color.LightGreen);
 
             }
-             if(stateEngine.currentGame==7) {
+             if(stateEngine.currentGame==GameList.SEEKER) {
                 sCentreText("KEYCARDS LEFT",font36,1000,120,Color.Green);
                 sCentreText("" + stateEngine.score1,font36,1000,170,Color.LightGreen);
                 sCentreText("POWER",font36,1000,230,Color.Green);
@@ -201,7 +201,7 @@ namespace IxneVex
 
 
             }
-            if(stateEngine.currentGame==10) {
+            if(stateEngine.currentGame==GameList.VIPERWING) {
                 sCentreText("SCORE",font36,233,120,Color.Green);
                 sCentreText(""+stateEngine.score1,font36,233,170,Color.White);
                 sCentreText("LIVES",font36,233,530,Color.Green);
@@ -209,7 +209,7 @@ namespace IxneVex
                 sCentreText("STAGE",font36,1048,120,Color.Green);
                 sCentreText(""+stateEngine.wave,font36,1048,170,Color.White);
             }
-            if(stateEngine.currentGame==2) {
+            if(stateEngine.currentGame==GameList.FRUITDEFENDER) {
                 // Draws every second one pixel column from 800 to 998 in black, which gives a
                 // striped panel behind the right side text.
                 for (float cnt=800;cnt<1000;cnt=cnt+2) {
@@ -230,7 +230,7 @@ namespace IxneVex
                     sCentreText("READY",font36,900,580,Color.White);
                 }
             }
-            if(stateEngine.currentGame==9) {
+            if(stateEngine.currentGame==GameList.TERRORTUNNEL) {
                 int dlives;
                 dlives=stateEngine.lives1;
                 if(stateEngine.lives1<0)dlives=0;
@@ -242,7 +242,7 @@ namespace IxneVex
                 sCentreText(""+stateEngine.wave,font18,640,92,Color.White);
                 
             }
-            if(stateEngine.currentGame==5) {
+            if(stateEngine.currentGame==GameList.ROFLCOPTER) {
                 int dlives;
                 dlives=stateEngine.lives1;
                 if(stateEngine.lives1<0)dlives=0;
@@ -254,7 +254,7 @@ namespace IxneVex
                 sCentreText(""+stateEngine.wave,font18,640,92,Color.White);
                 
             }
-            if(stateEngine.currentGame==4) {
+            if(stateEngine.currentGame==GameList.IMADEACLONE) {
                 int playerLives;
                 string weaponString, cString;
                 playerLives=stateEngine.lives1;
@@ -280,7 +280,7 @@ namespace IxneVex
                 sCentreText(""+playerLives,font18,940,92,Color.White);
                 sCentreText(""+cString,font18,640,92,Color.White);
             }
-            if(stateEngine.currentGame==8) {
+            if(stateEngine.currentGame==GameList.MICROCARS) {
                 int itime;
                 sCentreText("SCORE",font18,340,72,Color.Coral);
                 sCentreText("TIME",font18,640,72,Color.Coral);
@@ -306,7 +306,7 @@ namespace IxneVex
                 forSpeed=(""+((int)speedCount))+" MPH";
                 spriteBatch.DrawString(font36,forSpeed,new Vector2(128,620),Color.Goldenrod);
             }
-            if (stateEngine.currentGame==6) {
+            if (stateEngine.currentGame==GameList.NASTYROIDS) {
                 sCentreText("SCORE",font18,265,72,Color.Green);
                 sCentreText("SHIELDS",font18,415,72,Color.Green);
                 sCentreText("TIME",font18,565,72,Color.Green);
@@ -322,7 +322,7 @@ namespace IxneVex
                 // The mini-map appears only in section 5. flag1 picks a small 100x100 map at
                 // 1/25.6 scale or a large one at 1/12.8 scale. Both scales map a 2560 unit arena
                 // onto the box, because 2560/25.6 is 100 and 2560/12.8 is 200.
-                if (stateEngine.section==5) {
+                if (stateEngine.section==Gcon.GS_PLAYING) {
                     if (stateEngine.flag1) {
                         spriteBatch.Draw(trans,new Rectangle(1051,547,102,1),Color.WhiteSmoke);
                         spriteBatch.Draw(trans,new Rectangle(1051,648,102,1),Color.WhiteSmoke);
@@ -451,13 +451,13 @@ namespace IxneVex
             lPos=player.position;
             // isCam chooses screen or world coordinates, and only for games other than 8. Game 8
             // always draws at the raw player position.
-            if (stateEngine.currentGame!=8) {
+            if (stateEngine.currentGame!=GameList.MICROCARS) {
                 // The sprite is rotated by direction around its centre, so position marks the
                 // sprite centre, not its corner.
                 if(isCam==1) lPos=player.position-cameraOff+new Vector2(640,360);
                 {spriteBatch.Draw(spriteBank[player.sPointer],new Rectangle((int)lPos.X,(int)lPos.Y,player.sprite.Width,player.sprite.Height),null,gColor,player.direction,new Vector2((player.sprite.Width/2),(player.sprite.Height/2)),SpriteEffects.None,0f);}
             }
-            if (stateEngine.currentGame==8) {
+            if (stateEngine.currentGame==GameList.MICROCARS) {
                 if(player.alive) {
                 // In game 8, yTarget adds to both width and height, so the sprite grows. The
                 // rotation origin still uses the unscaled sprite size.
@@ -507,14 +507,14 @@ namespace IxneVex
                     Vector2 lPos;
                     lPos=zombie[cnt].position;
                     if (isCam==1) lPos=zombie[cnt].position-cameraOff+new Vector2(640,360);
-                    if( stateEngine.currentGame==4) {
+                    if( stateEngine.currentGame==GameList.IMADEACLONE) {
                         if (lPos.Y>-200&&lPos.Y<900) {
                             // Game 4 draws zombies at a fixed 72x72 with a 36,36 centre origin,
                             // whatever the sprite's real size.
                             spriteBatch.Draw(spriteBank[zombie[cnt].sPointer],new Rectangle((int)lPos.X,(int)lPos.Y,72,72),null,Color.White,zombie[cnt].direction,new Vector2(36,36),SpriteEffects.None,0f);
                         }
                     }
-                    if( stateEngine.currentGame==9) {
+                    if( stateEngine.currentGame==GameList.TERRORTUNNEL) {
                         Color gColor;
                         gColor=Color.White;
                         if(zombie[cnt].beenHit>0)

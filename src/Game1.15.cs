@@ -44,7 +44,7 @@ namespace IxneVex
         public void drawBlocks(int isCam)
         {
             int wobA = 0;
-            if (stateEngine.currentGame == Gcon.GS_FIRSTLOGO)
+            if (stateEngine.currentGame == GameList.RUBBISHROBOTS)
             {
                 // Random.Next(5) gives 0..4, so the shift is 5..9 pixels. It is drawn once per
                 // call, so every sprite-17 block moves together.
@@ -61,7 +61,7 @@ namespace IxneVex
                     {
                         blockPos = aBlock.position - cameraOff + new Vector2(640, 360);
                     }
-                    if (stateEngine.currentGame == Gcon.GS_FIRSTLOGO)
+                    if (stateEngine.currentGame == GameList.RUBBISHROBOTS)
                     {
                         if (aBlock.sPointer == 17)
                         {
@@ -409,7 +409,7 @@ namespace IxneVex
 
             // for each type of game..
             #region Game 1
-            if (stateEngine.currentGame == Gcon.GS_FIRSTLOGO)
+            if (stateEngine.currentGame == GameList.RUBBISHROBOTS)
             {
                 sfxSource[0] = Content.Load<SoundEffect>("SFX//pop");
                 sfxSource[1] = Content.Load<SoundEffect>("SFX//fire");
@@ -422,7 +422,7 @@ namespace IxneVex
             }
             #endregion
             #region Game 2
-            if (stateEngine.currentGame == Gcon.GS_PRESSSTART)
+            if (stateEngine.currentGame == GameList.FRUITDEFENDER)
             {
                 sfxSource[0] = Content.Load<SoundEffect>("SFX//pop");
                 sfxSource[1] = Content.Load<SoundEffect>("SFX//no");
@@ -433,7 +433,7 @@ namespace IxneVex
             }
             #endregion
             #region Game 3
-            if (stateEngine.currentGame == Gcon.GS_GAMESELECTION)
+            if (stateEngine.currentGame == GameList.GRIDWARRIOR)
             {
                 sfxSource[0] = Content.Load<SoundEffect>("SFX//explode");
                 sfxSource[1] = Content.Load<SoundEffect>("SFX//fire");
@@ -444,7 +444,7 @@ namespace IxneVex
             }
             #endregion
             #region Game 6
-            if (stateEngine.currentGame == Gcon.GS_LEVELCOMPLETE)
+            if (stateEngine.currentGame == GameList.NASTYROIDS)
             {
                 sfxSource[0] = Content.Load<SoundEffect>("SFX//explode");
                 sfxSource[1] = Content.Load<SoundEffect>("SFX//fire");
@@ -454,7 +454,7 @@ namespace IxneVex
             }
             #endregion
             #region Game 4
-            if (stateEngine.currentGame == Gcon.GS_LOADING)
+            if (stateEngine.currentGame == GameList.IMADEACLONE)
             {
                 sfxSource[0] = Content.Load<SoundEffect>("SFX//explode");
                 sfxSource[1] = Content.Load<SoundEffect>("SFX//fire");
@@ -465,7 +465,7 @@ namespace IxneVex
                 sfxSource[4] = Content.Load<SoundEffect>("SFX//powerup");
             }
 
-            if (stateEngine.currentGame == Gcon.GS_PLAYERDYING)
+            if (stateEngine.currentGame == GameList.MICROCARS)
             {
                 sfxSource[0] = Content.Load<SoundEffect>("SFX//explode");
                 sfxSource[1] = Content.Load<SoundEffect>("SFX//fire");

@@ -23,7 +23,7 @@ namespace IxneVex
 
             // Game 8 rebuilds its whole road here. This block repeats initBrumBrum's setup, so a
             // change to one usually needs the same change in the other.
-            if (stateEngine.currentGame == 8)
+            if (stateEngine.currentGame == GameList.MICROCARS)
             {
                 stateEngine.triggerCount--;
                 // The rebuild starts when the count reaches zero, so it runs once; setting section
@@ -247,11 +247,11 @@ namespace IxneVex
                     // The camera offset of 448 matches the x of the leftmost road column.
                     cameraOff = new Vector2(448, 0);
                     player.speed = 0;
-                    stateEngine.section = 5;
+                    stateEngine.section = Gcon.GS_PLAYING;
                 }
             }
 
-            if (stateEngine.currentGame == 7)
+            if (stateEngine.currentGame == GameList.SEEKER)
             {
                 updateExplosions();
                 stateEngine.triggerCount--;
@@ -268,10 +268,10 @@ namespace IxneVex
                         stateEngine.bdrop = 1;
                     }
                     stateEngine.counter1 = 99;
-                    stateEngine.section = 5;
+                    stateEngine.section = Gcon.GS_PLAYING;
                 }
             }
-            if (stateEngine.currentGame == 4)
+            if (stateEngine.currentGame == GameList.IMADEACLONE)
             {
                 stateEngine.triggerCount--;
                 if (stateEngine.triggerCount < 0)
@@ -283,18 +283,18 @@ namespace IxneVex
                         stateEngine.bdrop = 1;
                     }
                     stateEngine.counter1 = 99;
-                    stateEngine.section = 5;
+                    stateEngine.section = Gcon.GS_PLAYING;
                 }
             }
-            if (stateEngine.currentGame == 1)
+            if (stateEngine.currentGame == GameList.RUBBISHROBOTS)
             {
                 stateEngine.triggerCount--;
                 if (stateEngine.triggerCount <= 0)
                 {
-                    stateEngine.section = 5;
+                    stateEngine.section = Gcon.GS_PLAYING;
                 }
             }
-            if (stateEngine.currentGame == 10)
+            if (stateEngine.currentGame == GameList.VIPERWING)
             {
                 updateExplosions();
                 // The player moves up 5 pixels each frame. The level ends once y reaches -600, so
@@ -319,11 +319,11 @@ namespace IxneVex
                     // updateViperLevel builds the next wave.
                     resetAll();
                     player.position = new Vector2(640, 600);
-                    stateEngine.section = 5;
+                    stateEngine.section = Gcon.GS_PLAYING;
                     updateViperLevel();
                 }
             }
-            if (stateEngine.currentGame == 6)
+            if (stateEngine.currentGame == GameList.NASTYROIDS)
             {
                 stateEngine.triggerCount--;
                 if (stateEngine.triggerCount <= 0)
@@ -374,12 +374,12 @@ namespace IxneVex
                     }
                     player.speed = 0.1f;
                     updateNewDisaster();
-                    stateEngine.section = 5;
+                    stateEngine.section = Gcon.GS_PLAYING;
                 }
 
             }
 
-            if (stateEngine.currentGame == 3)
+            if (stateEngine.currentGame == GameList.GRIDWARRIOR)
             {
                 stateEngine.triggerCount--;
                 if (stateEngine.triggerCount <= 0)
@@ -399,7 +399,7 @@ namespace IxneVex
                     stateEngine.timeMinutes = 20 + stateEngine.wave * 20;
                     stateEngine.timeBits = 0;
                     player.position = new Vector2(500, 600);
-                    stateEngine.section = 5;
+                    stateEngine.section = Gcon.GS_PLAYING;
                 }
             }
         }
@@ -415,50 +415,50 @@ namespace IxneVex
             {
                 resetAll();
                 MediaPlayer.Stop();
-                stateEngine.section = 3;
-                if (stateEngine.currentGame == 8)
+                stateEngine.section = Gcon.GS_GAMESELECTION;
+                if (stateEngine.currentGame == GameList.MICROCARS)
                 {
-                    stateEngine.section = 9;
+                    stateEngine.section = Gcon.GS_TITLESCREEN;
                 }
-                if (stateEngine.currentGame == 9)
+                if (stateEngine.currentGame == GameList.TERRORTUNNEL)
                 {
-                    stateEngine.section = 9;
+                    stateEngine.section = Gcon.GS_TITLESCREEN;
                 }
-                if (stateEngine.currentGame == 10)
+                if (stateEngine.currentGame == GameList.VIPERWING)
                 {
                     // Game 10 also puts wave and bdrop back to 1, because its own level-complete
                     // step only wraps them and never clears them.
                     stateEngine.wave = 1;
                     stateEngine.bdrop = 1;
-                    stateEngine.section = 9;
+                    stateEngine.section = Gcon.GS_TITLESCREEN;
                 }
-                if (stateEngine.currentGame == 4)
+                if (stateEngine.currentGame == GameList.IMADEACLONE)
                 {
-                    stateEngine.section = 9;
+                    stateEngine.section = Gcon.GS_TITLESCREEN;
                 }
-                if (stateEngine.currentGame == 7)
+                if (stateEngine.currentGame == GameList.SEEKER)
                 {
-                    stateEngine.section = 9;
+                    stateEngine.section = Gcon.GS_TITLESCREEN;
                 }
-                if (stateEngine.currentGame == 5)
+                if (stateEngine.currentGame == GameList.ROFLCOPTER)
                 {
-                    stateEngine.section = 9;
+                    stateEngine.section = Gcon.GS_TITLESCREEN;
                 }
-                if (stateEngine.currentGame == 1)
+                if (stateEngine.currentGame == GameList.RUBBISHROBOTS)
                 {
-                    stateEngine.section = 9;
+                    stateEngine.section = Gcon.GS_TITLESCREEN;
                 }
-                if (stateEngine.currentGame == 3)
+                if (stateEngine.currentGame == GameList.GRIDWARRIOR)
                 {
-                    stateEngine.section = 9;
+                    stateEngine.section = Gcon.GS_TITLESCREEN;
                 }
-                if (stateEngine.currentGame == 2)
+                if (stateEngine.currentGame == GameList.FRUITDEFENDER)
                 {
-                    stateEngine.section = 9;
+                    stateEngine.section = Gcon.GS_TITLESCREEN;
                 }
-                if (stateEngine.currentGame == 6)
+                if (stateEngine.currentGame == GameList.NASTYROIDS)
                 {
-                    stateEngine.section = 9;
+                    stateEngine.section = Gcon.GS_TITLESCREEN;
                 }
 
             }
@@ -500,7 +500,7 @@ namespace IxneVex
                             MediaPlayer.Stop();
                             // Quitting from pause leaves to section 3 straight away, with no
                             // game-over countdown and no resetAll call here.
-                            stateEngine.section = 3;
+                            stateEngine.section = Gcon.GS_GAMESELECTION;
                         }
                     }
                 }
@@ -510,43 +510,43 @@ namespace IxneVex
             if (stateEngine.ready && !stateEngine.paused)
             {
                 //GAME SWITCH!
-                if (stateEngine.currentGame == 10)
+                if (stateEngine.currentGame == GameList.VIPERWING)
                 {
                     updateViperWing();
                 }
-                if (stateEngine.currentGame == 6)
+                if (stateEngine.currentGame == GameList.NASTYROIDS)
                 {
                     updateDisasteroids();
                 }
-                if (stateEngine.currentGame == 3)
+                if (stateEngine.currentGame == GameList.GRIDWARRIOR)
                 {
                     updateGridWarrior();
                 }
-                if (stateEngine.currentGame == 2)
+                if (stateEngine.currentGame == GameList.FRUITDEFENDER)
                 {
                     updateFruitDefender();
                 }
-                if (stateEngine.currentGame == 5)
+                if (stateEngine.currentGame == GameList.ROFLCOPTER)
                 {
                     updateRoflCoptor();
                 }
-                if (stateEngine.currentGame == 1)
+                if (stateEngine.currentGame == GameList.RUBBISHROBOTS)
                 {
                     updateRubbishRobots();
                 }
-                if (stateEngine.currentGame == 4)
+                if (stateEngine.currentGame == GameList.IMADEACLONE)
                 {
                     updateImadeaclone();
                 }
-                if (stateEngine.currentGame == 7)
+                if (stateEngine.currentGame == GameList.SEEKER)
                 {
                     updateSeeker();
                 }
-                if (stateEngine.currentGame == 9)
+                if (stateEngine.currentGame == GameList.TERRORTUNNEL)
                 {
                     updateTerrorTunnel();
                 }
-                if (stateEngine.currentGame == 8)
+                if (stateEngine.currentGame == GameList.MICROCARS)
                 {
                     updateBrumBrum();
                 }
@@ -555,43 +555,43 @@ namespace IxneVex
             // phase takes over from the next frame.
             if (!stateEngine.ready)
             {
-                if (stateEngine.currentGame == 10)
+                if (stateEngine.currentGame == GameList.VIPERWING)
                 {
                     initViperWing();
                 }
-                if (stateEngine.currentGame == 3)
+                if (stateEngine.currentGame == GameList.GRIDWARRIOR)
                 {
                     initGridWarrior();
                 }
-                if (stateEngine.currentGame == 2)
+                if (stateEngine.currentGame == GameList.FRUITDEFENDER)
                 {
                     initFruitDefender();
                 }
-                if (stateEngine.currentGame == 5)
+                if (stateEngine.currentGame == GameList.ROFLCOPTER)
                 {
                     initRoflCoptor();
                 }
-                if (stateEngine.currentGame == 1)
+                if (stateEngine.currentGame == GameList.RUBBISHROBOTS)
                 {
                     initRubbishRobots();
                 }
-                if (stateEngine.currentGame == 4)
+                if (stateEngine.currentGame == GameList.IMADEACLONE)
                 {
                     initImadeaclone();
                 }
-                if (stateEngine.currentGame == 7)
+                if (stateEngine.currentGame == GameList.SEEKER)
                 {
                     initSeeker();
                 }
-                if (stateEngine.currentGame == 8)
+                if (stateEngine.currentGame == GameList.MICROCARS)
                 {
                     initBrumBrum();
                 }
-                if (stateEngine.currentGame == 9)
+                if (stateEngine.currentGame == GameList.TERRORTUNNEL)
                 {
                     initTerrorTunnel();
                 }
-                if (stateEngine.currentGame == 6)
+                if (stateEngine.currentGame == GameList.NASTYROIDS)
                 {
                     // wave and bdrop are set to 1 here, before the backdrop is picked, so a new
                     // Disasteroids game always starts on the first backdrop.
@@ -679,7 +679,7 @@ namespace IxneVex
         /// </summary>
         public void updateNewDisaster()
         {
-            if (stateEngine.currentGame == 6)
+            if (stateEngine.currentGame == GameList.NASTYROIDS)
             {
                 //Create the WAVE!
                 int i;
@@ -988,7 +988,7 @@ namespace IxneVex
             MediaPlayer.Play(gameMusic);
             // Section 5 is set here as part of setup, like the level-complete paths that return to
             // play.
-            stateEngine.section = 5;
+            stateEngine.section = Gcon.GS_PLAYING;
             stateEngine.ready = true;
         }
     }

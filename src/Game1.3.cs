@@ -302,7 +302,7 @@ namespace IxneVex
                 // Running out of lives switches to section 7 with triggerCount 200, but the rest
                 // of this frame still runs.
                 stateEngine.triggerCount = 200;
-                stateEngine.section = 7;
+                stateEngine.section = Gcon.GS_GAMEOVER;
             }
 
             // Each spawn block below rolls once per frame and fills at most one free pool slot. If
@@ -646,7 +646,7 @@ namespace IxneVex
             if (stateEngine.timerGone)
             {
                 stateEngine.triggerCount = 200;
-                stateEngine.section = 7;
+                stateEngine.section = Gcon.GS_GAMEOVER;
                 return;
             }
 
@@ -1056,7 +1056,7 @@ namespace IxneVex
                 if (d.alive && d.sPointer == 10 && d.position.Y >= 520)
                 {
                     stateEngine.triggerCount = MAXPOWERUP;
-                    stateEngine.section = 6;
+                    stateEngine.section = Gcon.GS_LEVELCOMPLETE;
                 }
             }
         }
@@ -1619,7 +1619,7 @@ namespace IxneVex
                 }
                 if (!left)
                 {
-                    stateEngine.section = 6;
+                    stateEngine.section = Gcon.GS_LEVELCOMPLETE;
                 }
             }
 
@@ -1631,7 +1631,7 @@ namespace IxneVex
                 createExplosion(player.position, 128, 128);
                 vibSet(1, up1, 1.0f, 15);
                 stateEngine.dieCount = 25;
-                stateEngine.section = 8;
+                stateEngine.section = Gcon.GS_PLAYERDYING;
             }
         }
 

@@ -34,10 +34,10 @@ namespace IxneVex
                 if (player.position.Y > 780)
                 {
                     stateEngine.lives1--;
-                    if (stateEngine.lives1 > -1) stateEngine.section = 8;
+                    if (stateEngine.lives1 > -1) stateEngine.section = Gcon.GS_PLAYERDYING;
                     if (stateEngine.lives1 < 0)
                     {
-                        stateEngine.section = 7;
+                        stateEngine.section = Gcon.GS_GAMEOVER;
                         stateEngine.triggerCount = MAXPOWERUP;
                         stateEngine.lives1 = 0;
                     }
@@ -682,7 +682,7 @@ namespace IxneVex
 
                   resetAll();
                     stateEngine.triggerCount = MAXPOWERUP;
-                    stateEngine.section = 6;
+                    stateEngine.section = Gcon.GS_LEVELCOMPLETE;
 
                 }
 

@@ -358,7 +358,7 @@ namespace IxneVex
                 {
                     PlaySFX(0);
                     createExplosion(player.position, 128, 128);
-                    stateEngine.section = 8;
+                    stateEngine.section = Gcon.GS_PLAYERDYING;
                     stateEngine.dieCount = 25;
 
 

@@ -133,7 +133,7 @@ namespace IxneVex
                               stateEngine.lives1++;
                               PlaySFX(1);
                               vibSet(1, up1, 0.7f, 5);
-                              if (stateEngine.lives1>19) { tileVel=new Vector2(0, 0); stateEngine.section=7; stateEngine.triggerCount=MAXPOWERUP; }
+                              if (stateEngine.lives1>19) { tileVel=new Vector2(0, 0); stateEngine.section=Gcon.GS_GAMEOVER; stateEngine.triggerCount=MAXPOWERUP; }
                           }
                           
                      }
@@ -151,7 +151,7 @@ namespace IxneVex
                                vibSet(1, up1, 1.0f, 10);
                                stateEngine.lives1++;
                                tileVel=new Vector2(0, 0);
-                               if (stateEngine.lives1>19) { stateEngine.section=7; stateEngine.triggerCount=MAXPOWERUP; }
+                               if (stateEngine.lives1>19) { stateEngine.section=Gcon.GS_GAMEOVER; stateEngine.triggerCount=MAXPOWERUP; }
                           }
                      }
             }
@@ -495,7 +495,7 @@ namespace IxneVex
                          stateEngine.lives1=0;
                          stateEngine.dieCount=50;
                          createExplosion(player.position, 300, 300);
-                         stateEngine.section=8;
+                         stateEngine.section=Gcon.GS_PLAYERDYING;
                      }
                      
                      // do collectable interactions
@@ -680,7 +680,7 @@ namespace IxneVex
                                       }
                                   }
                      }
-                     if (stageCleared) { stateEngine.triggerCount=MAXPOWERUP; stateEngine.section=6; }
+                     if (stageCleared) { stateEngine.triggerCount=MAXPOWERUP; stateEngine.section=Gcon.GS_LEVELCOMPLETE; }
             }
             if (stateEngine.counter1==99) { updateSeekerLevelGenerator(); } // transition state
             if (stateEngine.counter1==98) { updateMakeRoom(); } // transition state

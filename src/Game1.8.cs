@@ -702,12 +702,12 @@ namespace IxneVex
                      // Touching a live "E" tile (sPointer 6) survives the stage.
                      foreach (GameObject g in block) {
                              if (g.alive && g.sPointer==6) {
-                                 if (g.hitbox().Intersects(player.hitbox())) { stateEngine.triggerCount=MAXPOWERUP; stateEngine.section=6; }
+                                 if (g.hitbox().Intersects(player.hitbox())) { stateEngine.triggerCount=MAXPOWERUP; stateEngine.section=Gcon.GS_LEVELCOMPLETE; }
                              }
                      }
                      // Death is checked after the stage end, so on a frame where both hold,
                      // section 8 wins.
-                     if (playerDead) { stateEngine.section=8; }
+                     if (playerDead) { stateEngine.section=Gcon.GS_PLAYERDYING; }
             }
             if (stateEngine.counter1==99) { updateZombieLevel(); } // transition state
         }

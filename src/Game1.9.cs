@@ -168,7 +168,7 @@ namespace IxneVex
                 stateEngine.lives1--;
                 for (int p = 0; p < MAXPOWERUP; p++) { createParticles(player.position, 1, 0.0f, 100, 1000, Color.Green, MAXPOWERUP); }
                 stateEngine.dieCount = 60;
-                stateEngine.section = 8;
+                stateEngine.section = Gcon.GS_PLAYERDYING;
             }
 
             updateParticles();
@@ -579,7 +579,7 @@ namespace IxneVex
 
             //check if wave is done
             if (stateEngine.counter1 <= 0 && stateEngine.timeMinutes <= 0)
-            { stateEngine.triggerCount = MAXPOWERUP; stateEngine.section = 6; }
+            { stateEngine.triggerCount = MAXPOWERUP; stateEngine.section = Gcon.GS_LEVELCOMPLETE; }
         }
     }
 }

@@ -302,47 +302,47 @@ namespace IxneVex
 
 
             //scene updates
-            if (stateEngine.section == 1)
+            if (stateEngine.section == Gcon.GS_FIRSTLOGO)
             {
                 updateFirstLogo();
             }
-            if (stateEngine.section == 2)
+            if (stateEngine.section == Gcon.GS_PRESSSTART)
             {
                 updatePressStartScreen();
             }
-            if (stateEngine.section == 10)
+            if (stateEngine.section == Gcon.GS_GAMECOMPLETE)
             {
                 updateGameComplete();
             }
-            if (stateEngine.section == 11)
+            if (stateEngine.section == Gcon.GS_TRIALLIMIT)
             {
                 updateTrialLimit();
             }
-            if (stateEngine.section == 9)
+            if (stateEngine.section == Gcon.GS_TITLESCREEN)
             {
                 updateTitleScreen();
             }
-            if (stateEngine.section == 3)
+            if (stateEngine.section == Gcon.GS_GAMESELECTION)
             {
                 updateGameSelection();
             }
-            if (stateEngine.section == 4)
+            if (stateEngine.section == Gcon.GS_LOADING)
             {
                 updateLoading();
             }
-            if (stateEngine.section == 5)
+            if (stateEngine.section == Gcon.GS_PLAYING)
             {
                 updatePlaying();
             }
-            if (stateEngine.section == 6)
+            if (stateEngine.section == Gcon.GS_LEVELCOMPLETE)
             {
                 updateLevelComplete();
             }
-            if (stateEngine.section == 7)
+            if (stateEngine.section == Gcon.GS_GAMEOVER)
             {
                 updateGameOver();
             }
-            if (stateEngine.section == 8)
+            if (stateEngine.section == Gcon.GS_PLAYERDYING)
             {
                 updatePlayerDying();
             }
@@ -359,12 +359,12 @@ namespace IxneVex
             GraphicsDevice.Clear(Color.Black);
             spriteBatch.Begin();
 
-            if (stateEngine.section == 1)
+            if (stateEngine.section == Gcon.GS_FIRSTLOGO)
             {
                 sDrawCentre(logo, new Vector2(640, 360));
             }
 
-            if (stateEngine.section == 2)
+            if (stateEngine.section == Gcon.GS_PRESSSTART)
             {
                 sDrawCentre(title, new Vector2(640, 250));
                 // The press-start text shows only while the 120-frame countdown is above 59. That
@@ -374,39 +374,39 @@ namespace IxneVex
                     sCentreText("PRESS START", font36, 640, 540, Color.White);
                 }
             }
-            if (stateEngine.section == 3)
+            if (stateEngine.section == Gcon.GS_GAMESELECTION)
             {
                 drawGameSelection();
             }
-            if (stateEngine.section == 4)
+            if (stateEngine.section == Gcon.GS_LOADING)
             {
                 drawLoading();
             }
-            if (stateEngine.section == 5)
+            if (stateEngine.section == Gcon.GS_PLAYING)
             {
                 drawPlaying();
             }
-            if (stateEngine.section == 9)
+            if (stateEngine.section == Gcon.GS_TITLESCREEN)
             {
                 drawTitleScreen();
             }
-            if (stateEngine.section == 8)
+            if (stateEngine.section == Gcon.GS_PLAYERDYING)
             {
                 drawDying();
             }
-            if (stateEngine.section == 6)
+            if (stateEngine.section == Gcon.GS_LEVELCOMPLETE)
             {
                 drawLevelComplete();
             }
-            if (stateEngine.section == 10)
+            if (stateEngine.section == Gcon.GS_GAMECOMPLETE)
             {
                 drawGameComplete();
             }
-            if (stateEngine.section == 11)
+            if (stateEngine.section == Gcon.GS_TRIALLIMIT)
             {
                 drawTrialLimit();
             }
-            if (stateEngine.section == 7)
+            if (stateEngine.section == Gcon.GS_GAMEOVER)
             {
                 drawGameOver();
             }
@@ -546,7 +546,7 @@ namespace IxneVex
             stateEngine.update();
             if (stateEngine.triggerCount <= 0)
             {
-                stateEngine.section = 2;
+                stateEngine.section = Gcon.GS_PRESSSTART;
                 stateEngine.triggerCount = 120;
             }
         }
@@ -566,7 +566,7 @@ namespace IxneVex
                 if (GamePad.GetState(i).Buttons.Start == ButtonState.Pressed)
                 {
                     up1 = i;
-                    stateEngine.section = 3;
+                    stateEngine.section = Gcon.GS_GAMESELECTION;
                 }
             }
 
@@ -586,14 +586,14 @@ namespace IxneVex
                     MediaPlayer.Volume = .6f;
                     MediaPlayer.Play(gameMusic);
                     stateEngine.ready = false;
-                    stateEngine.section = 5;
+                    stateEngine.section = Gcon.GS_PLAYING;
                 }
                 if (nowGP1.Buttons.B == ButtonState.Pressed)
                 {
                     if (oldGP1.Buttons.B == ButtonState.Released)
                     {
 
-                        stateEngine.section = 3;
+                        stateEngine.section = Gcon.GS_GAMESELECTION;
                     }
                 }
 
@@ -614,15 +614,15 @@ namespace IxneVex
                     stateEngine.currentGame--;
                     if (stateEngine.currentGame <= 0)
                     {
-                        stateEngine.currentGame = 11;
+                        stateEngine.currentGame = GameList.EXIT;
                     }
                 }
                 if (mCheckRight1())
                 {
                     stateEngine.currentGame++;
-                    if (stateEngine.currentGame > 11)
+                    if (stateEngine.currentGame > GameList.EXIT)
                     {
-                        stateEngine.currentGame = 1;
+                        stateEngine.currentGame = GameList.RUBBISHROBOTS;
                     }
                 }
 
@@ -632,12 +632,12 @@ namespace IxneVex
                     {
                         // Values 1 to 10 pick a game and start the loading screen with a 3-frame
                         // countdown, while 11 exits.
-                        if (stateEngine.currentGame < 11)
+                        if (stateEngine.currentGame < GameList.EXIT)
                         {
-                            stateEngine.section = 4;
+                            stateEngine.section = Gcon.GS_LOADING;
                             stateEngine.triggerCount = 3;
                         }
-                        if (stateEngine.currentGame == 11)
+                        if (stateEngine.currentGame == GameList.EXIT)
                         {
                             Exit();
                         }
@@ -646,14 +646,14 @@ namespace IxneVex
                 if (nowGP1.Buttons.Back == ButtonState.Pressed)
                 {
                     // Back only moves the cursor to the exit entry, so exiting still needs A.
-                    stateEngine.currentGame = 11;
+                    stateEngine.currentGame = GameList.EXIT;
                 }
                 if (nowGP1.Buttons.B == ButtonState.Pressed)
                 {
                     if (oldGP1.Buttons.B == ButtonState.Released)
                     {
 
-                        stateEngine.section = 2;
+                        stateEngine.section = Gcon.GS_PRESSSTART;
                     }
                 }
                 if (nowGP1.Buttons.Y == ButtonState.Pressed)
@@ -726,17 +726,17 @@ namespace IxneVex
         {
             // Each game handles death in its own way. The games that have no branch here never
             // leave this section from this method.
-            if (stateEngine.currentGame == 9)
+            if (stateEngine.currentGame == GameList.TERRORTUNNEL)
             {
                 updateExplosions();
                 stateEngine.dieCount--;
                 if (stateEngine.dieCount <= 0)
                 {
-                    stateEngine.section = 7;
+                    stateEngine.section = Gcon.GS_GAMEOVER;
                     stateEngine.triggerCount = 200;
                 }
             }
-            if (stateEngine.currentGame == 7)
+            if (stateEngine.currentGame == GameList.SEEKER)
             {
                 // In games 7 and 6 any death ends the run: lives are set to zero and game over
                 // follows once the countdown runs out.
@@ -746,10 +746,10 @@ namespace IxneVex
                 if (stateEngine.dieCount <= 0)
                 {
                     stateEngine.triggerCount = 200;
-                    stateEngine.section = 7;
+                    stateEngine.section = Gcon.GS_GAMEOVER;
                 }
             }
-            if (stateEngine.currentGame == 6)
+            if (stateEngine.currentGame == GameList.NASTYROIDS)
             {
                 stateEngine.lives1 = 0;
                 updateExplosions();
@@ -759,10 +759,10 @@ namespace IxneVex
                 if (stateEngine.triggerCount <= 0)
                 {
                     stateEngine.triggerCount = 200;
-                    stateEngine.section = 7;
+                    stateEngine.section = Gcon.GS_GAMEOVER;
                 }
             }
-            if (stateEngine.currentGame == 1)
+            if (stateEngine.currentGame == GameList.RUBBISHROBOTS)
             {
                 // In game 1 the player and camera slide left 8 pixels a frame. The camera is held
                 // at x = 640 or above, which is half the 1280-wide screen.
@@ -836,11 +836,11 @@ namespace IxneVex
                         player.flag1 = false;
                         player.velocity.X = 0;
                         player.direction = (float)Math.PI;
-                        stateEngine.section = 5;
+                        stateEngine.section = Gcon.GS_PLAYING;
                     }
                 }
             }
-            if (stateEngine.currentGame == 5)
+            if (stateEngine.currentGame == GameList.ROFLCOPTER)
             {
                 updateExplosions();
                 stateEngine.dieCount--;
@@ -855,19 +855,19 @@ namespace IxneVex
                     // respawns at (100, 300) with the weapon set back to 0.
                     if (stateEngine.lives1 < 0)
                     {
-                        stateEngine.section = 7;
+                        stateEngine.section = Gcon.GS_GAMEOVER;
                         stateEngine.triggerCount = 200;
                     }
                     if (stateEngine.lives1 >= 0)
                     {
                         stateEngine.weapon1 = 0;
-                        stateEngine.section = 5;
+                        stateEngine.section = Gcon.GS_PLAYING;
                         player.position = new Vector2(100, 300);
                     }
 
                 }
             }
-            if (stateEngine.currentGame == 3)
+            if (stateEngine.currentGame == GameList.GRIDWARRIOR)
             {
                 updateParticles();
                 stateEngine.dieCount--;
@@ -876,19 +876,19 @@ namespace IxneVex
                     player.counter2 = 0;
                     player.counter3 = 0;
                     player.position = new Vector2(560, 600);
-                    stateEngine.section = 5;
+                    stateEngine.section = Gcon.GS_PLAYING;
                     // Game 3 does not take away a life here, so lives1 must already have been
                     // lowered when the death began. A negative value is clamped to 0 for the
                     // game-over display.
                     if (stateEngine.lives1 < 0)
                     {
                         stateEngine.lives1 = 0;
-                        stateEngine.section = 7;
+                        stateEngine.section = Gcon.GS_GAMEOVER;
                         stateEngine.triggerCount = 200;
                     }
                 }
             }
-            if (stateEngine.currentGame == 4)
+            if (stateEngine.currentGame == GameList.IMADEACLONE)
             {
                 updateParticles();
                 updateExplosions();
@@ -902,16 +902,16 @@ namespace IxneVex
                     {
                         zombie[i].alive = false;
                     }
-                    stateEngine.section = 5;
+                    stateEngine.section = Gcon.GS_PLAYING;
                     if (stateEngine.lives1 < 0)
                     {
                         stateEngine.lives1 = 0;
-                        stateEngine.section = 7;
+                        stateEngine.section = Gcon.GS_GAMEOVER;
                         stateEngine.triggerCount = 200;
                     }
                 }
             }
-            if (stateEngine.currentGame == 10)
+            if (stateEngine.currentGame == GameList.VIPERWING)
             {
                 updateExplosions();
                 stateEngine.dieCount--;
@@ -922,13 +922,13 @@ namespace IxneVex
                     {
                         stateEngine.weapon1 = 0;
                         player.position = new Vector2(640, 600);
-                        stateEngine.section = 5;
+                        stateEngine.section = Gcon.GS_PLAYING;
                     }
                     if (stateEngine.lives1 < 0)
                     {
                         stateEngine.triggerCount = 200;
                         stateEngine.lives1 = 0;
-                        stateEngine.section = 7;
+                        stateEngine.section = Gcon.GS_GAMEOVER;
                     }
                 }
             }
@@ -941,7 +941,7 @@ namespace IxneVex
             stateEngine.triggerCount--;
             if (stateEngine.triggerCount <= 0)
             {
-                stateEngine.section = 3;
+                stateEngine.section = Gcon.GS_GAMESELECTION;
             }
         }
         public void updateTrialLimit()
@@ -950,7 +950,7 @@ namespace IxneVex
             stateEngine.triggerCount--;
             if (stateEngine.triggerCount <= 0)
             {
-                stateEngine.section = 3;
+                stateEngine.section = Gcon.GS_GAMESELECTION;
             }
         }
 

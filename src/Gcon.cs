@@ -18,8 +18,7 @@ namespace IxneVex
     }
 
     /// <summary>
-    /// These values also serve as game numbers. updateLoadSound and drawBlocks compare currentGame
-    /// against them, so renumbering changes which sounds and effects each game gets.
+    /// The screens that StateEngine.section selects.
     /// </summary>
     public class Gcon
     {

@@ -14,7 +14,7 @@ namespace IxneVex
         // Stage variables
         public int section;
         /// <summary>
-        /// Compared against Gcon constants to pick per-game sounds and effects.
+        /// The game chosen, one of the GameList constants.
         /// </summary>
         public int currentGame;
         public int triggerCount;
@@ -60,9 +60,8 @@ namespace IxneVex
         {
             section = Gcon.GS_FIRSTLOGO;
             triggerCount = 200;
-            // Game 1 equals GS_FIRSTLOGO, so the first game's sound set is the one loaded at
-            // start.
-            currentGame = 1;
+            // The first game's sound set is the one loaded at start.
+            currentGame = GameList.RUBBISHROBOTS;
             
         }
 
