@@ -56,28 +56,24 @@ namespace IxneVex
         /// </summary>
         public Rectangle hitbox()
         {
-            Rectangle aBox;
-            Vector2 rbPos = position - new Vector2(sprite.Width / 2, sprite.Height / 2);
-            aBox = new Rectangle(
-                (int)rbPos.X,
-                (int)rbPos.Y,
+            Vector2 topLeft = position - new Vector2(sprite.Width / 2, sprite.Height / 2);
+            return new Rectangle(
+                (int)topLeft.X,
+                (int)topLeft.Y,
                 sprite.Width,
                 sprite.Height);
-            return aBox;
         }
 
         public Rectangle rHitBox(int inby)
         {
-            Rectangle aBox;
             // Example: a 32x32 sprite with inby 4 gives a box starting 4 pixels right and down
             // from the sprite's corner, 24x24 in size, centred like hitbox().
-            Vector2 rbPos = position - new Vector2(sprite.Width / 2, sprite.Height / 2)+new Vector2(inby,inby);
-            aBox = new Rectangle(
-                (int)rbPos.X,
-                (int)rbPos.Y,
+            Vector2 topLeft = position - new Vector2(sprite.Width / 2, sprite.Height / 2)+new Vector2(inby,inby);
+            return new Rectangle(
+                (int)topLeft.X,
+                (int)topLeft.Y,
                 sprite.Width - inby * 2,
                 sprite.Height - inby * 2);
-            return aBox;
         }
 
         /// <summary>
@@ -85,14 +81,12 @@ namespace IxneVex
         /// </summary>
         public Rectangle sHitBox(int wid, int hei)
         {
-            Rectangle aBox;
-            Vector2 rbPos = position - new Vector2(wid / 2, hei / 2);
-            aBox = new Rectangle(
-                (int)rbPos.X,
-                (int)rbPos.Y,
+            Vector2 topLeft = position - new Vector2(wid / 2, hei / 2);
+            return new Rectangle(
+                (int)topLeft.X,
+                (int)topLeft.Y,
                 wid,
                 hei);
-            return aBox;
         }
 
         /// <summary>

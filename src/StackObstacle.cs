@@ -40,12 +40,11 @@ namespace IxneVex
         {
             // The width is 64 and the height 720 whatever the sprite size. Collision stays
             // full-height.
-            Rectangle aBox = new Rectangle(
+            return new Rectangle(
                 (int)xPos,
                 (int)yPos,
                 64,
                 720);
-            return aBox;
         }
 
         public void update()

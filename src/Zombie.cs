@@ -38,14 +38,12 @@ namespace IxneVex
         /// </summary>
         public Rectangle sHitBox(int wid, int hei)
         {
-            Rectangle aBox;
-            Vector2 rbPos = position - new Vector2(wid / 2, hei / 2);
-            aBox = new Rectangle(
-                (int)rbPos.X,
-                (int)rbPos.Y,
+            Vector2 topLeft = position - new Vector2(wid / 2, hei / 2);
+            return new Rectangle(
+                (int)topLeft.X,
+                (int)topLeft.Y,
                 wid,
                 hei);
-            return aBox;
         }
 
         /// <summary>
