@@ -78,8 +78,8 @@ namespace IxneVex {
 			
 			foreach ( GameObject o in collectable ) {
 				if ( o.alive == true ) {
-					Rectangle rHitBox = o.hitbox();
-					if ( rHitBox.Intersects( player.hitbox() ) ) {
+					Rectangle oHitBox = o.hitbox();
+					if ( oHitBox.Intersects( player.hitbox() ) ) {
 						if ( o.sPointer == 6 ) {
 							//Multi Shot
 							o.alive = false;
@@ -146,73 +146,73 @@ namespace IxneVex {
 									chanceOfPowerUp = 30;
 								}
 								if ( chanceOfPowerUp == 1 ) {
-									bool flag1 = false;
+									bool dropped = false;
 									// Takes the first dead slot in the collectable pool; if every
 									// slot is alive the drop is silently lost.
 									foreach ( GameObject p in collectable ) {
-										if ( p.alive == false && flag1 == false ) {
+										if ( p.alive == false && dropped == false ) {
 											p.alive = true;
 											p.sPointer = 6;
 											p.counter1 = 1;
 											p.position = o.position;
 											p.direction = 0;
-											flag1 = true;
+											dropped = true;
 										}
 									}
 								}
 								
 								if ( chanceOfPowerUp == 2 ) {
-									bool flag1 = false;
+									bool dropped = false;
 									foreach ( GameObject p in collectable ) {
-										if ( p.alive == false && flag1 == false ) {
+										if ( p.alive == false && dropped == false ) {
 											p.alive = true;
 											p.sPointer = 7;
 											p.counter1 = 2;
 											p.position = o.position;
 											p.direction = 0;
-											flag1 = true;
+											dropped = true;
 										}
 									}
 								}
 								
 								if ( chanceOfPowerUp == 3 ) {
-									bool flag1 = false;
+									bool dropped = false;
 									foreach ( GameObject p in collectable ) {
-										if ( p.alive == false && flag1 == false ) {
+										if ( p.alive == false && dropped == false ) {
 											p.alive = true;
 											p.sPointer = 8;
 											p.counter1 = 3;
 											p.position = o.position;
 											p.direction = 0;
-											flag1 = true;
+											dropped = true;
 										}
 									}
 								}
 								
 								if ( chanceOfPowerUp == 4 ) {
-									bool flag1 = false;
+									bool dropped = false;
 									foreach ( GameObject p in collectable ) {
-										if ( p.alive == false && flag1 == false ) {
+										if ( p.alive == false && dropped == false ) {
 											p.alive = true;
 											p.sPointer = 10;
 											p.counter1 = 3;
 											p.position = o.position;
 											p.direction = 0;
-											flag1 = true;
+											dropped = true;
 										}
 									}
 								}
 								
 								if ( chanceOfPowerUp == 5 ) {
-									bool flag1 = false;
+									bool dropped = false;
 									foreach ( GameObject p in collectable ) {
-										if ( p.alive == false && flag1 == false ) {
+										if ( p.alive == false && dropped == false ) {
 											p.alive = true;
 											p.sPointer = 11;
 											p.counter1 = 4;
 											p.position = o.position;
 											p.direction = 0;
-											flag1 = true;
+											dropped = true;
 										}
 									}
 								}
@@ -235,7 +235,7 @@ namespace IxneVex {
 											// The same pool is being iterated, so newly revived
 											// pieces later in the list can be struck by this same
 											// bullet in this frame.
-											p.direction = ( random.Next(MAXZOMBIES) + 1 ) / 100.0f;
+											p.direction = ( random.Next(300) + 1 ) / 100.0f;
 											p.position = o.position;
 											p.sPointer = 4;
 											p.sprite = spriteBank[4];
@@ -243,15 +243,15 @@ namespace IxneVex {
 											if ( max > 6 ) {
 												max = 6;
 											}
-											int i = random.Next( max ) + 1;
-											int j2 = random.Next( max ) + 1;
+											int xSpeed = random.Next( max ) + 1;
+											int ySpeed = random.Next( max ) + 1;
 											if ( j == 0 || j == 3 ) {
-												i = -i;
+												xSpeed = -xSpeed;
 											}
 											if ( j == 0 || j == 1 ) {
-												j2 = -j2;
+												ySpeed = -ySpeed;
 											}
-											p.velocity = new Vector2 ( i, j2 );
+											p.velocity = new Vector2 ( xSpeed, ySpeed );
 											j++;
 										}
 									}
@@ -270,7 +270,7 @@ namespace IxneVex {
 									foreach ( GameObject p in baddy ) {
 										if ( p.alive == false && j < 4 ) {
 											p.alive = true;
-											p.direction = ( random.Next(MAXZOMBIES) + 1 ) / 100.0f;
+											p.direction = ( random.Next(300) + 1 ) / 100.0f;
 											p.position = o.position;
 											p.sPointer = 5;
 											p.sprite = spriteBank[5];
@@ -278,15 +278,15 @@ namespace IxneVex {
 											if ( max > 6 ) {
 												max = 6;
 											}
-											int i = random.Next( max ) + 1;
-											int j2 = random.Next( max ) + 1;									
+											int xSpeed = random.Next( max ) + 1;
+											int ySpeed = random.Next( max ) + 1;									
 											if ( j == 0 || j == 3 ) {
-												i = -i;
+												xSpeed = -xSpeed;
 											}
 											if ( j == 0 || j == 1 ) {
-												j2 = -j2;
+												ySpeed = -ySpeed;
 											}
-											p.velocity = new Vector2 ( i, j2 );
+											p.velocity = new Vector2 ( xSpeed, ySpeed );
 											j++;
 										}
 									}
@@ -336,10 +336,10 @@ namespace IxneVex {
 			//Update enemies
 			foreach ( GameObject b in baddy ) {
 				if ( b.alive == true ) {
-					Rectangle br = b.hitbox();
+					Rectangle bHitBox = b.hitbox();
 					// Ramming costs lives by size: big 3, medium 2, small and both craft types 1.
 					// lives1 going below zero, not reaching zero, ends the game below.
-					if ( br.Intersects( player.rHitBox (10) ) ) {
+					if ( bHitBox.Intersects( player.rHitBox (10) ) ) {
 						if ( b.sPointer == 3 ) {
 							stateEngine.lives1 -= 3;
 						}
@@ -446,16 +446,16 @@ namespace IxneVex {
 			// shot.
 			if ( nowGP1.Triggers.Right > 0.2f && player.counter1 <= 0 ) {
 				PlaySFX( 2 );
-				bool flag1 = false;
+				bool fired = false;
 				// The flag keeps exactly one bullet per shot even though the loop visits every
 				// slot.
 				if ( stateEngine.weapon1 == 0 || stateEngine.weapon1 == 1 ) {
 					foreach ( GameObject o in pBullet ) {
-						if ( o.alive == false && flag1 == false ) {
+						if ( o.alive == false && fired == false ) {
 							o.alive = true;
 							o.position = player.position + player.firePoint;
 							o.velocity = player.firePoint * 0.75f;
-							flag1 = true;
+							fired = true;
 							// Player bullets live 50 frames unless culled earlier by the field
 							// bounds.
 							o.counter3 = 50;
@@ -568,10 +568,10 @@ namespace IxneVex {
 			//Special Bonus Mode
 			if ( stateEngine.wave > 1 && stateEngine.counter3 < stateEngine.wave * 2 ) {
 				//Special or Bonus Level
-				bool flag1 = false;
+				bool spawned = false;
 				
 				foreach ( GameObject o in baddy ) {
-					if ( flag1 == false && o.alive == false ) {
+					if ( spawned == false && o.alive == false ) {
 						o.alive = true;
 						o.sPointer = 9;
 						o.sprite = spriteBank[9];
@@ -589,7 +589,7 @@ namespace IxneVex {
 							o.sPointer = 12;
 						}
 						
-						flag1 = true;
+						spawned = true;
 					}
 				}
 			}
@@ -597,7 +597,7 @@ namespace IxneVex {
 			// Uses the count taken at the top of the frame, so rocks split this frame do not
 			// prevent the break.
 			if ( stateEngine.counter1 == 0 ) {
-				stateEngine.triggerCount = MAXPOWERUP;
+				stateEngine.triggerCount = 200;
 				stateEngine.section = Gcon.GS_LEVELCOMPLETE;	//Break Section
 			}
 			
@@ -749,8 +749,7 @@ namespace IxneVex {
 							// range.
 							if ( Math.Abs( player.position.X - o.position.X ) < 500.0f ) {
 								if ( Math.Abs( player.position.Y - o.position.Y ) < 300.0f ) {
-									int rn = random.Next( 120 ) + 1;
-									if (rn == 1) {
+									if ( random.Next( 120 ) + 1 == 1 ) {
 										PlaySFX( 1 );
 										updateViperBullet( 5.0f, o.position, 99 );
 									}

@@ -177,10 +177,9 @@ namespace IxneVex
                 for (int aa = 1; aa <= 5; aa++)
                 {
                     zombie[aa].alive = true; zombie[aa].direction = 0;
-                    // Slot 3 sits at x = 640. The others are spaced MAXPOWERUP apart on both
-                    // sides. For example, slot 1 is at 640 - 2*MAXPOWERUP and slot 5 at 640 +
-                    // 2*MAXPOWERUP.
-                    zombie[aa].position.X = (aa - 3) * MAXPOWERUP + 640;
+                    // Slot 3 sits at x = 640. The others are spaced 200 apart on both
+                    // sides. For example, slot 1 is at 240 and slot 5 at 1040.
+                    zombie[aa].position.X = (aa - 3) * 200 + 640;
                     // The y value is 360 + 65 + 157 = 582, the same for both rows.
                     zombie[aa].position.Y = 360 + 65 + 157;
                     zombie[aa].sPointer = 1;
@@ -189,9 +188,9 @@ namespace IxneVex
                 {
                     // This row faces Pi, the opposite way to the first row, which faces 0.
                     zombie[aa].alive = true; zombie[aa].direction = MathHelper.Pi;
-                    // Centred on slot 8. Slot 6 is at 640 - 2*MAXPOWERUP and slot 10 at 640 +
-                    // 2*MAXPOWERUP, so it lines up with the first row's x positions.
-                    zombie[aa].position.X = (aa - 8) * MAXPOWERUP + 640;
+                    // Centred on slot 8. Slot 6 is at 240 and slot 10 at 1040, so it lines
+                    // up with the first row's x positions.
+                    zombie[aa].position.X = (aa - 8) * 200 + 640;
                     zombie[aa].position.Y = 360 + 65 + 157;
                     zombie[aa].sPointer = 2;
                 }
@@ -755,8 +754,8 @@ namespace IxneVex
                 foreach (GameObject bb in baddy)
                 {
                     bb.alive = false;
-                    // Next(MAXZOMBIES) + 1 gives a whole number from 1 to MAXZOMBIES.
-                    bb.direction = random.Next(MAXZOMBIES) + 1;
+                    // Next(300) + 1 gives a whole number from 1 to 300.
+                    bb.direction = random.Next(300) + 1;
                     // Dividing the stored float by 100 keeps the fraction. For example, a roll of
                     // 37 gives a direction of 0.37.
                     bb.direction = bb.direction / 100;
@@ -823,7 +822,7 @@ namespace IxneVex
                 foreach (GameObject bb in baddy)
                 {
                     // Dividing by a float keeps the fraction, as game 6 does: a roll of 37 gives 0.37.
-                    bb.direction = (random.Next(MAXZOMBIES) + 1) / 100f;
+                    bb.direction = (random.Next(300) + 1) / 100f;
                     bb.sPointer = 3;
                     bb.sprite = spriteBank[bb.sPointer];
                 }

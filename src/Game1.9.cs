@@ -62,7 +62,7 @@ namespace IxneVex
                             {
                                 bullet.alive = false;
                                 enemy.alive = false;
-                                for (int p = 0; p < 100; p++) { createParticles(enemy.position, 1, 0.0f, 100, 1000, Color.Green, MAXPOWERUP); }
+                                for (int p = 0; p < 100; p++) { createParticles(enemy.position, 1, 0.0f, 100, 1000, Color.Green, 200); }
                                 PlaySFX(0);
                                 stateEngine.score1 += 100;
                             }
@@ -112,7 +112,7 @@ namespace IxneVex
                         {
                             enemy.alive = false;
                             PlaySFX(0);
-                            for (int p = 0; p < 100; p++) { createParticles(enemy.position, 1, 0.0f, 100, 1000, Color.Green, MAXPOWERUP); }
+                            for (int p = 0; p < 100; p++) { createParticles(enemy.position, 1, 0.0f, 100, 1000, Color.Green, 200); }
                         }
                     }
                 }
@@ -166,7 +166,7 @@ namespace IxneVex
                 foreach (GameObject enemy in baddy) { if (enemy.alive == true) { if (enemy.typeCode == 1 || enemy.typeCode == 6) { stateEngine.timeMinutes++; } } }
                 resetAll();
                 stateEngine.lives1--;
-                for (int p = 0; p < MAXPOWERUP; p++) { createParticles(player.position, 1, 0.0f, 100, 1000, Color.Green, MAXPOWERUP); }
+                for (int p = 0; p < 200; p++) { createParticles(player.position, 1, 0.0f, 100, 1000, Color.Green, 200); }
                 stateEngine.dieCount = 60;
                 stateEngine.section = Gcon.GS_PLAYERDYING;
             }
@@ -263,14 +263,14 @@ namespace IxneVex
                     // still spent.
                     stateEngine.timeBits = 40; stateEngine.timeMinutes -= 2;
 
-                    int con = 0; //we can only have TWO baddies created per update!
+                    int created = 0; //we can only have TWO baddies created per update!
                     foreach (GameObject baddie in baddy)
                     {
-                        if (baddie.alive == false && con < 2)
+                        if (baddie.alive == false && created < 2)
                         {
                             baddie.alive = true;
                             baddie.position = new Vector2(176.0f, -36.0f);
-                            if (con == 1) { baddie.position.X = 816f; } //create one for each side
+                            if (created == 1) { baddie.position.X = 816f; } //create one for each side
                             // Speed grows with the wave: wave 1 gives 0.8 + 0.2 = 1.0, wave 5
                             // gives 1.8 per frame.
                             baddie.velocity = new Vector2(0.0f, 0.8f + (stateEngine.wave * 0.2f));
@@ -281,7 +281,7 @@ namespace IxneVex
                             // suicider.
                             if (stateEngine.wave > 5 && (random.Next(8)+1) == 1) { baddie.sPointer = 7; baddie.typeCode = 6; } //SUICIDER
                             stateEngine.counter1++;
-                            con++;
+                            created++;
                         }
                     }
                 }
@@ -290,17 +290,17 @@ namespace IxneVex
 
 
             //create the edge ones
-            Boolean fo = false;
-            foreach (GameObject baddie in baddy) { if (baddie.alive == true) { if (baddie.typeCode == 2) { fo = true; } } }
+            Boolean found = false;
+            foreach (GameObject baddie in baddy) { if (baddie.alive == true) { if (baddie.typeCode == 2) { found = true; } } }
             // At most one edge baddie of each type is alive at a time. They start from wave 2 for
             // left, 3 for right, 4 for top and 5 for bottom, and only respawn when counter3 is
             // exactly 0, so none return while the shield is recharging.
-            if (fo == false && stateEngine.wave > 1 && player.counter3 ==  0)
+            if (found == false && stateEngine.wave > 1 && player.counter3 ==  0)
             {
-                Boolean woo = false;
+                Boolean spawned = false;
                 foreach (GameObject baddie in baddy)
                 {
-                    if (baddie.alive == false && woo == false)
+                    if (baddie.alive == false && spawned == false)
                     { //LEFT baddy
                         baddie.alive = true;
                         baddie.position = new Vector2(144.0f, 120.0f);
@@ -308,40 +308,40 @@ namespace IxneVex
                         baddie.counter1 = 5;
                         baddie.sPointer = 6;
                         baddie.typeCode = 2;
-                        baddie.direction = -1.5707964f; //(1.5707964f == PI / 2);
-                        woo = true;
+                        baddie.direction = -MathHelper.PiOver2;
+                        spawned = true;
                     }
                 }
             }
 
-            fo = false;
-            foreach (GameObject baddie in baddy) { if (baddie.alive == true) { if (baddie.typeCode == 3) { fo = true; } } }
-            if (fo == false && stateEngine.wave > 2 && player.counter3 == 0)
+            found = false;
+            foreach (GameObject baddie in baddy) { if (baddie.alive == true) { if (baddie.typeCode == 3) { found = true; } } }
+            if (found == false && stateEngine.wave > 2 && player.counter3 == 0)
             {
-                Boolean woo = false;
+                Boolean spawned = false;
                 foreach (GameObject baddie in baddy)
                 {
-                    if (baddie.alive == false && woo == false)
+                    if (baddie.alive == false && spawned == false)
                     { //RIGHT baddy
                         baddie.alive = true;
                         baddie.position = new Vector2(848.0f, 120.0f);
                         baddie.velocity = new Vector2(0.0f, 2.0f);
                         baddie.sPointer = 6;
                         baddie.typeCode = 3;
-                        baddie.direction = 1.5707964f; //(1.5707964f == PI / 2);
-                        woo = true;
+                        baddie.direction = MathHelper.PiOver2;
+                        spawned = true;
                     }
                 }
             }
 
-            fo = false;
-            foreach (GameObject baddie in baddy) { if (baddie.alive == true) { if (baddie.typeCode == 4) { fo = true; } } }
-            if (fo == false && stateEngine.wave > 3 && player.counter3 == 0)
+            found = false;
+            foreach (GameObject baddie in baddy) { if (baddie.alive == true) { if (baddie.typeCode == 4) { found = true; } } }
+            if (found == false && stateEngine.wave > 3 && player.counter3 == 0)
             {
-                Boolean woo = false;
+                Boolean spawned = false;
                 foreach (GameObject baddie in baddy)
                 {
-                    if (baddie.alive == false && woo == false)
+                    if (baddie.alive == false && spawned == false)
                     { //TOP SIDE baddy
                         baddie.alive = true;
                         baddie.position = new Vector2(176.0f, 88f);
@@ -349,27 +349,27 @@ namespace IxneVex
                         baddie.sPointer = 6;
                         baddie.typeCode = 4;
                         baddie.direction = 0.0f;
-                        woo = true;
+                        spawned = true;
                     }
                 }
             }
 
-            fo = false;
-            foreach (GameObject baddie in baddy) { if (baddie.alive == true) { if (baddie.typeCode == 5) { fo = true; } } }
-            if (fo == false && stateEngine.wave > 4 && player.counter3 == 0)
+            found = false;
+            foreach (GameObject baddie in baddy) { if (baddie.alive == true) { if (baddie.typeCode == 5) { found = true; } } }
+            if (found == false && stateEngine.wave > 4 && player.counter3 == 0)
             {
-                Boolean woo = false;
+                Boolean spawned = false;
                 foreach (GameObject baddie in baddy)
                 {
-                    if (baddie.alive == false && woo == false)
+                    if (baddie.alive == false && spawned == false)
                     { //BOTTOM SIDE baddy
                         baddie.alive = true;
                         baddie.position = new Vector2(176.0f, 632f);
                         baddie.velocity = new Vector2(2.0f, 0.0f);
                         baddie.sPointer = 6;
                         baddie.typeCode = 5;
-                        baddie.direction = 3.1415927f; //pi
-                        woo = true;
+                        baddie.direction = MathHelper.Pi;
+                        spawned = true;
                     }
                 }
             }
@@ -434,8 +434,8 @@ namespace IxneVex
             {
                 // One random slot is picked; if it is not a live standard baddie, nothing fires
                 // this frame.
-                int baddyCnt = random.Next(MAXBADDIES);
-                if (baddy[baddyCnt].alive == true && baddy[baddyCnt].typeCode == 1)
+                int slot = random.Next(MAXBADDIES);
+                if (baddy[slot].alive == true && baddy[slot].typeCode == 1)
                 {
                     Boolean fire = false;
                     foreach (GameObject bullet in eBullet)
@@ -444,7 +444,7 @@ namespace IxneVex
                         {
                             bullet.alive = true;
                             bullet.direction = 0.0f;
-                            bullet.position = baddy[baddyCnt].position;
+                            bullet.position = baddy[slot].position;
                             bullet.sPointer = 5;
                             bullet.sprite = spriteBank[5];  //special bullet
                             bullet.counter1 = 1;
@@ -478,7 +478,7 @@ namespace IxneVex
                                 // Each edge baddie fires toward the arena's middle: left to the
                                 // right, right to the left, top downward, bottom upward, with the
                                 // sprite turned to match.
-                                bullet.direction = -1.5707964f;
+                                bullet.direction = -MathHelper.PiOver2;
                                 bullet.position = baddie.position;
                                 bullet.sPointer = 5;
                                 bullet.sprite = spriteBank[5];  //special bullet
@@ -509,7 +509,7 @@ namespace IxneVex
                             if (bullet.alive == false && fire == false)
                             {
                                 bullet.alive = true;
-                                bullet.direction = 1.5707964f;
+                                bullet.direction = MathHelper.PiOver2;
                                 bullet.position = baddie.position;
                                 bullet.sPointer = 5;
                                 bullet.sprite = spriteBank[5];  //special bullet
@@ -563,7 +563,7 @@ namespace IxneVex
                             if (bullet.alive == false && fire == false)
                             {
                                 bullet.alive = true;
-                                bullet.direction = 3.1415927f;
+                                bullet.direction = MathHelper.Pi;
                                 bullet.position = baddie.position;
                                 bullet.sPointer = 5;
                                 bullet.sprite = spriteBank[5];  //special bullet
@@ -579,7 +579,7 @@ namespace IxneVex
 
             //check if wave is done
             if (stateEngine.counter1 <= 0 && stateEngine.timeMinutes <= 0)
-            { stateEngine.triggerCount = MAXPOWERUP; stateEngine.section = Gcon.GS_LEVELCOMPLETE; }
+            { stateEngine.triggerCount = 200; stateEngine.section = Gcon.GS_LEVELCOMPLETE; }
         }
     }
 }
