@@ -627,8 +627,8 @@ namespace IxneVex
                     for (i = 0; i < (stateEngine.wave + 3); i++)
                     {
                         baddy[i].alive = true;
-                        // direction is a random value from 0.01 up to MAXZOMBIES / 100.
-                        baddy[i].direction = (float)(random.Next(MAXZOMBIES) + 1) / 100;
+                        // direction is a random value from 0.01 up to 3.
+                        baddy[i].direction = (float)(random.Next(300) + 1) / 100;
                         j = random.Next(4) + 1;
                         // The start point is random across 100..2299 on both axes. One side from 1
                         // to 4 is then picked, and that axis is pinned to the border at 100 or
@@ -645,13 +645,13 @@ namespace IxneVex
                         // random sign.
                         int k = stateEngine.wave + 2;
                         if (k > 6) { k = 6; }
-                        int d1 = random.Next(k) + 1;
-                        int d2 = random.Next(k) + 1;
+                        int dx = random.Next(k) + 1;
+                        int dy = random.Next(k) + 1;
                         j = random.Next(2);
-                        if (j == 1) { d1 = -d1; }
+                        if (j == 1) { dx = -dx; }
                         j = random.Next(2);
-                        if (j == 1) { d2 = -d2; }
-                        baddy[i].velocity = new Vector2(d1, d2);
+                        if (j == 1) { dy = -dy; }
+                        baddy[i].velocity = new Vector2(dx, dy);
 
                     }
                     stateEngine.timeMinutes = 5;
@@ -686,7 +686,7 @@ namespace IxneVex
                 for (i = 0; i < (stateEngine.wave + 3); i++)
                 {
                     baddy[i].alive = true;
-                    baddy[i].direction = (float)(random.Next(MAXZOMBIES) + 1) / 100;
+                    baddy[i].direction = (float)(random.Next(300) + 1) / 100;
                     int j = random.Next(4) + 1;
                     baddy[i].position = new Vector2(random.Next(2200) + 100, random.Next(2200) + 100);
                     if (j == 1) { baddy[i].position.Y = 100; }
@@ -697,13 +697,13 @@ namespace IxneVex
                     baddy[i].sprite = spriteBank[3];
                     int k = stateEngine.wave + 2;
                     if (k > 6) { k = 6; }
-                    int d1 = random.Next(k) + 1;
-                    int d2 = random.Next(k) + 1;
+                    int dx = random.Next(k) + 1;
+                    int dy = random.Next(k) + 1;
                     j = random.Next(2);
-                    if (j == 1) { d1 = -d1; }
+                    if (j == 1) { dx = -dx; }
                     j = random.Next(2);
-                    if (j == 1) { d2 = -d2; }
-                    baddy[i].velocity = new Vector2(d1, d2);
+                    if (j == 1) { dy = -dy; }
+                    baddy[i].velocity = new Vector2(dx, dy);
 
                 }
                 stateEngine.timeMinutes = 5;
@@ -733,9 +733,9 @@ namespace IxneVex
             {
                 zombie[i].alive = true;
                 zombie[i].direction = 0;
-                // Zombies 1..5 are spaced MAXPOWERUP apart and centred on x = 640 at i = 3.
+                // Zombies 1..5 are spaced 200 apart and centred on x = 640 at i = 3.
                 // Zombies 6..10 use the same spacing centred at i = 8 and face the other way.
-                zombie[i].position.X = (i - 3) * MAXPOWERUP + 640;
+                zombie[i].position.X = (i - 3) * 200 + 640;
                 zombie[i].position.Y = 582;
                 zombie[i].sPointer = 1;
                 zombie[i].beenHit = 0;
@@ -744,7 +744,7 @@ namespace IxneVex
             {
                 zombie[i].alive = true;
                 zombie[i].direction = (float)Math.PI;
-                zombie[i].position.X = (i - 8) * MAXPOWERUP + 640;
+                zombie[i].position.X = (i - 8) * 200 + 640;
                 zombie[i].position.Y = 582;
                 zombie[i].sPointer = 2;
             }
@@ -829,27 +829,27 @@ namespace IxneVex
             player.counter4 = 0;
             player.speed = 0;
             //Map Gen
-            float i1, j1;
+            float i, j;
             int newBlock;
-            for (i1 = 640; i1 > -513; i1 -= 128)
+            for (i = 640; i > -513; i -= 128)
             {
                 updateRC();
-                for (j1 = 448; j1 < 1216; j1 += 128)
+                for (j = 448; j < 1216; j += 128)
                 {
                     newBlock = stateEngine.counter3;
                     block[newBlock].alive = true;
                     block[newBlock].direction = (float)Math.PI;
                     block[newBlock].sPointer = 0;
                     block[newBlock].aCol = stateEngine.workCol;
-                    block[newBlock].position = new Vector2(j1, i1);
+                    block[newBlock].position = new Vector2(j, i);
                     block[newBlock].processed = true;
 
-                    if (j1 == 448)
+                    if (j == 448)
                     {
                         block[newBlock].processed = false;
                         block[newBlock].counter5 = 1;
                     }
-                    if (j1 == 1088)
+                    if (j == 1088)
                     {
                         block[newBlock].processed = false;
                         block[newBlock].counter5 = 2;

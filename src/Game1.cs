@@ -182,7 +182,7 @@ namespace IxneVex
             }
             player = new GameObject();
 
-            spriteBank = new Texture2D[50];
+            spriteBank = new Texture2D[MAXSPRITES];
             particleTex = Content.Load<Texture2D>("GFX//LOGOS//particle2x2");
             pause = Content.Load<Texture2D>("GFX//LOGOS//pause");
             particle = new GameObject[1000];
@@ -190,18 +190,18 @@ namespace IxneVex
             {
                 particle[c] = new GameObject();
             }
-            pBullet = new GameObject[50];
-            for (int c = 0; c < 50; c++)
+            pBullet = new GameObject[MAXPLAYERBULLETS];
+            for (int c = 0; c < MAXPLAYERBULLETS; c++)
             {
                 pBullet[c] = new GameObject();
             }
-            eBullet = new GameObject[50];
-            for (int c = 0; c < 50; c++)
+            eBullet = new GameObject[MAXEBULLETS];
+            for (int c = 0; c < MAXEBULLETS; c++)
             {
                 eBullet[c] = new GameObject();
             }
-            collectable = new GameObject[200];
-            for (int c = 0; c < 200; c++)
+            collectable = new GameObject[MAXPOWERUP];
+            for (int c = 0; c < MAXPOWERUP; c++)
             {
                 collectable[c] = new GameObject();
             }
@@ -788,8 +788,7 @@ namespace IxneVex
                 {
                     if (baddy[c].alive)
                     {
-                        Rectangle temp = baddy[c].hitbox();
-                        if (temp.Intersects(wideCheck))
+                        if (baddy[c].hitbox().Intersects(wideCheck))
                         {
                             safe = false;
                         }
@@ -799,8 +798,7 @@ namespace IxneVex
                 {
                     if (eBullet[c].alive)
                     {
-                        Rectangle temp = eBullet[c].hitbox();
-                        if (temp.Intersects(wideCheck))
+                        if (eBullet[c].hitbox().Intersects(wideCheck))
                         {
                             safe = false;
                         }
@@ -812,8 +810,7 @@ namespace IxneVex
                     {
                         if (block[c].flag1)
                         {
-                            Rectangle temp = block[c].hitbox();
-                            if (temp.Intersects(leftPlayerCheck))
+                            if (block[c].hitbox().Intersects(leftPlayerCheck))
                             {
                                 if (block[c].sPointer == 0)
                                 {
