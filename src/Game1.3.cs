@@ -128,7 +128,7 @@ namespace IxneVex
             {
                 //AI
                 Vector2 dVect = player.position - zombie[i].position;
-                zombie[i].direction = (float)Math.Atan2((double)dVect.Y, (double)dVect.X);
+                zombie[i].direction = (float)Math.Atan2(dVect.Y, dVect.X);
                 // Subtracting a quarter turn makes (0, 1) the forward direction, which matches the
                 // (0, 15) bullet velocity used when firing. For example, a target straight to the
                 // right gives atan2 = 0 and direction = -π/2, and (0, 15) rotated by that angle
@@ -210,15 +210,14 @@ namespace IxneVex
                     {
                         // These types tilt in proportion to their fall speed. For example, a fall
                         // speed of 3 adds 0.1 radians per frame.
-                        b.direction += (float)b.velocity.Y / 30;
+                        b.direction += b.velocity.Y / 30;
                     }
                     if (b.typeCode == 3)
                     {
                         // Type 3 spins by a random 0.1 to 3.0 radians each frame and picks a
                         // random sprite index from 6 to 8. rClamp is called after both changes.
                         int ranD = random.Next(30) + 1;
-                        float ranDF = ranD / 10.0f;
-                        b.direction += ranDF;
+                        b.direction += ranD / 10.0f;
                         b.sPointer = random.Next(3) + 6; //6 - 8
                         b.rClamp();
 
@@ -371,7 +370,7 @@ namespace IxneVex
                 {
                     bool fired = false;
                     int polar1;
-                    int dist1;
+                    int sideSpeed;
                     foreach (GameObject gb in baddy)
                     {
                         if (!gb.alive && !fired)
@@ -384,12 +383,12 @@ namespace IxneVex
                             gb.position = new Vector2(random.Next(900) + 190, -50);
                             gb.velocity = new Vector2(0, random.Next(2) + 1);
                             polar1 = random.Next(2) + 1;
-                            dist1 = random.Next(6) + 5;
+                            sideSpeed = random.Next(6) + 5;
                             // polar1 is 1 or 2. A value of 1 flips the sideways speed to the left.
-                            gb.velocity.X = dist1;
+                            gb.velocity.X = sideSpeed;
                             if (polar1 == 1)
                             {
-                                gb.velocity.X = -dist1;
+                                gb.velocity.X = -sideSpeed;
                             }
                             gb.health = 1;
                             gb.typeCode = 13;
@@ -856,14 +855,14 @@ namespace IxneVex
             // is laid 128 above it, the same way the builders lay theirs, so the road never ends.
             while (pBullet[lastleft].position.Y > -512)
             {
-                float i1, j1;
+                float rowY, tileX;
                 int newBlock;
-                i1 = pBullet[lastleft].position.Y - 128;
+                rowY = pBullet[lastleft].position.Y - 128;
                 updateRC();
                 // cameraOff.Y counts the rows laid this course, one further up for each, from the
                 // 0 the builders set. The row where it reaches goal is the finish line.
                 cameraOff.Y--;
-                for (j1 = cameraOff.X; j1 < cameraOff.X + stateEngine.counter2 * 128; j1 += 128)
+                for (tileX = cameraOff.X; tileX < cameraOff.X + stateEngine.counter2 * 128; tileX += 128)
                 {
                     newBlock = stateEngine.counter3;
                     block[newBlock].alive = true;
@@ -874,15 +873,15 @@ namespace IxneVex
                         block[newBlock].sPointer = 10;
                     }
                     block[newBlock].aCol = stateEngine.workCol;
-                    block[newBlock].position = new Vector2(j1, i1);
+                    block[newBlock].position = new Vector2(tileX, rowY);
                     block[newBlock].processed = true;
 
-                    if (j1 == cameraOff.X)
+                    if (tileX == cameraOff.X)
                     {
                         block[newBlock].processed = false;
                         block[newBlock].counter5 = 1;
                     }
-                    if (j1 == cameraOff.X + (stateEngine.counter2 - 1) * 128)
+                    if (tileX == cameraOff.X + (stateEngine.counter2 - 1) * 128)
                     {
                         block[newBlock].processed = false;
                         block[newBlock].counter5 = 2;
@@ -1055,7 +1054,7 @@ namespace IxneVex
             {
                 if (d.alive && d.sPointer == 10 && d.position.Y >= 520)
                 {
-                    stateEngine.triggerCount = MAXPOWERUP;
+                    stateEngine.triggerCount = 200;
                     stateEngine.section = Gcon.GS_LEVELCOMPLETE;
                 }
             }
@@ -1081,19 +1080,19 @@ namespace IxneVex
                         b.sprite = spriteBank[2];
                         b.sPointer = 2;
 
-                        Vector2 target = b.position;
+                        Vector2 origin = b.position;
                         Vector2 output = new Vector2(0, 0);
-                        Vector2 input = player.position;
+                        Vector2 aim = player.position;
 
-                        float dx = input.X - target.X;
-                        if (input.X == 0)
+                        float dx = aim.X - origin.X;
+                        if (aim.X == 0)
                         {
-                            input.X = 0.02f;
+                            aim.X = 0.02f;
                         }
-                        float dy = input.Y - target.Y;
-                        if (input.Y == 0)
+                        float dy = aim.Y - origin.Y;
+                        if (aim.Y == 0)
                         {
-                            input.Y = 0.02f;
+                            aim.Y = 0.02f;
                         }
                         // The direction is scaled by Manhattan distance, so |vx| + |vy| equals
                         // aSpeed rather than the true speed. For example, dx = 30, dy = 40 and
@@ -1168,19 +1167,19 @@ namespace IxneVex
                         b.sprite = spriteBank[4];
                         b.sPointer = 4;
 
-                        Vector2 target = b.position;
+                        Vector2 origin = b.position;
                         Vector2 output = new Vector2(0, 0);
-                        Vector2 input = player.position;
+                        Vector2 aim = player.position;
 
-                        float dx = input.X - target.X;
-                        if (input.X == 0)
+                        float dx = aim.X - origin.X;
+                        if (aim.X == 0)
                         {
-                            input.X = 0.02f;
+                            aim.X = 0.02f;
                         }
-                        float dy = input.Y - target.Y;
-                        if (input.Y == 0)
+                        float dy = aim.Y - origin.Y;
+                        if (aim.Y == 0)
                         {
-                            input.Y = 0.02f;
+                            aim.Y = 0.02f;
                         }
                         float dd = Math.Abs(dx) + Math.Abs(dy);
                         output.X = (dx / dd) * aSpeed;
@@ -1247,19 +1246,19 @@ namespace IxneVex
                         b.sprite = spriteBank[13];
                         b.sPointer = 13;
 
-                        Vector2 target = b.position;
+                        Vector2 origin = b.position;
                         Vector2 output = new Vector2(0, 0);
-                        Vector2 input = player.position;
+                        Vector2 aim = player.position;
 
-                        float dx = input.X - target.X;
-                        if (input.X == 0)
+                        float dx = aim.X - origin.X;
+                        if (aim.X == 0)
                         {
-                            input.X = 0.02f;
+                            aim.X = 0.02f;
                         }
-                        float dy = input.Y - target.Y;
-                        if (input.Y == 0)
+                        float dy = aim.Y - origin.Y;
+                        if (aim.Y == 0)
                         {
-                            input.Y = 0.02f;
+                            aim.Y = 0.02f;
                         }
                         float dd = Math.Abs(dx) + Math.Abs(dy);
                         output.X = (dx / dd) * aSpeed;
