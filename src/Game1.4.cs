@@ -38,7 +38,7 @@ namespace IxneVex
                     if (stateEngine.lives1 < 0)
                     {
                         stateEngine.section = Gcon.GS_GAMEOVER;
-                        stateEngine.triggerCount = MAXPOWERUP;
+                        stateEngine.triggerCount = 200;
                         stateEngine.lives1 = 0;
                     }
                 }
@@ -62,9 +62,9 @@ namespace IxneVex
                         // up to a falling speed of 12, until they drop below 800 again.
                         if ((robot.velocity.Y > 0) && (robot.position.Y > 800))
                         {
-                            int rem = random.Next(3) + 2;
-                            rem *= 100;
-                            robot.yTarget = rem;
+                            int targetY = random.Next(3) + 2;
+                            targetY *= 100;
+                            robot.yTarget = targetY;
                             robot.velocity.Y = -10;
                         }
                         if ((robot.position.Y < robot.yTarget) && (robot.velocity.Y < 12))
@@ -174,13 +174,13 @@ namespace IxneVex
 
                 if (player.flag1 == false)
                 {
-                    foreach (GameObject baddy in eBullet)
+                    foreach (GameObject bullet in eBullet)
                     {
-                        if (baddy.alive)
+                        if (bullet.alive)
                         {
-                            if (baddy.hitbox().Intersects(player.hitbox()))
+                            if (bullet.hitbox().Intersects(player.hitbox()))
                             {
-                                baddy.alive = false;
+                                bullet.alive = false;
                                 player.flag1 = true;
                                 player.velocity.Y = -15;
                             }
@@ -192,23 +192,23 @@ namespace IxneVex
 
                 if (player.flag1 == false)
                 {
-                    foreach (GameObject baddy in baddy)
+                    foreach (GameObject robot in baddy)
                     {
-                        if (baddy.alive)
+                        if (robot.alive)
                         {
-                            if (baddy.hitbox().Intersects(player.hitbox()))
+                            if (robot.hitbox().Intersects(player.hitbox()))
                             {
 
-                                if (baddy.typeCode == 1)
+                                if (robot.typeCode == 1)
                                 {
                                     // A stomp counts only when the player's centre is more than 32
                                     // pixels above the enemy's centre. Any other contact is a hit.
                                     // A stomp makes the player rebound upward at a speed of at
                                     // least 6.
-                                    if (player.position.Y < (baddy.position.Y - 32))
+                                    if (player.position.Y < (robot.position.Y - 32))
                                     {
-                                        baddy.alive = false;
-                                        createExplosion(baddy.position, 64, 64);
+                                        robot.alive = false;
+                                        createExplosion(robot.position, 64, 64);
                                         PlaySFX(0);
                                         stateEngine.score1 += 100;
                                         if (player.velocity.Y > -6) player.velocity.Y = -6;
@@ -221,12 +221,12 @@ namespace IxneVex
                                     }
                                 }
 
-                                if (baddy.typeCode == 3)
+                                if (robot.typeCode == 3)
                                 {
-                                    if (player.position.Y < (baddy.position.Y - 32))
+                                    if (player.position.Y < (robot.position.Y - 32))
                                     {
-                                        baddy.alive = false;
-                                        createExplosion(baddy.position, 64, 64);
+                                        robot.alive = false;
+                                        createExplosion(robot.position, 64, 64);
                                         PlaySFX(0);
                                         stateEngine.score1 += 1000;
                                         if (player.velocity.Y > -6) player.velocity.Y = -6;
@@ -241,9 +241,9 @@ namespace IxneVex
 
                                 // typeCode 2 and 5 enemies cannot be stomped. Any touch on their
                                 // reduced hitbox is a hit.
-                                if (baddy.typeCode == 2)
+                                if (robot.typeCode == 2)
                                 {
-                                    if (player.hitbox().Intersects(baddy.rHitBox(4)))
+                                    if (player.hitbox().Intersects(robot.rHitBox(4)))
                                     {
                                         player.flag1 = true;
                                         PlaySFX(2);
@@ -251,9 +251,9 @@ namespace IxneVex
                                     }
 
                                 }
-                                if (baddy.typeCode == 5)
+                                if (robot.typeCode == 5)
                                 {
-                                    if (player.hitbox().Intersects(baddy.rHitBox(1)))
+                                    if (player.hitbox().Intersects(robot.rHitBox(1)))
                                     {
                                         player.flag1 = true;
                                         PlaySFX(2);
@@ -265,15 +265,15 @@ namespace IxneVex
                                 // typeCode 4 enemies are checked against rHitBox(3) before the
                                 // stomp-or-hit test, so the full hitbox overlap alone is not
                                 // enough.
-                                if (baddy.typeCode == 4)
+                                if (robot.typeCode == 4)
                                 {
-                                    if (baddy.rHitBox(3).Intersects(player.hitbox()))
+                                    if (robot.rHitBox(3).Intersects(player.hitbox()))
                                     {
-                                        if (player.position.Y < (baddy.position.Y - 32))
+                                        if (player.position.Y < (robot.position.Y - 32))
                                         {
-                                            baddy.alive = false;
+                                            robot.alive = false;
                                             PlaySFX(0);
-                                            createExplosion(baddy.position, 64, 64);
+                                            createExplosion(robot.position, 64, 64);
                                             stateEngine.score1 += 100;
                                             if (player.velocity.Y > -6) player.velocity.Y = -6;
                                         }
@@ -327,8 +327,8 @@ namespace IxneVex
                     // pixel lower than the feet.
                     Rectangle feetRectangle = new Rectangle((int)(player.position.X - (player.sprite.Width / 2)), (int)(player.position.Y + (player.sprite.Height / 2) + player.velocity.Y), player.sprite.Width, 1);
                     Rectangle bellyRectangle = new Rectangle((int)(player.position.X - (player.sprite.Width / 2)), (int)(1 + player.position.Y + (player.sprite.Height / 2) + player.velocity.Y), player.sprite.Width, 1);
-                    bool flag = false;
-                    bool flag2 = false;
+                    bool feetTouched = false;
+                    bool bellyTouched = false;
 
 
                     //clamp on top of tiles
@@ -345,7 +345,7 @@ namespace IxneVex
                             {
                                 if (wall.hitbox().Intersects(bellyRectangle))
                                 {
-                                    flag2 = true;
+                                    bellyTouched = true;
                                     if (wall.velocity.X != 0)
                                     {
                                         belt = wall.velocity;
@@ -364,7 +364,7 @@ namespace IxneVex
                             {
                                 if (wall.hitbox().Intersects(feetRectangle))
                                 {
-                                    flag = true;
+                                    feetTouched = true;
                                     // testTop only ever moves upward, so if the feet touch several
                                     // tiles the player rests on the highest one.
                                     if ((wall.position.Y - player.sprite.Height - 1) < testTop)
@@ -428,7 +428,7 @@ namespace IxneVex
                     // Gravity applies only when neither the feet nor the belly rectangle touched a
                     // solid tile. counter2 becomes 2 once falling is faster than 1, which blocks
                     // jumping in midair. The fall speed is capped at 8 per frame.
-                    if (flag == false && flag2 == false)
+                    if (feetTouched == false && bellyTouched == false)
                     {
                         player.velocity.Y += 1;
                         if (player.velocity.Y > 1) player.counter2 = 2;
@@ -592,7 +592,7 @@ namespace IxneVex
 
                 foreach (GameObject robot in baddy)
                 {
-                    bool flagX = false;
+                    bool audible = false;
                     if (robot.alive)
                     {
                         if (robot.typeCode == 3)
@@ -605,10 +605,10 @@ namespace IxneVex
                             if (robot.counter2 <= 0)
                             {
                                 robot.counter2 = 90;
-                                bool flagY = false;
+                                bool fired = false;
                                 foreach (GameObject badBullet in eBullet)
                                 {
-                                    if (!flagY)
+                                    if (!fired)
                                         if (!badBullet.alive)
                                         {
                                             badBullet.alive = true;
@@ -616,14 +616,14 @@ namespace IxneVex
                                             badBullet.sprite = spriteBank[7];
                                             badBullet.position = robot.position;
                                             badBullet.velocity = new Vector2(0, 6);
-                                            if (Math.Abs((int)badBullet.position.X - (int)cameraOff.X) < 800) flagX = true;
-                                            flagY = true;
+                                            if (Math.Abs((int)badBullet.position.X - (int)cameraOff.X) < 800) audible = true;
+                                            fired = true;
                                         }
                                 }
                             }
                         }
                     }
-                    if (flagX)
+                    if (audible)
                         PlaySFX(1);
                 }
 
@@ -681,7 +681,7 @@ namespace IxneVex
                     cameraOff.X = 640;
 
                   resetAll();
-                    stateEngine.triggerCount = MAXPOWERUP;
+                    stateEngine.triggerCount = 200;
                     stateEngine.section = Gcon.GS_LEVELCOMPLETE;
 
                 }
@@ -717,18 +717,18 @@ namespace IxneVex
             levelset[0] = "0000000000"; levelset[1] = "0000000000"; levelset[2] = "0000000110"; levelset[3] = "111111111W";
             for (int i = 1; i < 9; i++)
             {
-                string[] array1 = new string[4];
+                string[] strip = new string[4];
                 // Every layout starts on ground, bridges its wider gaps with a sliding platform,
                 // a lift or raised blocks, and has at most one walker or roller, whose two turn
                 // markers keep the 50 in pBullet enough.
-                int val = random.Next(6) + 1;
-                if (val == 1) { array1[0] = "0000000000"; array1[1] = "0000011000"; array1[2] = "0011000000"; array1[3] = "1111WW1a11"; }
-                if (val == 2) { array1[0] = "0000000000"; array1[1] = "0000000000"; array1[2] = "0001100110"; array1[3] = "1a11FF11F1"; }
-                if (val == 3) { array1[0] = "0000000000"; array1[1] = "0000000000"; array1[2] = "0000000000"; array1[3] = "11H00001b1"; }
-                if (val == 4) { array1[0] = "000000e000"; array1[1] = "00001a1100"; array1[2] = "0000000000"; array1[3] = "111V000011"; }
-                if (val == 5) { array1[0] = "00e00s0000"; array1[1] = "0000000000"; array1[2] = "0000110000"; array1[3] = "1b11100111"; }
-                if (val == 6) { array1[0] = "0000000000"; array1[1] = "0000001110"; array1[2] = "0001110000"; array1[3] = "1a10000000"; }
-                for (int i1 = 0; i1 < 4; i1++) { levelset[i1] += array1[i1]; }
+                int layout = random.Next(6) + 1;
+                if (layout == 1) { strip[0] = "0000000000"; strip[1] = "0000011000"; strip[2] = "0011000000"; strip[3] = "1111WW1a11"; }
+                if (layout == 2) { strip[0] = "0000000000"; strip[1] = "0000000000"; strip[2] = "0001100110"; strip[3] = "1a11FF11F1"; }
+                if (layout == 3) { strip[0] = "0000000000"; strip[1] = "0000000000"; strip[2] = "0000000000"; strip[3] = "11H00001b1"; }
+                if (layout == 4) { strip[0] = "000000e000"; strip[1] = "00001a1100"; strip[2] = "0000000000"; strip[3] = "111V000011"; }
+                if (layout == 5) { strip[0] = "00e00s0000"; strip[1] = "0000000000"; strip[2] = "0000110000"; strip[3] = "1b11100111"; }
+                if (layout == 6) { strip[0] = "0000000000"; strip[1] = "0000001110"; strip[2] = "0001110000"; strip[3] = "1a10000000"; }
+                for (int i1 = 0; i1 < 4; i1++) { levelset[i1] += strip[i1]; }
             }
             // The end strip is flat ground under the house, which is drawn at x = 12288.
             levelset[0] += "0000000000"; levelset[1] += "0000000000"; levelset[2] += "0000000000"; levelset[3] += "1111111111";
@@ -743,12 +743,12 @@ namespace IxneVex
             {
                 // Row centres are 128, 288, 448 and 608. A 64-tall block on row 3 has its top at
                 // 576, where the house stands.
-                float val2 = 128 + i1 * 160;
+                float rowY = 128 + i1 * 160;
                 for (int j1 = 0; j1 < 100; j1++)
                 {
-                    string val1 = levelset[i1].Substring(j1, 1);
-                    Vector2 cell = new Vector2(64 + j1 * 128, val2);
-                    if (val1 == "1" || val1 == "a" || val1 == "b")
+                    string code = levelset[i1].Substring(j1, 1);
+                    Vector2 cell = new Vector2(64 + j1 * 128, rowY);
+                    if (code == "1" || code == "a" || code == "b")
                     {
                         block[blockCount].alive = true; block[blockCount].position = cell; block[blockCount].direction = 0.0f;
                         block[blockCount].sPointer = 0; block[blockCount].sprite = spriteBank[0]; block[blockCount].flag1 = true; blockCount++;
@@ -759,33 +759,33 @@ namespace IxneVex
                             collectable[beanCount].alive = true; collectable[beanCount].position = cell - new Vector2(0, 80); beanCount++;
                         }
                     }
-                    if (val1 == "W" || val1 == "F")
+                    if (code == "W" || code == "F")
                     {
                         // Water is not solid: the player falls through it and off the level.
                         block[blockCount].alive = true; block[blockCount].position = cell; block[blockCount].direction = 0.0f;
                         block[blockCount].sPointer = 17; block[blockCount].sprite = spriteBank[17]; block[blockCount].flag1 = false; blockCount++;
                     }
-                    if (val1 == "H")
+                    if (code == "H")
                     {
                         block[blockCount].alive = true; block[blockCount].position = cell; block[blockCount].direction = 0.0f;
                         block[blockCount].sPointer = 18; block[blockCount].sprite = spriteBank[18]; block[blockCount].flag1 = true;
                         block[blockCount].speed = 2; block[blockCount].velocity = new Vector2(2, 0);
                         block[blockCount].minX = cell.X; block[blockCount].maxX = cell.X + 512; blockCount++;
                     }
-                    if (val1 == "V")
+                    if (code == "V")
                     {
                         block[blockCount].alive = true; block[blockCount].position = cell; block[blockCount].direction = 0.0f;
                         block[blockCount].sPointer = 18; block[blockCount].sprite = spriteBank[18]; block[blockCount].flag1 = true;
                         block[blockCount].speed = 2; block[blockCount].velocity = new Vector2(0, -2);
                         block[blockCount].minY = 288; block[blockCount].maxY = cell.Y; blockCount++;
                     }
-                    if (val1 == "a" || val1 == "b")
+                    if (code == "a" || code == "b")
                     {
                         // Walkers and rollers stand on the block and set off to the left.
                         baddy[badCount].alive = true; baddy[badCount].position = cell - new Vector2(0, 64); baddy[badCount].direction = MathHelper.Pi;
                         baddy[badCount].typeCode = 1; baddy[badCount].sPointer = 3; baddy[badCount].sprite = spriteBank[3];
                         baddy[badCount].speed = 2 + mod; baddy[badCount].animCounter = 0;
-                        if (val1 == "b")
+                        if (code == "b")
                         {
                             baddy[badCount].typeCode = 2; baddy[badCount].sPointer = 5; baddy[badCount].sprite = spriteBank[5];
                             baddy[badCount].speed = 3 + mod;
@@ -798,10 +798,10 @@ namespace IxneVex
                         while (left >= 0 && (levelset[i1].Substring(left, 1) == "1" || levelset[i1].Substring(left, 1) == "a" || levelset[i1].Substring(left, 1) == "b")) left--;
                         int right = j1;
                         while (right < 100 && (levelset[i1].Substring(right, 1) == "1" || levelset[i1].Substring(right, 1) == "a" || levelset[i1].Substring(right, 1) == "b")) right++;
-                        pBullet[markCount].alive = true; pBullet[markCount].position = new Vector2(64 + left * 128, val2 - 64); markCount++;
-                        pBullet[markCount].alive = true; pBullet[markCount].position = new Vector2(64 + right * 128, val2 - 64); markCount++;
+                        pBullet[markCount].alive = true; pBullet[markCount].position = new Vector2(64 + left * 128, rowY - 64); markCount++;
+                        pBullet[markCount].alive = true; pBullet[markCount].position = new Vector2(64 + right * 128, rowY - 64); markCount++;
                     }
-                    if (val1 == "F")
+                    if (code == "F")
                     {
                         // Fish start below the water at different depths, so they leap out of
                         // step.
@@ -809,7 +809,7 @@ namespace IxneVex
                         baddy[badCount].typeCode = 4; baddy[badCount].sPointer = 8; baddy[badCount].sprite = spriteBank[8];
                         baddy[badCount].velocity = new Vector2(0, 1); baddy[badCount].yTarget = 900; badCount++;
                     }
-                    if (val1 == "e")
+                    if (code == "e")
                     {
                         // counter1 holds the centre of the patrol and counter2 the time to the
                         // next shot.
@@ -818,7 +818,7 @@ namespace IxneVex
                         baddy[badCount].speed = 2 + mod; baddy[badCount].velocity = new Vector2(baddy[badCount].speed, 0);
                         baddy[badCount].counter1 = (int)cell.X; baddy[badCount].counter2 = 90; badCount++;
                     }
-                    if (val1 == "s")
+                    if (code == "s")
                     {
                         // Sky blades bounce between y = 31 and yTarget, just above the ground.
                         baddy[badCount].alive = true; baddy[badCount].position = cell; baddy[badCount].direction = MathHelper.Pi;

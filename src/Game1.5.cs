@@ -737,11 +737,11 @@ namespace IxneVex
                                                  bullet.velocity = new Vector2(-7, 0);
                                                  if (fired == 0)
                                                  {
-                                                     bullet.velocity = Vector2.Transform(bullet.velocity, Matrix.CreateRotationZ(-0.7853982f));
+                                                     bullet.velocity = Vector2.Transform(bullet.velocity, Matrix.CreateRotationZ(-MathHelper.PiOver4));
                                                  }
                                                  if (fired == 1)
                                                  {
-                                                     bullet.velocity = Vector2.Transform(bullet.velocity, Matrix.CreateRotationZ(0.7853982f));
+                                                     bullet.velocity = Vector2.Transform(bullet.velocity, Matrix.CreateRotationZ(MathHelper.PiOver4));
                                                  }
                                                  baddie.counter3 = 180 - stateEngine.wave * 5;
                                                  fired++;
@@ -767,7 +767,7 @@ namespace IxneVex
                                  // Atan2 gives the angle of the vector from the player to the
                                  // enemy. A quarter turn is taken off, which fits a sprite drawn
                                  // facing upward.
-                                 baddie.direction -= 3.1415927f / 2.0f;
+                                 baddie.direction -= MathHelper.PiOver2;
                                  baddie.counter3--;
                                  if (baddie.counter3 < 0)
                                  {
@@ -815,15 +815,15 @@ namespace IxneVex
                                     stack.setStack(1280 + fTimer, 720 - stateEngine.counter1 * 64, stateEngine.counter1, -2.0f);
                                     // This flag is set when a type 1 or type 6 enemy is placed on
                                     // this column, so the two never share the same column top.
-                                    bool crnky=false;
+                                    bool topTaken=false;
                                     if (random.Next(3)+1==1)
                                     {
-                                        bool crnk = false;
+                                        bool placed = false;
                                         foreach (GameObject crank in baddy)
                                         {
-                                            if (!crank.alive && !crnk)
+                                            if (!crank.alive && !placed)
                                             {
-                                                crnk = true;
+                                                placed = true;
                                                 crank.alive = true;
                                                 crank.sPointer = 1;
                                                 crank.sprite = spriteBank[1];
@@ -835,8 +835,8 @@ namespace IxneVex
                                                 // from 100 to 1199, sets where it takes off.
                                                 crank.position = new Vector2(1280 + fTimer + 30, 720 - stateEngine.counter1 * 64 - crank.sprite.Height / 2 + 4);
                                                 crank.yTarget = random.Next(1100) + 100;
-                                                crnky = true;
-                                                crank.direction = -3.1415927f;
+                                                topTaken = true;
+                                                crank.direction = -MathHelper.Pi;
                                             }
                                         }
                                     }
@@ -852,12 +852,12 @@ namespace IxneVex
                                         if (stateEngine.wave > 16) { rando = 2; }
                                         if (random.Next(rando) + 1 == 1) //guest heli
                                         {
-                                            bool t73 = false;
+                                            bool placed = false;
                                             foreach (GameObject heli in baddy)
                                             {
-                                                if (!heli.alive && !t73)
+                                                if (!heli.alive && !placed)
                                                 {
-                                                    t73 = true;
+                                                    placed = true;
                                                     heli.alive = true;
                                                     heli.sPointer = 5;
                                                     heli.sprite = spriteBank[5];
@@ -871,7 +871,7 @@ namespace IxneVex
                                                     heli.speed = random.Next(6) + 1;
                                                     heli.typeCode = 2;
                                                     heli.velocity = new Vector2(-2, heli.speed);
-                                                    heli.direction = -3.1415927f;
+                                                    heli.direction = -MathHelper.Pi;
                                                 }
                                             }
                                         }
@@ -884,12 +884,12 @@ namespace IxneVex
                                         if (stateEngine.wave > 17) { rando = 2; }
                                         if (random.Next(rando) + 1 == 1) //tank heli
                                         {
-                                            bool t73 = false;
+                                            bool placed = false;
                                             foreach (GameObject heli in baddy)
                                             {
-                                                if (!heli.alive && !t73)
+                                                if (!heli.alive && !placed)
                                                 {
-                                                    t73 = true;
+                                                    placed = true;
                                                     heli.alive = true;
                                                     heli.sPointer = 6;
                                                     heli.sprite = spriteBank[6];
@@ -899,7 +899,7 @@ namespace IxneVex
                                                     heli.speed = random.Next(2) + 3;
                                                     heli.typeCode = 3;
                                                     heli.velocity = new Vector2(-heli.speed, 0);
-                                                    heli.direction = -3.1415927f;
+                                                    heli.direction = -MathHelper.Pi;
                                                 }
                                             }
                                         }
@@ -912,12 +912,12 @@ namespace IxneVex
                                         if (stateEngine.wave > 18) { rando = 2; }
                                         if (random.Next(rando) + 1 == 1) //RPG
                                         {
-                                            bool rpg = false;
+                                            bool placed = false;
                                             foreach (GameObject rocket in baddy)
                                             {
-                                                if (!rocket.alive && !rpg)
+                                                if (!rocket.alive && !placed)
                                                 {
-                                                    rpg = true;
+                                                    placed = true;
                                                     rocket.alive = true;
                                                     rocket.sPointer = 8;
                                                     rocket.animCounter = 0;
@@ -930,7 +930,7 @@ namespace IxneVex
                                                     rocket.typeCode = 4;
                                                     rocket.speed = random.Next(3) + 3;
                                                     rocket.velocity = new Vector2(-rocket.speed, rocket.speed);
-                                                    rocket.direction = -3.1415927f;
+                                                    rocket.direction = -MathHelper.Pi;
                                                 } //end foreach
                                             }
                                         }
@@ -944,12 +944,12 @@ namespace IxneVex
                                         if (stateEngine.wave > 21) { rando = 2; }
                                         if (random.Next(rando) + 1 == 1) //tank heli ii
                                         {
-                                            bool t73 = false;
+                                            bool placed = false;
                                             foreach (GameObject heli in baddy)
                                             {
-                                                if (!heli.alive && !t73)
+                                                if (!heli.alive && !placed)
                                                 {
-                                                    t73 = true;
+                                                    placed = true;
                                                     heli.alive = true;
                                                     heli.sPointer = 13;
                                                     heli.sprite = spriteBank[13];
@@ -959,7 +959,7 @@ namespace IxneVex
                                                     heli.speed = random.Next(2) + 3;
                                                     heli.typeCode = 5;
                                                     heli.velocity = new Vector2(-heli.speed, 0);
-                                                    heli.direction = -3.1415927f;
+                                                    heli.direction = -MathHelper.Pi;
                                                 }
                                             }
                                         }
@@ -970,14 +970,14 @@ namespace IxneVex
                                         if (stateEngine.wave > 10) { rando = 4; }
                                         if (stateEngine.wave > 15) { rando = 3; }
                                         if (stateEngine.wave > 20) { rando = 2; }
-                                        if (random.Next(rando) + 1 == 1 && !crnky) //viper
+                                        if (random.Next(rando) + 1 == 1 && !topTaken) //viper
                                         {
-                                            bool t73 = false;
+                                            bool placed = false;
                                             foreach (GameObject heli in baddy)
                                             {
-                                                if (!heli.alive && !t73)
+                                                if (!heli.alive && !placed)
                                                 {
-                                                    t73 = true;
+                                                    placed = true;
                                                     heli.alive = true;
                                                     heli.sPointer = 15;
                                                     heli.sprite = spriteBank[15];
@@ -986,7 +986,7 @@ namespace IxneVex
                                                     // Type 6 sits just above the top of the new column,
                                                     // 5 pixels above it.
                                                     heli.position = new Vector2(1280 + fTimer + 30, 720 - stateEngine.counter1 * 64 - 5);
-                                                    crnky = true;
+                                                    topTaken = true;
                                                 }
                                             }
                                         }
