@@ -89,21 +89,21 @@ namespace IxneVex
             }
             
             // Now the bullets are being used and need interaction with the baddies
-            int e;
+            int hits;
             for (c=0; c<=3; c++) { // 4 bullets
                      // One press can destroy every live enemy that overlaps that bullet in the
                      // same frame. The score is the speed times 10, truncated, then times 10
                      // again, so an enemy at speed 1.3 gives 130 points.
                      if (pBullet[c].counter1==1) { // yup, we have a live bullet
-                          e=0; // number of baddies hit
+                          hits=0; // number of baddies hit
                           foreach (GameObject b in baddy) {
                                   if (b.alive) {
                                        if (b.hitbox().Intersects(pBullet[c].hitbox())) {
-                                           e++;
+                                           hits++;
                                            vibSet(1, up1, 0.2f, 3);
                                            PlaySFX(0);
-                                           float baddyPos = b.speed*10; int thePos=(int)baddyPos;
-                                           stateEngine.score1+=thePos*10;
+                                           float speedTenths = b.speed*10; int wholeTenths=(int)speedTenths;
+                                           stateEngine.score1+=wholeTenths*10;
                                            b.alive=false;
                                            int xm, ym; float bvx, bvy;
                                            // tileVel is given a random value from -5.0 to 5.0 on
@@ -112,16 +112,16 @@ namespace IxneVex
                                            xm=random.Next(101)-50; ym=random.Next(101)-50;
                                            bvx=xm/10f; bvy=ym/10f;
                                            tileVel=new Vector2(bvx, bvy);
-                                           Color frdpartColour=Color.Blue;
+                                           Color particleColour=Color.Blue;
                                            // The particle colour matches the button's slot: 0 is
                                            // yellow, 1 red, 2 green, and slot 3 keeps the default
                                            // blue.
-                                           if (c==0) { frdpartColour=Color.Yellow; }
-                                           if (c==1) { frdpartColour=Color.Red; }
-                                           if (c==2) { frdpartColour=Color.Green; }
+                                           if (c==0) { particleColour=Color.Yellow; }
+                                           if (c==1) { particleColour=Color.Red; }
+                                           if (c==2) { particleColour=Color.Green; }
                                            int es;
                                            for (es=0; es<100; es++) {
-                                               createParticles(b.position, 1, 0, 100, 1000, frdpartColour, 100);
+                                               createParticles(b.position, 1, 0, 100, 1000, particleColour, 100);
                                            }
                                            createExplosion(b.position, 45, 45);
                                        }
@@ -129,11 +129,11 @@ namespace IxneVex
                           }
                           // Pressing a colour with no enemy in range is a miss, and it costs a
                           // life just like being touched.
-                          if (e==0) { // we got a miss
+                          if (hits==0) { // we got a miss
                               stateEngine.lives1++;
                               PlaySFX(1);
                               vibSet(1, up1, 0.7f, 5);
-                              if (stateEngine.lives1>19) { tileVel=new Vector2(0, 0); stateEngine.section=Gcon.GS_GAMEOVER; stateEngine.triggerCount=MAXPOWERUP; }
+                              if (stateEngine.lives1>19) { tileVel=new Vector2(0, 0); stateEngine.section=Gcon.GS_GAMEOVER; stateEngine.triggerCount=200; }
                           }
                           
                      }
@@ -151,7 +151,7 @@ namespace IxneVex
                                vibSet(1, up1, 1.0f, 10);
                                stateEngine.lives1++;
                                tileVel=new Vector2(0, 0);
-                               if (stateEngine.lives1>19) { stateEngine.section=Gcon.GS_GAMEOVER; stateEngine.triggerCount=MAXPOWERUP; }
+                               if (stateEngine.lives1>19) { stateEngine.section=Gcon.GS_GAMEOVER; stateEngine.triggerCount=200; }
                           }
                      }
             }
@@ -167,10 +167,10 @@ namespace IxneVex
             
             int randomNum;
             randomNum=0;
-            // A new enemy spawns when the roll in 1..MAXZOMBIES*spdCounter is no more than wave+2,
+            // A new enemy spawns when the roll in 1..300*spdCounter is no more than wave+2,
             // so the spawn rate rises with the wave and drops during slow motion. When no enemies
             // are alive the roll is forced to 0, so one always spawns.
-            randomNum = random.Next(MAXZOMBIES*spdCounter) + 1;
+            randomNum = random.Next(300*spdCounter) + 1;
             
                      int liveOnes; liveOnes=0;
                      foreach (GameObject b in baddy) {
@@ -284,13 +284,13 @@ namespace IxneVex
                 }
             }
             dCellOpen[0,0]=true;
-            bool bStop;
-            bStop=true;
+            bool cellsLeft;
+            cellsLeft=true;
             int bb, cc, dd, ee, ff, gg;
             // This is a randomised Prim-style maze. Each pass lists every closed cell next to an
             // open one, opens one at random, and links it to its neighbour through matching door
             // flags on both sides. Every cell ends up connected to cell 0,0 by exactly one path.
-            while (bStop) {
+            while (cellsLeft) {
                 numChoice=0;
                 for (bb=0; bb<cWide; bb++) {
                     for (cc=0; cc<cHigh; cc++) {
@@ -335,7 +335,7 @@ namespace IxneVex
                         if (!dCellOpen[dd,ee]) { remCell++; }
                     }
                 }
-                if (remCell==0) { bStop=false; }
+                if (remCell==0) { cellsLeft=false; }
             }
             // we have the basic map, now add some extra stuff
             // contents first
@@ -391,32 +391,32 @@ namespace IxneVex
                     int onOff; onOff=random.Next(10)+1; // chance of at least one
                     if (onOff<=cWide) { 
                         if (pickStyle==1) {
-                            bool dN, dZ;
-                            dN=false; dZ=false;
-                            if ((!dOpenUp[ii,jj]) && (!dOpenDown[ii,jj])) { dZ=true; }
-                            if ((!dOpenLeft[ii,jj]) && (!dOpenRight[ii,jj])) { dN=true; }
-                            if (dN) { cellBarriers[ii,jj]=1; }
-                            if (dZ) { cellBarriers[ii,jj]=2; }
-                            if ((!dN) && (!dZ)) { cellBarriers[ii,jj]=0; }
+                            bool leftRightClosed, upDownClosed;
+                            leftRightClosed=false; upDownClosed=false;
+                            if ((!dOpenUp[ii,jj]) && (!dOpenDown[ii,jj])) { upDownClosed=true; }
+                            if ((!dOpenLeft[ii,jj]) && (!dOpenRight[ii,jj])) { leftRightClosed=true; }
+                            if (leftRightClosed) { cellBarriers[ii,jj]=1; }
+                            if (upDownClosed) { cellBarriers[ii,jj]=2; }
+                            if ((!leftRightClosed) && (!upDownClosed)) { cellBarriers[ii,jj]=0; }
                         }
                         if (pickStyle==2) {
-                            bool dJ, dO;
-                            dJ=false; dO=false;
-                            if ((!dOpenUp[ii,jj]) && (!dOpenDown[ii,jj])) { dO=true; }
-                            if ((!dOpenLeft[ii,jj]) && (!dOpenRight[ii,jj])) { dJ=true; }
-                            if (dJ) { cellBarriers[ii,jj]=3; }
-                            if (dO) { cellBarriers[ii,jj]=4; }
-                            if ((!dJ) && (!dO)) { cellBarriers[ii,jj]=0; }
+                            bool leftRightClosed, upDownClosed;
+                            leftRightClosed=false; upDownClosed=false;
+                            if ((!dOpenUp[ii,jj]) && (!dOpenDown[ii,jj])) { upDownClosed=true; }
+                            if ((!dOpenLeft[ii,jj]) && (!dOpenRight[ii,jj])) { leftRightClosed=true; }
+                            if (leftRightClosed) { cellBarriers[ii,jj]=3; }
+                            if (upDownClosed) { cellBarriers[ii,jj]=4; }
+                            if ((!leftRightClosed) && (!upDownClosed)) { cellBarriers[ii,jj]=0; }
                         }
                         if (pickStyle==3 || pickStyle==4) {
-                            bool dS, dP;
-                            dS=false; dP=false;
-                            if ((!dOpenUp[ii,jj]) && (!dOpenDown[ii,jj])) { dP=true; }
-                            if ((!dOpenLeft[ii,jj]) && (!dOpenRight[ii,jj])) { dS=true; }
-                            if (dS) { cellBarriers[ii,jj]=6; }
-                            if (dP) { cellBarriers[ii,jj]=5; }
-                            if (dS || dP) { if (pickStyle==4) { cellBarriers[ii,jj]+=2; } }
-                            if ((!dS) && (!dP)) { cellBarriers[ii,jj]=0; }
+                            bool leftRightClosed, upDownClosed;
+                            leftRightClosed=false; upDownClosed=false;
+                            if ((!dOpenUp[ii,jj]) && (!dOpenDown[ii,jj])) { upDownClosed=true; }
+                            if ((!dOpenLeft[ii,jj]) && (!dOpenRight[ii,jj])) { leftRightClosed=true; }
+                            if (leftRightClosed) { cellBarriers[ii,jj]=6; }
+                            if (upDownClosed) { cellBarriers[ii,jj]=5; }
+                            if (leftRightClosed || upDownClosed) { if (pickStyle==4) { cellBarriers[ii,jj]+=2; } }
+                            if ((!leftRightClosed) && (!upDownClosed)) { cellBarriers[ii,jj]=0; }
                         }
                     }
                 }
@@ -617,7 +617,7 @@ namespace IxneVex
                      foreach (GameObject c in pBullet) {
                              if (c.alive) {
                                  c.position+=c.velocity;
-                                 if (c.position.X<(float)(-30) || c.position.X>(float)(1310)) { c.alive=false; }
+                                 if (c.position.X<-30 || c.position.X>1310) { c.alive=false; }
                              }
                      }
                      player.position+=player.velocity;
@@ -659,28 +659,28 @@ namespace IxneVex
                      if (nowGP1.Triggers.Left>0.2f) { stateEngine.counter7=1; }
                      if (player.counter1>0) { player.counter1--; }
                      if ((nowGP1.Triggers.Right>0.2f) && (player.counter1<=0)) {
-                                  int ShotNumber; 
-                                  ShotNumber=0;
+                                  int shotNumber; 
+                                  shotNumber=0;
                                   foreach (GameObject c in pBullet) {
                                       // Each trigger pull fires up to two dead bullets, one 8
                                       // above the player and one 8 below, then waits 20 frames.
                                       // The bullets start 3 steps ahead and go left when the
                                       // player faces left.
                                       player.counter1=20;
-                                      if ((ShotNumber<2) && (!c.alive)) {
+                                      if ((shotNumber<2) && (!c.alive)) {
                                           c.alive=true;
                                           c.velocity.Y=0;
                                           c.velocity.X=8;
                                           if (player.sPointer==2) { c.velocity.X=-c.velocity.X; }
                                           c.position.X=player.position.X; c.position.Y=player.position.Y-8;
-                                          if (ShotNumber==1) { c.position.Y=player.position.Y+8; }
-                                          ShotNumber++;
+                                          if (shotNumber==1) { c.position.Y=player.position.Y+8; }
+                                          shotNumber++;
                                           PlaySFX(2);
                                           c.position+=c.velocity*3;
                                       }
                                   }
                      }
-                     if (stageCleared) { stateEngine.triggerCount=MAXPOWERUP; stateEngine.section=Gcon.GS_LEVELCOMPLETE; }
+                     if (stageCleared) { stateEngine.triggerCount=200; stateEngine.section=Gcon.GS_LEVELCOMPLETE; }
             }
             if (stateEngine.counter1==99) { updateSeekerLevelGenerator(); } // transition state
             if (stateEngine.counter1==98) { updateMakeRoom(); } // transition state

@@ -238,22 +238,22 @@ namespace IxneVex
                 // above the room and fall in at 2 to 5 pixels per update.
                 for (int i = 0; i < 10; i++) // rain
                 {
-                    GameObject boss2 = new GameObject();
-                    boss2.alive = true;
-                    boss2.animCounter = random.Next(20);
-                    boss2.beenHit = 0;
-                    boss2.counter1 = 29;
-                    boss2.counter2 = 10;
-                    boss2.counter3 = 5;
-                    boss2.flag1 = true;
-                    boss2.direction = 0;
-                    boss2.health = 99;
-                    boss2.sprite = spriteBank[29];
-                    boss2.sPointer = 29;
-                    boss2.position = new Vector2(random.Next(440) + 280, random.Next(900) - 650);
-                    boss2.velocity = new Vector2(0, random.Next(4) + 2);
-                    boss2.typeCode = 6;
-                    baddy[localCounter] = boss2;
+                    GameObject rainDrop = new GameObject();
+                    rainDrop.alive = true;
+                    rainDrop.animCounter = random.Next(20);
+                    rainDrop.beenHit = 0;
+                    rainDrop.counter1 = 29;
+                    rainDrop.counter2 = 10;
+                    rainDrop.counter3 = 5;
+                    rainDrop.flag1 = true;
+                    rainDrop.direction = 0;
+                    rainDrop.health = 99;
+                    rainDrop.sprite = spriteBank[29];
+                    rainDrop.sPointer = 29;
+                    rainDrop.position = new Vector2(random.Next(440) + 280, random.Next(900) - 650);
+                    rainDrop.velocity = new Vector2(0, random.Next(4) + 2);
+                    rainDrop.typeCode = 6;
+                    baddy[localCounter] = rainDrop;
                     localCounter++;
 
 
@@ -552,14 +552,14 @@ namespace IxneVex
             }
             if (cellCollectable[stateEngine.counter3, stateEngine.counter4] == 2)
             {
-                GameObject fuelcan = new GameObject();
-                fuelcan.alive = true;
-                fuelcan.direction = 0;
-                fuelcan.position = new Vector2(490, 360);
-                fuelcan.sPointer = 33;
-                fuelcan.typeCode = 2;
-                fuelcan.sprite = spriteBank[33];
-                collectable[localCounter] = fuelcan;
+                GameObject chickenLeg = new GameObject();
+                chickenLeg.alive = true;
+                chickenLeg.direction = 0;
+                chickenLeg.position = new Vector2(490, 360);
+                chickenLeg.sPointer = 33;
+                chickenLeg.typeCode = 2;
+                chickenLeg.sprite = spriteBank[33];
+                collectable[localCounter] = chickenLeg;
                 localCounter++;
             }
 

@@ -54,7 +54,7 @@ namespace IxneVex
             aSpec[1].active = true; aSpec[1].position = new Vector2(640, -1000); aSpec[1].var1 = 3; specCount = 1;
 
             // This first roll is overwritten for each strip before it is read.
-            int val = (random.Next(4)) + 1;
+            int variant = (random.Next(4)) + 1;
             // The strip sequence starts with "E" at index 0 (top), has eight random room codes
             // "1".."6" at indices 1..8, and ends with "S" at index 9. That makes exactly 10
             // characters, which the Substring(i, 1) loop below reads.
@@ -63,196 +63,196 @@ namespace IxneVex
             // at 10 characters.
             for (int i = 2; i < 10; i++) 
             {
-                int val1 = (random.Next(6) + 1) ;
-                if (val1 == 1) { levelset += "1"; }
-                if (val1 == 2) { levelset += "2"; }
-                if (val1 == 3) { levelset += "3"; }
-                if (val1 == 4) { levelset += "4"; }
-                if (val1 == 5) { levelset += "5"; }
-                if (val1 == 6) { levelset += "6"; }
+                int roomRoll = (random.Next(6) + 1) ;
+                if (roomRoll == 1) { levelset += "1"; }
+                if (roomRoll == 2) { levelset += "2"; }
+                if (roomRoll == 3) { levelset += "3"; }
+                if (roomRoll == 4) { levelset += "4"; }
+                if (roomRoll == 5) { levelset += "5"; }
+                if (roomRoll == 6) { levelset += "6"; }
             }
             levelset += "S";
             for (int i = 0; i <= 9; i++)
             {
-                string val1 = (string)levelset.Substring(i, 1); 
+                string stripCode = levelset.Substring(i, 1); 
                 // Each strip is 1280 pixels tall: 10 rows of 128. Strip i starts at y = i*1280, so
                 // strip 9 ("S") covers 11520..12799, where the player starts.
-                float val2 = (float)(i*1280);
-                string[] array1 = new string[10];
+                float stripY = i*1280;
+                string[] stripRows = new string[10];
                 // Every strip defaults to open rows framed by a "6" on the left and a "4" on the
                 // right. Any row a layout does not overwrite keeps this frame. Each row must stay
                 // exactly 10 characters, because the tile loop reads columns 0..9.
-                for(int i1 = 0; i1 < 10; i1++) {array1[i1] = "6000000004";}
+                for(int i1 = 0; i1 < 10; i1++) {stripRows[i1] = "6000000004";}
                 // The variant is rolled again for each strip, so rooms of the same code can
-                // differ. It only ranges over 1..4, so the "val == 9" layout is never chosen.
-                // Code "5" uses its val 1 layout for both 1 and 3.
-                val = (random.Next(4)) + 1;
-                if (val1 == "E") { array1[0] = "6EEEEEEEE4"; array1[1]="6EEEEEEEE4"; array1[2]="6EEEEEEEE4"; }
+                // differ. It only ranges over 1..4, so the "variant == 9" layout is never chosen.
+                // Code "5" uses its variant 1 layout for both 1 and 3.
+                variant = (random.Next(4)) + 1;
+                if (stripCode == "E") { stripRows[0] = "6EEEEEEEE4"; stripRows[1]="6EEEEEEEE4"; stripRows[2]="6EEEEEEEE4"; }
                 // Code "x" is never produced by the levelset generator, so this layout is not
                 // used.
-                if (val1 == "x") { array1[0] = "1000000001"; array1[1] = "1000000001"; array1[2] = "1000000001"; array1[3]="1000000001"; array1[4]="1000000001"; array1[5]="1000000001";
-                    array1[6] = "1000000001"; array1[7] = "1000000001"; array1[8]="1000000001"; array1[9]="1000000001"; }
-                if (val1 == "1")
+                if (stripCode == "x") { stripRows[0] = "1000000001"; stripRows[1] = "1000000001"; stripRows[2] = "1000000001"; stripRows[3]="1000000001"; stripRows[4]="1000000001"; stripRows[5]="1000000001";
+                    stripRows[6] = "1000000001"; stripRows[7] = "1000000001"; stripRows[8]="1000000001"; stripRows[9]="1000000001"; }
+                if (stripCode == "1")
                 {
-                    if (val == 1) {array1[0] = "6000000004"; array1[1]="6000000004"; array1[2] ="600U00U004"; array1[3]="600V00V004"; array1[4] = "600V00V004";
-                        array1[5] = "600V00V004"; array1[6] = "600V00V004"; array1[7] = "600D00D004"; array1[8] ="6000000004"; array1[9] = "6000000004";
+                    if (variant == 1) {stripRows[0] = "6000000004"; stripRows[1]="6000000004"; stripRows[2] ="600U00U004"; stripRows[3]="600V00V004"; stripRows[4] = "600V00V004";
+                        stripRows[5] = "600V00V004"; stripRows[6] = "600V00V004"; stripRows[7] = "600D00D004"; stripRows[8] ="6000000004"; stripRows[9] = "6000000004";
                     }
-                    if (val == 2)
+                    if (variant == 2)
                     {
-                        array1[0] = "6000000004"; array1[1] = "30X0000001"; array1[2] = "S0000X000S"; array1[3] = "9000000X07"; array1[4] = "6000X00004";
-                        array1[5] = "60000X0004"; array1[6] = "300X000001"; array1[7] = "S0000X000S"; array1[8] = "90X0000007"; array1[9] = "6000000004";
+                        stripRows[0] = "6000000004"; stripRows[1] = "30X0000001"; stripRows[2] = "S0000X000S"; stripRows[3] = "9000000X07"; stripRows[4] = "6000X00004";
+                        stripRows[5] = "60000X0004"; stripRows[6] = "300X000001"; stripRows[7] = "S0000X000S"; stripRows[8] = "90X0000007"; stripRows[9] = "6000000004";
                     }
-                    if (val == 3)
+                    if (variant == 3)
                     {
-                        array1[0] = "5HHR00LHH5"; array1[1] = "3000000001"; array1[2] = "S00000000S"; array1[3] = "9000000007"; array1[4] = "6000000004";
-                        array1[5] = "6000000004"; array1[6] = "3000000001"; array1[7] = "S00000000S"; array1[8] = "9000000007"; array1[9] = "6000000004";
+                        stripRows[0] = "5HHR00LHH5"; stripRows[1] = "3000000001"; stripRows[2] = "S00000000S"; stripRows[3] = "9000000007"; stripRows[4] = "6000000004";
+                        stripRows[5] = "6000000004"; stripRows[6] = "3000000001"; stripRows[7] = "S00000000S"; stripRows[8] = "9000000007"; stripRows[9] = "6000000004";
                     }
-                    if (val == 4) {
-                        array1[0] = "3000000001";array1[1] = "S00000000S";array1[2] = "9000000007";array1[3] = "3000000001";
-                        array1[4] = "S00000000S"; array1[5] = "9000000007"; array1[6] = "3000000001"; array1[7] = "S00000000S";
-                        array1[8] = "9000000007"; array1[9] = "6000000004";
+                    if (variant == 4) {
+                        stripRows[0] = "3000000001";stripRows[1] = "S00000000S";stripRows[2] = "9000000007";stripRows[3] = "3000000001";
+                        stripRows[4] = "S00000000S"; stripRows[5] = "9000000007"; stripRows[6] = "3000000001"; stripRows[7] = "S00000000S";
+                        stripRows[8] = "9000000007"; stripRows[9] = "6000000004";
                     }
                     // On backdrop 5, this overrides any variant with the plain side-spawner
                     // layout, so rooms on that backdrop have no interior obstacles.
                     if (stateEngine.bdrop == 5)
                     {
-                        array1[0] = "3000000001"; array1[1] = "S00000000S"; array1[2] = "9000000007"; array1[3] = "3000000001";
-                        array1[4] = "S00000000S"; array1[5] = "9000000007"; array1[6] = "3000000001"; array1[7] = "S00000000S";
-                        array1[8] = "9000000007"; array1[9] = "6000000004";
+                        stripRows[0] = "3000000001"; stripRows[1] = "S00000000S"; stripRows[2] = "9000000007"; stripRows[3] = "3000000001";
+                        stripRows[4] = "S00000000S"; stripRows[5] = "9000000007"; stripRows[6] = "3000000001"; stripRows[7] = "S00000000S";
+                        stripRows[8] = "9000000007"; stripRows[9] = "6000000004";
                     }
                 }
-                if (val1 == "2")
+                if (stripCode == "2")
                 {
-                    if (val == 1) 
-                    { array1[0] = "588900LHH5"; array1[1] = "5556000004"; array1[2] = "5556000004"; array1[3] = "5555889004"; 
-                        array1[4] = "5555556004"; array1[5] = "5555556004"; array1[6] = "2222223004"; array1[7] = "S000000004"; 
-                        array1[8] = "9000000004"; array1[9] = "6000000004"; }
-                    if (val == 2)
-                    {array1[0] = "6000000004";array1[1] = "300000X001";array1[2] = "S000000X0S";array1[3] = "9000000007";array1[4] = "6000X00X04";
-                        array1[5] = "60X0000004";array1[6] = "3000X00001";array1[7] = "S00000X00S";array1[8] = "90X0000007";array1[9] = "6000000004";
+                    if (variant == 1) 
+                    { stripRows[0] = "588900LHH5"; stripRows[1] = "5556000004"; stripRows[2] = "5556000004"; stripRows[3] = "5555889004"; 
+                        stripRows[4] = "5555556004"; stripRows[5] = "5555556004"; stripRows[6] = "2222223004"; stripRows[7] = "S000000004"; 
+                        stripRows[8] = "9000000004"; stripRows[9] = "6000000004"; }
+                    if (variant == 2)
+                    {stripRows[0] = "6000000004";stripRows[1] = "300000X001";stripRows[2] = "S000000X0S";stripRows[3] = "9000000007";stripRows[4] = "6000X00X04";
+                        stripRows[5] = "60X0000004";stripRows[6] = "3000X00001";stripRows[7] = "S00000X00S";stripRows[8] = "90X0000007";stripRows[9] = "6000000004";
                     }
-                    if (val == 3) {
-                        array1[0] = "600LHHHHH5";array1[1] = "3000000001";array1[2] = "S00000000S";array1[3] = "9000000007";array1[4] = "6000000004";
-                        array1[5] = "6000000004";array1[6] = "3000000001";array1[7] = "S00000000S";array1[8] = "9000000007";array1[9] = "6000000004";
+                    if (variant == 3) {
+                        stripRows[0] = "600LHHHHH5";stripRows[1] = "3000000001";stripRows[2] = "S00000000S";stripRows[3] = "9000000007";stripRows[4] = "6000000004";
+                        stripRows[5] = "6000000004";stripRows[6] = "3000000001";stripRows[7] = "S00000000S";stripRows[8] = "9000000007";stripRows[9] = "6000000004";
                     }
-                    if (val == 4) {
-                        array1[0] = "3000000001";array1[1] = "S00000000S";array1[2] = "9000000007";array1[3] = "3000000001";
-                        array1[4] = "S00000000S";array1[5] = "9000000007";array1[6] = "3000000001";array1[7] = "S00000000S";
-                        array1[8] = "9000000007";array1[9] = "6000000004";
+                    if (variant == 4) {
+                        stripRows[0] = "3000000001";stripRows[1] = "S00000000S";stripRows[2] = "9000000007";stripRows[3] = "3000000001";
+                        stripRows[4] = "S00000000S";stripRows[5] = "9000000007";stripRows[6] = "3000000001";stripRows[7] = "S00000000S";
+                        stripRows[8] = "9000000007";stripRows[9] = "6000000004";
                     }
                     if (stateEngine.bdrop == 5)
                     {
-                        array1[0] = "3000000001";array1[1] = "S00000000S";array1[2] = "9000000007";array1[3] = "3000000001";
-                        array1[4] = "S00000000S";array1[5] = "9000000007";array1[6] = "3000000001";array1[7] = "S00000000S";
-                        array1[8] = "9000000007";array1[9] = "6000000004";
+                        stripRows[0] = "3000000001";stripRows[1] = "S00000000S";stripRows[2] = "9000000007";stripRows[3] = "3000000001";
+                        stripRows[4] = "S00000000S";stripRows[5] = "9000000007";stripRows[6] = "3000000001";stripRows[7] = "S00000000S";
+                        stripRows[8] = "9000000007";stripRows[9] = "6000000004";
                     }
                 }
-                if (val1 == "3")
+                if (stripCode == "3")
                 {
-                    if (val == 1) { array1[0] = "3000000x01"; array1[1] = "S00000000S"; array1[2] = "900x000x07"; array1[3] = "3000000001"; array1[4] = "S000x0000S"; array1[5] = "9000000007";
-                        array1[6]="6000000x04";array1[7]="60x0000004";array1[8]="6000000x04";array1[9]="60x0000004";
+                    if (variant == 1) { stripRows[0] = "3000000x01"; stripRows[1] = "S00000000S"; stripRows[2] = "900x000x07"; stripRows[3] = "3000000001"; stripRows[4] = "S000x0000S"; stripRows[5] = "9000000007";
+                        stripRows[6]="6000000x04";stripRows[7]="60x0000004";stripRows[8]="6000000x04";stripRows[9]="60x0000004";
                     }
-                    if (val == 2) { array1[0] = "6000000004"; array1[1] = "300X000X01"; array1[2] = "S00000000S"; array1[3] = "90U0LR0U07"; array1[4] = "60V0000V04";
-                        array1[5]="60V0000V04";array1[6]="30D0LR0D01";array1[7]="S00000000S";array1[8]="90X0000X07";array1[9]="6000000004";
+                    if (variant == 2) { stripRows[0] = "6000000004"; stripRows[1] = "300X000X01"; stripRows[2] = "S00000000S"; stripRows[3] = "90U0LR0U07"; stripRows[4] = "60V0000V04";
+                        stripRows[5]="60V0000V04";stripRows[6]="30D0LR0D01";stripRows[7]="S00000000S";stripRows[8]="90X0000X07";stripRows[9]="6000000004";
                     }
-                    if (val == 3) {
-                        array1[0] = "5HHHHHR004"; array1[1] = "3000000001"; array1[2] = "S00000000S"; array1[3] = "9000000007"; array1[4] = "6000000004";
-                        array1[5] = "6000000004"; array1[6] = "3000000001"; array1[7] = "S00000000S"; array1[8] = "9000000007"; array1[9] = "6000000004";
+                    if (variant == 3) {
+                        stripRows[0] = "5HHHHHR004"; stripRows[1] = "3000000001"; stripRows[2] = "S00000000S"; stripRows[3] = "9000000007"; stripRows[4] = "6000000004";
+                        stripRows[5] = "6000000004"; stripRows[6] = "3000000001"; stripRows[7] = "S00000000S"; stripRows[8] = "9000000007"; stripRows[9] = "6000000004";
                     }
-                    if (val == 4) { array1[0] = "3000000001"; array1[1] = "S00000000S"; array1[2] = "9000000007"; array1[3] = "3000000001"; array1[4] = "S00000000S";
-                        array1[5] = "9000000007"; array1[6] = "3000000001"; array1[7] = "S00000000S"; array1[8] = "9000000007"; array1[9] = "6000000004";
+                    if (variant == 4) { stripRows[0] = "3000000001"; stripRows[1] = "S00000000S"; stripRows[2] = "9000000007"; stripRows[3] = "3000000001"; stripRows[4] = "S00000000S";
+                        stripRows[5] = "9000000007"; stripRows[6] = "3000000001"; stripRows[7] = "S00000000S"; stripRows[8] = "9000000007"; stripRows[9] = "6000000004";
                     }
                     if (stateEngine.bdrop == 5)
-                    {array1[0] = "3000000001";array1[1] = "S00000000S";array1[2] = "9000000007";array1[3] = "3000000001";array1[4] = "S00000000S";
-                        array1[5] = "9000000007";array1[6] = "3000000001";array1[7] = "S00000000S";array1[8] = "9000000007";array1[9] = "6000000004";
+                    {stripRows[0] = "3000000001";stripRows[1] = "S00000000S";stripRows[2] = "9000000007";stripRows[3] = "3000000001";stripRows[4] = "S00000000S";
+                        stripRows[5] = "9000000007";stripRows[6] = "3000000001";stripRows[7] = "S00000000S";stripRows[8] = "9000000007";stripRows[9] = "6000000004";
                     }
                 }
-                if (val1 == "4")
+                if (stripCode == "4")
                 {
-                    if (val == 1) 
+                    if (variant == 1) 
                     {
-                        array1[0]="588900LHH5";array1[1]="5556000004";array1[2]="5222HHH904";array1[3]="6000000V04";
-                        array1[4]="3000000D04";array1[5]="S000000004";array1[6]="9000000U04";array1[7]="6000000V04";array1[8]="5HHHHHH304";array1[9]="6000000004";
+                        stripRows[0]="588900LHH5";stripRows[1]="5556000004";stripRows[2]="5222HHH904";stripRows[3]="6000000V04";
+                        stripRows[4]="3000000D04";stripRows[5]="S000000004";stripRows[6]="9000000U04";stripRows[7]="6000000V04";stripRows[8]="5HHHHHH304";stripRows[9]="6000000004";
                     }
-                    if (val == 2) { array1[0] = "6000000004"; array1[1] = "3000000001"; array1[2] = "S00000000S"; array1[3] = "9000000007"; array1[4] = "6000000004";
-                        array1[5] = "6000000004"; array1[6] = "3000000001"; array1[7] = "S00000000S"; array1[8] = "9000000007"; array1[9] = "6000000004";
+                    if (variant == 2) { stripRows[0] = "6000000004"; stripRows[1] = "3000000001"; stripRows[2] = "S00000000S"; stripRows[3] = "9000000007"; stripRows[4] = "6000000004";
+                        stripRows[5] = "6000000004"; stripRows[6] = "3000000001"; stripRows[7] = "S00000000S"; stripRows[8] = "9000000007"; stripRows[9] = "6000000004";
                     }
-                    if (val == 3)
-                    {array1[0] = "5HHR00LHH5";array1[1] = "3000000001";array1[2] = "S00000000S";array1[3] = "9000000001";array1[4] = "5HHR00LHH5";
-                        array1[5] = "6000000004";array1[6] = "3000000001";array1[7] = "S00000000S";array1[8] = "9000000007";array1[9] = "6000000004";
+                    if (variant == 3)
+                    {stripRows[0] = "5HHR00LHH5";stripRows[1] = "3000000001";stripRows[2] = "S00000000S";stripRows[3] = "9000000001";stripRows[4] = "5HHR00LHH5";
+                        stripRows[5] = "6000000004";stripRows[6] = "3000000001";stripRows[7] = "S00000000S";stripRows[8] = "9000000007";stripRows[9] = "6000000004";
                     }
-                    if (val == 4) {array1[0] = "3000000001";array1[1] = "S00000000S";array1[2] = "9000000007";array1[3] = "3000000001";array1[4] = "S00000000S";
-                        array1[5] = "9000000007";array1[6] = "3000000001";array1[7] = "S00000000S";array1[8] = "9000000007";array1[9] = "6000000004";
+                    if (variant == 4) {stripRows[0] = "3000000001";stripRows[1] = "S00000000S";stripRows[2] = "9000000007";stripRows[3] = "3000000001";stripRows[4] = "S00000000S";
+                        stripRows[5] = "9000000007";stripRows[6] = "3000000001";stripRows[7] = "S00000000S";stripRows[8] = "9000000007";stripRows[9] = "6000000004";
                     }
                     if (stateEngine.bdrop == 5)
                     {
-                        array1[0] = "3000000001";array1[1] = "S00000000S";array1[2] = "9000000007";array1[3] = "3000000001";array1[4] = "S00000000S";
-                        array1[5] = "9000000007";array1[6] = "3000000001";array1[7] = "S00000000S";array1[8] = "9000000007";array1[9] = "6000000004";
+                        stripRows[0] = "3000000001";stripRows[1] = "S00000000S";stripRows[2] = "9000000007";stripRows[3] = "3000000001";stripRows[4] = "S00000000S";
+                        stripRows[5] = "9000000007";stripRows[6] = "3000000001";stripRows[7] = "S00000000S";stripRows[8] = "9000000007";stripRows[9] = "6000000004";
                     }
                 }
-                if (val1 == "5")
+                if (stripCode == "5")
                 {
-                    if (val == 1 || val == 3)
+                    if (variant == 1 || variant == 3)
                     {
-                        array1[0] = "6000000004"; array1[1] = "5889007885"; array1[2] = "5556004555"; array1[3] = "5556004555"; array1[4] = "5556004555";
-                        array1[5] = "5556004555"; array1[6] = "5556004555"; array1[7] = "5556004555"; array1[8] = "5226001225"; array1[9] = "6000000004";
+                        stripRows[0] = "6000000004"; stripRows[1] = "5889007885"; stripRows[2] = "5556004555"; stripRows[3] = "5556004555"; stripRows[4] = "5556004555";
+                        stripRows[5] = "5556004555"; stripRows[6] = "5556004555"; stripRows[7] = "5556004555"; stripRows[8] = "5226001225"; stripRows[9] = "6000000004";
                     
                     }
-                    if (val == 2)
+                    if (variant == 2)
                     {
-                        array1[0] = "6000000004"; array1[1] = "3000790001"; array1[2] = "S00013000S"; array1[3] = "9000000007"; array1[4] = "6000790004";
-                        array1[5] = "6000130004"; array1[6] = "3000000001"; array1[7] = "S00079000S"; array1[8] = "9000130007"; array1[9] = "6000000004";
+                        stripRows[0] = "6000000004"; stripRows[1] = "3000790001"; stripRows[2] = "S00013000S"; stripRows[3] = "9000000007"; stripRows[4] = "6000790004";
+                        stripRows[5] = "6000130004"; stripRows[6] = "3000000001"; stripRows[7] = "S00079000S"; stripRows[8] = "9000130007"; stripRows[9] = "6000000004";
                     }
-                    if (val == 9)
+                    if (variant == 9)
                     {
-                        array1[0] = "5900000075"; array1[1] = "2300000012"; array1[2] = "S00000000S"; array1[3] = "8900000078"; array1[4] = "5600000045";
-                        array1[5] = "5600000045"; array1[6] = "2300000012";  array1[7] = "S00000000S"; array1[8] = "8R000000L8"; array1[9] = "6000000004";
+                        stripRows[0] = "5900000075"; stripRows[1] = "2300000012"; stripRows[2] = "S00000000S"; stripRows[3] = "8900000078"; stripRows[4] = "5600000045";
+                        stripRows[5] = "5600000045"; stripRows[6] = "2300000012";  stripRows[7] = "S00000000S"; stripRows[8] = "8R000000L8"; stripRows[9] = "6000000004";
 
                     }
-                    if (val == 4)
+                    if (variant == 4)
                     {
-                        array1[0] = "3000000001"; array1[1] = "S00000000S"; array1[2] = "9000000007"; array1[3] = "3000000001";
-                        array1[4] = "S00000000S"; array1[5] = "9000000007"; array1[6] = "3000000001"; array1[7] = "S00000000S";
-                        array1[8] = "9000000007"; array1[9] = "6000000004";
+                        stripRows[0] = "3000000001"; stripRows[1] = "S00000000S"; stripRows[2] = "9000000007"; stripRows[3] = "3000000001";
+                        stripRows[4] = "S00000000S"; stripRows[5] = "9000000007"; stripRows[6] = "3000000001"; stripRows[7] = "S00000000S";
+                        stripRows[8] = "9000000007"; stripRows[9] = "6000000004";
                     }
                     if (stateEngine.bdrop == 5)
                     {
-                        array1[0] = "3000000001"; array1[1] = "S00000000S"; array1[2] = "9000000007"; array1[3] = "3000000001";
-                        array1[4] = "S00000000S"; array1[5] = "9000000007"; array1[6] = "3000000001"; array1[7] = "S00000000S";
-                        array1[8] = "9000000007"; array1[9] = "6000000004";
+                        stripRows[0] = "3000000001"; stripRows[1] = "S00000000S"; stripRows[2] = "9000000007"; stripRows[3] = "3000000001";
+                        stripRows[4] = "S00000000S"; stripRows[5] = "9000000007"; stripRows[6] = "3000000001"; stripRows[7] = "S00000000S";
+                        stripRows[8] = "9000000007"; stripRows[9] = "6000000004";
                     }
                 }
-                if (val1 == "S")
+                if (stripCode == "S")
                 {
-                    {array1[0] = "5889007885";array1[1] = "5556004555";array1[2] = "5556004555";array1[3] = "5556004555";array1[4] = "5556004555";
-                        array1[5] = "5556004555";array1[6] = "5556004555";array1[7] = "5556004555";array1[8] = "5556004555";array1[9] = "5555885555";
+                    {stripRows[0] = "5889007885";stripRows[1] = "5556004555";stripRows[2] = "5556004555";stripRows[3] = "5556004555";stripRows[4] = "5556004555";
+                        stripRows[5] = "5556004555";stripRows[6] = "5556004555";stripRows[7] = "5556004555";stripRows[8] = "5556004555";stripRows[9] = "5555885555";
                     }
                 }
-                if (val1 == "6")
+                if (stripCode == "6")
                 {
-                    if (val == 1) 
-                    {array1[0] = "2HHR00LHH2";array1[1] = "S00000000S";array1[2] = "900LHHHHH8";array1[3] = "3000000004";array1[4] = "S00U000001";
-                        array1[5] = "900D00000S";array1[6] = "6000000007";array1[7] = "600U000004";array1[8] = "6001HHHHH5";array1[9] = "6000000004";
+                    if (variant == 1) 
+                    {stripRows[0] = "2HHR00LHH2";stripRows[1] = "S00000000S";stripRows[2] = "900LHHHHH8";stripRows[3] = "3000000004";stripRows[4] = "S00U000001";
+                        stripRows[5] = "900D00000S";stripRows[6] = "6000000007";stripRows[7] = "600U000004";stripRows[8] = "6001HHHHH5";stripRows[9] = "6000000004";
                     }
-                    if (val == 2) {
-                        array1[0] = "6000000004";array1[1] = "3000000001";array1[2] = "S000X0000S";array1[3] = "90X0000LH8";array1[4] = "6000000004";
-                        array1[5] = "60000X0X04";array1[6] = "3000000001";array1[7] = "S00X00000S";array1[8] = "900000X007";array1[9] = "6000000004";
+                    if (variant == 2) {
+                        stripRows[0] = "6000000004";stripRows[1] = "3000000001";stripRows[2] = "S000X0000S";stripRows[3] = "90X0000LH8";stripRows[4] = "6000000004";
+                        stripRows[5] = "60000X0X04";stripRows[6] = "3000000001";stripRows[7] = "S00X00000S";stripRows[8] = "900000X007";stripRows[9] = "6000000004";
                     }
-                    if (val == 3) {
-                        array1[0] = "5HHR00LHH5";array1[1] = "6000000001";array1[2] = "2HHHHHR00S";array1[3] = "S000000009";
-                        array1[4] = "900LHHHHH5";array1[5] = "6000000004";array1[6] = "2HHHHHR001";array1[7] = "S00000000S";
-                        array1[8] = "9000000007";array1[9] = "6000000004";
+                    if (variant == 3) {
+                        stripRows[0] = "5HHR00LHH5";stripRows[1] = "6000000001";stripRows[2] = "2HHHHHR00S";stripRows[3] = "S000000009";
+                        stripRows[4] = "900LHHHHH5";stripRows[5] = "6000000004";stripRows[6] = "2HHHHHR001";stripRows[7] = "S00000000S";
+                        stripRows[8] = "9000000007";stripRows[9] = "6000000004";
                     }
-                    if (val == 4) {
-                        array1[0] = "3000000001";array1[1] = "S00000000S";array1[2] = "9000000007";array1[3] = "3000000001";
-                        array1[4] = "S00000000S";array1[5] = "9000000007";array1[6] = "3000000001";
-                        array1[7] = "S00000000S";array1[8] = "9000000007";array1[9] = "6000000004";
+                    if (variant == 4) {
+                        stripRows[0] = "3000000001";stripRows[1] = "S00000000S";stripRows[2] = "9000000007";stripRows[3] = "3000000001";
+                        stripRows[4] = "S00000000S";stripRows[5] = "9000000007";stripRows[6] = "3000000001";
+                        stripRows[7] = "S00000000S";stripRows[8] = "9000000007";stripRows[9] = "6000000004";
                     }
                     if (stateEngine.bdrop == 5)
                     {
-                        array1[0] = "3000000001";array1[1] = "S00000000S";array1[2] = "9000000007";array1[3] = "3000000001";
-                        array1[4] = "S00000000S";array1[5] = "9000000007";array1[6] = "3000000001";
-                        array1[7] = "S00000000S";array1[8] = "9000000007";array1[9] = "6000000004";
+                        stripRows[0] = "3000000001";stripRows[1] = "S00000000S";stripRows[2] = "9000000007";stripRows[3] = "3000000001";
+                        stripRows[4] = "S00000000S";stripRows[5] = "9000000007";stripRows[6] = "3000000001";
+                        stripRows[7] = "S00000000S";stripRows[8] = "9000000007";stripRows[9] = "6000000004";
                     }
                 }
                 // Each character becomes one block centred in its 128px cell. X = 64 + col*128
@@ -265,83 +265,83 @@ namespace IxneVex
                         // counter1..counter4 are per-tile flags distinguishing the wall codes. The
                         // digits and letters differ only in their 0/1 pattern, except "x"
                         // (sPointer 4) and "E" (sPointer 6, flag1 false).
-                        if (array1[i1].Substring(j1, 1) == "1") { block[blockCount].alive = true; block[blockCount].position = new Vector2(64 + j1 * 128, val2+128*i1+64);
+                        if (stripRows[i1].Substring(j1, 1) == "1") { block[blockCount].alive = true; block[blockCount].position = new Vector2(64 + j1 * 128, stripY+128*i1+64);
                         block[blockCount].direction = 0.0f; block[blockCount].sPointer = 0; block[blockCount].flag1 = true;
                         // blockCount grows with no bound check, so the block array must be large
                         // enough for every tile across all ten strips.
                         block[blockCount].counter1 = 0; block[blockCount].counter2 = 0; block[blockCount].counter3 = 1; block[blockCount].counter4 = 1; blockCount++; }
-                        if (array1[i1].Substring(j1, 1) == "2") { block[blockCount].alive = true; block[blockCount].position = new Vector2(64 + j1 * 128, val2 + 128 * i1 + 64);
+                        if (stripRows[i1].Substring(j1, 1) == "2") { block[blockCount].alive = true; block[blockCount].position = new Vector2(64 + j1 * 128, stripY + 128 * i1 + 64);
                         block[blockCount].direction = 0.0f; block[blockCount].sPointer = 0; block[blockCount].flag1 = true;
                         block[blockCount].counter1 = 0; block[blockCount].counter2 = 0; block[blockCount].counter3 = 1; block[blockCount].counter4 = 0; blockCount++; }
-                        if (array1[i1].Substring(j1, 1) == "3") { block[blockCount].alive = true; block[blockCount].position = new Vector2(64 + j1 * 128, val2 + 128 * i1 + 64);
+                        if (stripRows[i1].Substring(j1, 1) == "3") { block[blockCount].alive = true; block[blockCount].position = new Vector2(64 + j1 * 128, stripY + 128 * i1 + 64);
                         block[blockCount].direction = 0.0f; block[blockCount].sPointer = 0; block[blockCount].flag1 = true;
                         block[blockCount].counter1 = 0; block[blockCount].counter2 = 1; block[blockCount].counter3 = 1; block[blockCount].counter4 = 0; blockCount++; }
-                        if (array1[i1].Substring(j1, 1) == "4") { block[blockCount].alive = true; block[blockCount].position = new Vector2(64 + j1 * 128, val2 + 128 * i1 + 64);
+                        if (stripRows[i1].Substring(j1, 1) == "4") { block[blockCount].alive = true; block[blockCount].position = new Vector2(64 + j1 * 128, stripY + 128 * i1 + 64);
                         block[blockCount].direction = 0.0f; block[blockCount].sPointer = 0; block[blockCount].flag1 = true;
                         block[blockCount].counter1 = 0; block[blockCount].counter2 = 0; block[blockCount].counter3 = 0; block[blockCount].counter4 = 1; blockCount++; }
-                        if (array1[i1].Substring(j1, 1) == "5") { block[blockCount].alive = true; block[blockCount].position = new Vector2(64 + j1 * 128, val2 + 128 * i1 + 64);
+                        if (stripRows[i1].Substring(j1, 1) == "5") { block[blockCount].alive = true; block[blockCount].position = new Vector2(64 + j1 * 128, stripY + 128 * i1 + 64);
                         block[blockCount].direction = 0.0f; block[blockCount].sPointer = 0; block[blockCount].flag1 = true;
                         block[blockCount].counter1 = 0; block[blockCount].counter2 = 0; block[blockCount].counter3 = 0; block[blockCount].counter4 = 0; blockCount++; }
-                        if (array1[i1].Substring(j1, 1) == "6") { block[blockCount].alive = true; block[blockCount].position = new Vector2(64 + j1 * 128, val2 + 128 * i1 + 64);
+                        if (stripRows[i1].Substring(j1, 1) == "6") { block[blockCount].alive = true; block[blockCount].position = new Vector2(64 + j1 * 128, stripY + 128 * i1 + 64);
                         block[blockCount].direction = 0.0f; block[blockCount].sPointer = 0; block[blockCount].flag1 = true;
                         block[blockCount].counter1 = 0; block[blockCount].counter2 = 1; block[blockCount].counter3 = 0; block[blockCount].counter4 = 0; blockCount++; }
-                        if (array1[i1].Substring(j1, 1) == "7") { block[blockCount].alive = true; block[blockCount].position = new Vector2(64 + j1 * 128, val2 + 128 * i1 + 64);
+                        if (stripRows[i1].Substring(j1, 1) == "7") { block[blockCount].alive = true; block[blockCount].position = new Vector2(64 + j1 * 128, stripY + 128 * i1 + 64);
                         block[blockCount].direction = 0.0f; block[blockCount].sPointer = 0; block[blockCount].flag1 = true;
                         block[blockCount].counter1 = 1; block[blockCount].counter2 = 0; block[blockCount].counter3 = 0; block[blockCount].counter4 = 1; blockCount++; }
-                        if (array1[i1].Substring(j1, 1) == "8") { block[blockCount].alive = true; block[blockCount].position = new Vector2(64 + j1 * 128, val2 + 128 * i1 + 64);
+                        if (stripRows[i1].Substring(j1, 1) == "8") { block[blockCount].alive = true; block[blockCount].position = new Vector2(64 + j1 * 128, stripY + 128 * i1 + 64);
                         block[blockCount].direction = 0.0f; block[blockCount].sPointer = 0; block[blockCount].flag1 = true;
                         block[blockCount].counter1 = 1; block[blockCount].counter2 = 0; block[blockCount].counter3 = 0; block[blockCount].counter4 = 0; blockCount++; }
-                        if (array1[i1].Substring(j1, 1) == "9") { block[blockCount].alive = true; block[blockCount].position = new Vector2(64 + j1 * 128, val2 + 128 * i1 + 64);
+                        if (stripRows[i1].Substring(j1, 1) == "9") { block[blockCount].alive = true; block[blockCount].position = new Vector2(64 + j1 * 128, stripY + 128 * i1 + 64);
                         block[blockCount].direction = 0.0f; block[blockCount].sPointer = 0; block[blockCount].flag1 = true;
                         block[blockCount].counter1 = 1; block[blockCount].counter2 = 1; block[blockCount].counter3 = 0; block[blockCount].counter4 = 0; blockCount++; }
-                        if (array1[i1].Substring(j1, 1) == "U") { block[blockCount].alive = true; block[blockCount].position = new Vector2(64 + j1 * 128, val2 + 128 * i1 + 64);
+                        if (stripRows[i1].Substring(j1, 1) == "U") { block[blockCount].alive = true; block[blockCount].position = new Vector2(64 + j1 * 128, stripY + 128 * i1 + 64);
                         block[blockCount].direction = 0.0f; block[blockCount].sPointer = 0; block[blockCount].flag1 = true;
                         block[blockCount].counter1 = 1; block[blockCount].counter2 = 1; block[blockCount].counter3 = 0; block[blockCount].counter4 = 1; blockCount++; }
-                        if (array1[i1].Substring(j1, 1) == "V") { block[blockCount].alive = true; block[blockCount].position = new Vector2(64 + j1 * 128, val2 + 128 * i1 + 64);
+                        if (stripRows[i1].Substring(j1, 1) == "V") { block[blockCount].alive = true; block[blockCount].position = new Vector2(64 + j1 * 128, stripY + 128 * i1 + 64);
                         block[blockCount].direction = 0.0f; block[blockCount].sPointer = 0; block[blockCount].flag1 = true;
                         block[blockCount].counter1 = 0; block[blockCount].counter2 = 1; block[blockCount].counter3 = 0; block[blockCount].counter4 = 1; blockCount++; }
-                        if (array1[i1].Substring(j1, 1) == "D") { block[blockCount].alive = true; block[blockCount].position = new Vector2(64 + j1 * 128, val2 + 128 * i1+64);
+                        if (stripRows[i1].Substring(j1, 1) == "D") { block[blockCount].alive = true; block[blockCount].position = new Vector2(64 + j1 * 128, stripY + 128 * i1+64);
                         block[blockCount].direction = 0.0f; block[blockCount].sPointer = 0; block[blockCount].flag1 = true;
                         block[blockCount].counter1 = 0; block[blockCount].counter2 = 1; block[blockCount].counter3 = 1; block[blockCount].counter4 = 1; blockCount++; }
-                        if (array1[i1].Substring(j1, 1) == "H") { block[blockCount].alive = true; block[blockCount].position = new Vector2(64 + j1 * 128, val2 + 128 * i1 + 64);
+                        if (stripRows[i1].Substring(j1, 1) == "H") { block[blockCount].alive = true; block[blockCount].position = new Vector2(64 + j1 * 128, stripY + 128 * i1 + 64);
                         block[blockCount].direction = 0.0f; block[blockCount].sPointer = 0; block[blockCount].flag1 = true;
                         block[blockCount].counter1 = 1; block[blockCount].counter2 = 0; block[blockCount].counter3 = 1; block[blockCount].counter4 = 0; blockCount++; }
-                        if (array1[i1].Substring(j1, 1) == "L") { block[blockCount].alive = true; block[blockCount].position = new Vector2(64 + j1 * 128, val2 + 128 * i1 + 64);
+                        if (stripRows[i1].Substring(j1, 1) == "L") { block[blockCount].alive = true; block[blockCount].position = new Vector2(64 + j1 * 128, stripY + 128 * i1 + 64);
                         block[blockCount].direction = 0.0f; block[blockCount].sPointer = 0; block[blockCount].flag1 = true;
                         block[blockCount].counter1 = 1; block[blockCount].counter2 = 0; block[blockCount].counter3 = 1; block[blockCount].counter4 = 1; blockCount++; }
-                        if (array1[i1].Substring(j1, 1) == "R") { block[blockCount].alive = true; block[blockCount].position = new Vector2(64 + j1 * 128, val2 + 128 * i1 + 64);
+                        if (stripRows[i1].Substring(j1, 1) == "R") { block[blockCount].alive = true; block[blockCount].position = new Vector2(64 + j1 * 128, stripY + 128 * i1 + 64);
                         block[blockCount].direction = 0.0f; block[blockCount].sPointer = 0; block[blockCount].flag1 = true;
                         block[blockCount].counter1 = 1; block[blockCount].counter2 = 1; block[blockCount].counter3 = 1; block[blockCount].counter4 = 0; blockCount++; }
-                        if (array1[i1].Substring(j1, 1) == "x") { block[blockCount].alive = true; block[blockCount].position = new Vector2(64 + j1 * 128, val2 + 128 * i1 + 64);
+                        if (stripRows[i1].Substring(j1, 1) == "x") { block[blockCount].alive = true; block[blockCount].position = new Vector2(64 + j1 * 128, stripY + 128 * i1 + 64);
                         block[blockCount].direction = 0.0f; block[blockCount].sPointer = 4; block[blockCount].flag1 = true;
                         block[blockCount].counter1 = 1; block[blockCount].counter2 = 1; block[blockCount].counter3 = 1; block[blockCount].counter4 = 1; blockCount++; }
                         // "E" tiles skip the counter fields, so these keep whatever values
                         // resetAll or earlier use left in them.
-                        if (array1[i1].Substring(j1, 1) == "E") { block[blockCount].alive = true; block[blockCount].position = new Vector2(64 + j1 * 128, val2 + 128 * i1 + 64);
+                        if (stripRows[i1].Substring(j1, 1) == "E") { block[blockCount].alive = true; block[blockCount].position = new Vector2(64 + j1 * 128, stripY + 128 * i1 + 64);
                         block[blockCount].direction = 0.0f; block[blockCount].sPointer = 6; block[blockCount].flag1 = false; blockCount++; }
                         // An "S" cell makes no block. It adds an off-screen spawner beside that
                         // row instead. Columns below 4 put it at x=-128 with var1 1, and columns
                         // above 4 put it at x=1408 with var1 2. An "S" in column 4 adds nothing.
-                        if (array1[i1].Substring(j1, 1) == "S")
+                        if (stripRows[i1].Substring(j1, 1) == "S")
                         {
                             // specCount is incremented before use. Slot 1 is already taken by the
                             // fixed spawner set above, so side spawners start at slot 2.
                             if (j1 < 4) { specCount++; aSpec[specCount].active = true; aSpec[specCount].position = 
-                                  new Vector2(-128, val2 + 128 * i1 + 64); aSpec[specCount].var1 = 1; }
+                                  new Vector2(-128, stripY + 128 * i1 + 64); aSpec[specCount].var1 = 1; }
                             if (j1 > 4) { specCount++; aSpec[specCount].active = true; aSpec[specCount].position = 
-                                  new Vector2(1408, val2 + 128 * i1 + 64); aSpec[specCount].var1 = 2; }
+                                  new Vector2(1408, stripY + 128 * i1 + 64); aSpec[specCount].var1 = 2; }
                         }
                     }
                 }
             }
 
-            // Zombie count grows by 10 per wave from a base of 50 and is capped at MAXPOWERUP. For
+            // Zombie count grows by 10 per wave from a base of 50 and is capped at 200. For
             // example, wave 3 gives 80. The zombie array must hold at least this many entries.
-            int div1 = 50 + stateEngine.wave * 10; if (div1 > MAXPOWERUP) { div1 = MAXPOWERUP; }
-            for (int i = 0; i < div1; i++)
+            int zombieCount = 50 + stateEngine.wave * 10; if (zombieCount > 200) { zombieCount = 200; }
+            for (int i = 0; i < zombieCount; i++)
             {
-                bool flag1 = false;
-                while (!flag1)
+                bool placed = false;
+                while (!placed)
                 {
                     // Retries random positions until the 100x100 hitbox clears every block. X
                     // falls in 150..1149 and Y in 0..11499, which covers the nine strips above the
@@ -361,38 +361,38 @@ namespace IxneVex
                         // The wave sets how many zombie types can appear. The range is wave+4
                         // capped at 9, so wave 1 rolls typeId 1..5 (only the basic type). Types
                         // 6..9 unlock one per wave from wave 2 to wave 5.
-                        int val1 = stateEngine.wave + 4; if (val1 > 9) { val1 = 9; }
-                        int typeId = random.Next(val1) + 1;
+                        int typeRange = stateEngine.wave + 4; if (typeRange > 9) { typeRange = 9; }
+                        int typeId = random.Next(typeRange) + 1;
                         // typeIds 1..5 all map to the basic zombie, so the basic type stays the
                         // most common even once all nine ids are possible.
                         if (typeId < 6)
                         {
                             zombie[i].alive = true; zombie[i].direction = 0.0f; zombie[i].typeCode = 1;
-                            zombie[i].sPointer = 2; zombie[i].health = random.Next(4) + 1; zombie[i].speed = random.Next(3) + 1; flag1 = true;
+                            zombie[i].sPointer = 2; zombie[i].health = random.Next(4) + 1; zombie[i].speed = random.Next(3) + 1; placed = true;
                         }
                         if (typeId == 6)
                         {
                             zombie[i].alive = true; zombie[i].direction = 0.0f; zombie[i].typeCode = 1;
                             // Speed is (1..3)/1.5, which gives about 0.67, 1.33 or 2.0. This type
                             // is slower but much tougher, with 8..17 health.
-                            zombie[i].sPointer = 8; zombie[i].health = random.Next(10) + 8; zombie[i].speed = (random.Next(3) + 1) / 1.5f; flag1 = true;
+                            zombie[i].sPointer = 8; zombie[i].health = random.Next(10) + 8; zombie[i].speed = (random.Next(3) + 1) / 1.5f; placed = true;
                         }
                         if (typeId == 7)
                         {
                             zombie[i].alive = true; zombie[i].direction = 0.0f; zombie[i].typeCode = 1;
                             // Integer division makes random.Next(5)/2 equal to 0, 0, 1, 1 or 2, so
                             // speed is 5..7. This type is the fastest and has low health.
-                            zombie[i].sPointer = 9; zombie[i].health = random.Next(3) + 1; zombie[i].speed = 5 + (random.Next(5) / 2); flag1 = true;
+                            zombie[i].sPointer = 9; zombie[i].health = random.Next(3) + 1; zombie[i].speed = 5 + (random.Next(5) / 2); placed = true;
                         }
                         if (typeId == 8)
                         {
                             zombie[i].alive = true; zombie[i].direction = 0.0f; zombie[i].typeCode = 1;
-                            zombie[i].sPointer = 10; zombie[i].health = random.Next(5) + 1; zombie[i].speed = 1.0f; flag1 = true;
+                            zombie[i].sPointer = 10; zombie[i].health = random.Next(5) + 1; zombie[i].speed = 1.0f; placed = true;
                         }
                         if (typeId == 9)
                         {
                             zombie[i].alive = true; zombie[i].direction = 0.0f; zombie[i].typeCode = 1;
-                            zombie[i].sPointer = 12; zombie[i].health = random.Next(4) + 5; zombie[i].speed = 1.5f; flag1 = true;
+                            zombie[i].sPointer = 12; zombie[i].health = random.Next(4) + 5; zombie[i].speed = 1.5f; placed = true;
                         }
                     }
                 }
@@ -557,9 +557,9 @@ namespace IxneVex
                                                      // lost.
                                                      int chanceOfPowerUp = random.Next(30) + 1;
                                                      if (chanceOfPowerUp<=3) {
-                                                         bool flag1 = false;
+                                                         bool dropped = false;
                                                          foreach (GameObject p in collectable) {
-                                                             if (!p.alive && !flag1) {
+                                                             if (!p.alive && !dropped) {
                                                                  p.alive = true;
                                                                  p.typeCode = chanceOfPowerUp;
                                                                  if (chanceOfPowerUp==1) { p.sPointer = 5; }
@@ -568,7 +568,7 @@ namespace IxneVex
                                                                  p.sprite = spriteBank[p.sPointer];
                                                                  p.position = z.position;
                                                                  p.direction = 0;
-                                                                 flag1 = true;
+                                                                 dropped = true;
                                                              }
                                                          }
                                                      }
@@ -604,7 +604,7 @@ namespace IxneVex
                                      Vector2 dVect = player.position - z.position;
                                      // As game 9 aims its turrets: a quarter turn off atan2
                                      // makes (0, speed) point at the player.
-                                     z.direction = (float)Math.Atan2((double)dVect.Y, (double)dVect.X) - (float)(Math.PI / 2);
+                                     z.direction = (float)Math.Atan2(dVect.Y, dVect.X) - (float)(Math.PI / 2);
                                      z.velocity = Vector2.Transform(new Vector2(0, z.speed), Matrix.CreateRotationZ(z.direction));
                                      // Walls stop each axis on its own, as for the player.
                                      Rectangle zXRect = new Rectangle((int)(z.position.X+z.velocity.X-32), (int)(z.position.Y-32), 64, 64);
@@ -631,8 +631,8 @@ namespace IxneVex
                      }
 
                      // Feed zombies in from the spawn points near the camera. The roll in
-                     // 1..MAXZOMBIES is at most wave+2, so wave 1 spawns about once in 100 frames.
-                     int randomNum = random.Next(MAXZOMBIES) + 1;
+                     // 1..300 is at most wave+2, so wave 1 spawns about once in 100 frames.
+                     int randomNum = random.Next(300) + 1;
                      if (randomNum <= stateEngine.wave + 2) {
                          int nearOnes = 0;
                          for (int i = 1; i <= specCount; i++) {
@@ -656,8 +656,8 @@ namespace IxneVex
                                                  if (aSpec[i].var1==2) { z.direction = (float)(Math.PI / 2); }
                                                  if (aSpec[i].var1==3) { z.direction = 0.0f; }
                                                  // The same type roll as updateZombieLevel.
-                                                 int val1 = stateEngine.wave + 4; if (val1 > 9) { val1 = 9; }
-                                                 int typeId = random.Next(val1) + 1;
+                                                 int typeRange = stateEngine.wave + 4; if (typeRange > 9) { typeRange = 9; }
+                                                 int typeId = random.Next(typeRange) + 1;
                                                  if (typeId < 6) {
                                                      z.alive = true; z.typeCode = 1;
                                                      z.sPointer = 2; z.health = random.Next(4) + 1; z.speed = random.Next(3) + 1;
@@ -702,7 +702,7 @@ namespace IxneVex
                      // Touching a live "E" tile (sPointer 6) survives the stage.
                      foreach (GameObject g in block) {
                              if (g.alive && g.sPointer==6) {
-                                 if (g.hitbox().Intersects(player.hitbox())) { stateEngine.triggerCount=MAXPOWERUP; stateEngine.section=Gcon.GS_LEVELCOMPLETE; }
+                                 if (g.hitbox().Intersects(player.hitbox())) { stateEngine.triggerCount=200; stateEngine.section=Gcon.GS_LEVELCOMPLETE; }
                              }
                      }
                      // Death is checked after the stage end, so on a frame where both hold,
