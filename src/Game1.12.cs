@@ -19,7 +19,7 @@ namespace IxneVex
     {
         public bool mCheckLeft1()
         {
-            bool hmm = false;
+            bool pressed = false;
 
             // The previous-frame check makes this an edge trigger: it fires only on the frame the
             // stick first passes the -0.2 dead zone, so holding the stick never repeats.
@@ -29,7 +29,7 @@ namespace IxneVex
                 // past -0.2 last frame does not fire again.
                 if (oldGP1.ThumbSticks.Left.X > -0.2f)
                 {
-                    hmm = true;
+                    pressed = true;
                 }
             }
 
@@ -39,11 +39,11 @@ namespace IxneVex
             {
                 if (oldGP1.DPad.Left == ButtonState.Released)
                 {
-                    hmm = true;
+                    pressed = true;
                 }
             }
 
-            return hmm;
+            return pressed;
         }
 
         /// <summary>
@@ -52,14 +52,14 @@ namespace IxneVex
         /// </summary>
         public bool mCheckRight1()
         {
-            bool hmm = false;
+            bool pressed = false;
 
             // The stick fires when it moves past +0.2 this frame after being below 0.2 last frame.
             if (nowGP1.ThumbSticks.Left.X > 0.2f)
             {
                 if (oldGP1.ThumbSticks.Left.X < 0.2f)
                 {
-                    hmm = true;
+                    pressed = true;
                 }
             }
 
@@ -67,11 +67,11 @@ namespace IxneVex
             {
                 if (oldGP1.DPad.Right == ButtonState.Released)
                 {
-                    hmm = true;
+                    pressed = true;
                 }
             }
 
-            return hmm;
+            return pressed;
         }
 
         /// <summary>
@@ -80,16 +80,16 @@ namespace IxneVex
         /// </summary>
         public bool mHeldLeft1()
         {
-            bool hmm = false;
+            bool held = false;
 
             // The 0.2 dead zone matches the edge checks, so "held" and "pressed" agree on where
             // the stick counts as deflected.
             if (nowGP1.ThumbSticks.Left.X < -0.2f || nowGP1.DPad.Left == ButtonState.Pressed)
             {
-                hmm = true;
+                held = true;
             }
 
-            return hmm;
+            return held;
         }
 
         /// <summary>
@@ -98,14 +98,14 @@ namespace IxneVex
         /// </summary>
         public bool mHeldRight1()
         {
-            bool hmm = false;
+            bool held = false;
 
             if (nowGP1.ThumbSticks.Left.X > 0.2f || nowGP1.DPad.Right == ButtonState.Pressed)
             {
-                hmm = true;
+                held = true;
             }
 
-            return hmm;
+            return held;
         }
 
         /// <summary>
@@ -114,14 +114,14 @@ namespace IxneVex
         /// </summary>
         public bool mHeldUp1()
         {
-            bool hmm = false;
+            bool held = false;
 
             if (nowGP1.ThumbSticks.Left.Y > 0.2f || nowGP1.DPad.Up == ButtonState.Pressed)
             {
-                hmm = true;
+                held = true;
             }
 
-            return hmm;
+            return held;
         }
 
         /// <summary>
@@ -129,14 +129,14 @@ namespace IxneVex
         /// </summary>
         public bool mHeldDown1()
         {
-            bool hmm = false;
+            bool held = false;
 
             if (nowGP1.ThumbSticks.Left.Y < -0.2f || nowGP1.DPad.Down == ButtonState.Pressed)
             {
-                hmm = true;
+                held = true;
             }
 
-            return hmm;
+            return held;
         }
 
         /// <summary>

@@ -121,25 +121,25 @@ namespace IxneVex
 
                 // World positions become screen positions by subtracting the camera offset and
                 // adding half the 1280x720 screen (640, 360).
-                Vector2 bossPos;
+                Vector2 screenPos;
                 // For example, 256 * 48 = 12288 and 5 * 64 = 320, so with cameraOff at (12288,
                 // 320) this sprite's corner lands at screen (640, 360).
-                bossPos = new Vector2(256 * 48, 5 * 64) - cameraOff;
-                bossPos += new Vector2(640, 360);
+                screenPos = new Vector2(256 * 48, 5 * 64) - cameraOff;
+                screenPos += new Vector2(640, 360);
 
-                spriteBatch.Draw(spriteBank[15], new Vector2((int)bossPos.X, (int)bossPos.Y), Color.White);
+                spriteBatch.Draw(spriteBank[15], new Vector2((int)screenPos.X, (int)screenPos.Y), Color.White);
 
-                // bossPos is reused for the second sprite, and the stage label below is centred
+                // screenPos is reused for the second sprite, and the stage label below is centred
                 // 128 pixels to the right of this sprite's left edge.
-                bossPos = new Vector2(20 * 32, 5 * 64) - cameraOff;
-                bossPos += new Vector2(640, 360);
+                screenPos = new Vector2(20 * 32, 5 * 64) - cameraOff;
+                screenPos += new Vector2(640, 360);
 
-                spriteBatch.Draw(spriteBank[16], new Vector2((int)bossPos.X, (int)bossPos.Y), Color.White);
+                spriteBatch.Draw(spriteBank[16], new Vector2((int)screenPos.X, (int)screenPos.Y), Color.White);
 
                 // The label uses fixed screen heights of 350 and 380, so it follows the camera
                 // horizontally only.
-                sCentreText("STAGE", font18, bossPos.X + 128, 350, Color.Black);
-                sCentreText(stateEngine.wave.ToString(), font36, bossPos.X + 128, 380, Color.Black);
+                sCentreText("STAGE", font18, screenPos.X + 128, 350, Color.Black);
+                sCentreText(stateEngine.wave.ToString(), font36, screenPos.X + 128, 380, Color.Black);
 
                 drawCollectables(1);
                 drawEnemies(1);
@@ -190,14 +190,14 @@ namespace IxneVex
                 for (float y = 68; y < 128; y += 2)
                     spriteBatch.Draw(trans, new Rectangle(0, Convert.ToInt32(y), 1280, 1), Color.Black);
 
-                // In section 5 flag1 chooses between a fixed 100x100 box and one sized by
-                // MAXPOWERUP; exactly one of the two is drawn.
+                // In section 5 flag1 chooses between a 100x100 box and a 200x200 one; exactly
+                // one of the two is drawn.
                 if (stateEngine.section == Gcon.GS_PLAYING)
                 {
                     if (stateEngine.flag1)
                         spriteBatch.Draw(bOut, new Rectangle(1052, 548, 100, 100), Color.White);
                     if (!stateEngine.flag1)
-                        spriteBatch.Draw(bOut, new Rectangle(952, 448, MAXPOWERUP, MAXPOWERUP), Color.White);
+                        spriteBatch.Draw(bOut, new Rectangle(952, 448, 200, 200), Color.White);
                 }
 
                 drawPlayerBullets(1);
@@ -220,12 +220,12 @@ namespace IxneVex
             {
                 drawBackTile();
 
-                Color hex = Color.Green;
+                Color tint = Color.Green;
                 // x runs 160..800 and y 104..584 in 32-pixel steps, a 21 by 16 grid of tinted
                 // tiles.
                 for (float x = 160; x < 808; x += 32)
                     for (float y = 104; y < 616; y += 32)
-                        spriteBatch.Draw(spriteBank[0], new Vector2(x, y), hex);
+                        spriteBatch.Draw(spriteBank[0], new Vector2(x, y), tint);
 
                 drawEnemies(0);
                 drawPlayerBullets(0);
@@ -251,7 +251,7 @@ namespace IxneVex
                 if (player.counter2 > 0)
                 {
                     Vector2 pos = player.position;
-                    spriteBatch.Draw(spriteBank[8], new Rectangle((int)pos.X, (int)pos.Y, 64, 64), null, hex, player.direction, new Vector2(32, 32), SpriteEffects.None, 0);
+                    spriteBatch.Draw(spriteBank[8], new Rectangle((int)pos.X, (int)pos.Y, 64, 64), null, tint, player.direction, new Vector2(32, 32), SpriteEffects.None, 0);
                 }
 
                 drawPlayer(0);
@@ -440,19 +440,19 @@ namespace IxneVex
                     //Display walls of visited cells
                     if (visited[(int)x, (int)y])
                     {
-                        spriteBatch.Draw(spriteBank[12], new Vector2((float)(startx + x * 35), (float)(starty + y * 35)), Color.White);
+                        spriteBatch.Draw(spriteBank[12], new Vector2(startx + x * 35, starty + y * 35), Color.White);
 
                         if (!dOpenUp[(int)x, (int)y])
-                            spriteBatch.Draw(spriteBank[13], new Vector2((float)(startx + x * 35), (float)(starty + y * 35)), Color.White);
+                            spriteBatch.Draw(spriteBank[13], new Vector2(startx + x * 35, starty + y * 35), Color.White);
 
                         if (!dOpenRight[(int)x, (int)y])
-                            spriteBatch.Draw(spriteBank[14], new Vector2((float)(startx + x * 35), (float)(starty + y * 35)), Color.White);
+                            spriteBatch.Draw(spriteBank[14], new Vector2(startx + x * 35, starty + y * 35), Color.White);
 
                         if (!dOpenDown[(int)x, (int)y])
-                            spriteBatch.Draw(spriteBank[15], new Vector2((float)(startx + x * 35), (float)(starty + y * 35)), Color.White);
+                            spriteBatch.Draw(spriteBank[15], new Vector2(startx + x * 35, starty + y * 35), Color.White);
 
                         if (!dOpenLeft[(int)x, (int)y])
-                            spriteBatch.Draw(spriteBank[16], new Vector2((float)(startx + x * 35), (float)(starty + y * 35)), Color.White);
+                            spriteBatch.Draw(spriteBank[16], new Vector2(startx + x * 35, starty + y * 35), Color.White);
 
                         //Collectables
                         if (cellCollectable[(int)x, (int)y] == 2)
@@ -460,12 +460,12 @@ namespace IxneVex
                             // Markers sit 10 pixels inside the cell's corner. A cell holding both
                             // a collectable of type 2 and content 11 has the red key marker drawn
                             // over the blue one.
-                            spriteBatch.Draw(spriteBank[18], new Vector2((float)(startx + 10 + x * 35), (float)(starty + 10 + y * 35)), Color.LightBlue);
+                            spriteBatch.Draw(spriteBank[18], new Vector2(startx + 10 + x * 35, starty + 10 + y * 35), Color.LightBlue);
                         }
 
                         //Key displayed on map
                         if (cellContent[(int)x, (int)y] == 11)
-                            spriteBatch.Draw(spriteBank[18], new Vector2((float)(startx + 10 + x * 35), (float)(starty + 10 + y * 35)), Color.Red);
+                            spriteBatch.Draw(spriteBank[18], new Vector2(startx + 10 + x * 35, starty + 10 + y * 35), Color.Red);
 
 
                     }
@@ -475,24 +475,24 @@ namespace IxneVex
                     {
                         // Unvisited cells get a plain tile but still show their collectable and
                         // key markers.
-                        spriteBatch.Draw(spriteBank[17], new Vector2((float)(startx + x * 35), (float)(starty + y * 35)), Color.White);
+                        spriteBatch.Draw(spriteBank[17], new Vector2(startx + x * 35, starty + y * 35), Color.White);
 
                         //Collectables
                         if (cellCollectable[(int)x, (int)y] == 2)
                         {
-                            spriteBatch.Draw(spriteBank[18], new Vector2((float)(startx + 10 + x * 35), (float)(starty + 10 + y * 35)), Color.LightBlue);
+                            spriteBatch.Draw(spriteBank[18], new Vector2(startx + 10 + x * 35, starty + 10 + y * 35), Color.LightBlue);
                         }
 
                         //Key displayed on map
                         if (cellContent[(int)x, (int)y] == 11)
-                            spriteBatch.Draw(spriteBank[18], new Vector2((float)(startx + 10 + x * 35), (float)(starty + 10 + y * 35)), Color.Red);
+                            spriteBatch.Draw(spriteBank[18], new Vector2(startx + 10 + x * 35, starty + 10 + y * 35), Color.Red);
 
                     }
 
                 }
 
             //Player position marker
-            spriteBatch.Draw(spriteBank[18], new Vector2((float)(startx + 10 + stateEngine.counter3 * 35), (float)(starty + 10 + stateEngine.counter4 * 35)), Color.Goldenrod);
+            spriteBatch.Draw(spriteBank[18], new Vector2(startx + 10 + stateEngine.counter3 * 35, starty + 10 + stateEngine.counter4 * 35), Color.Goldenrod);
         } //********************************************************
         public void drawLevelComplete()
         {
@@ -627,12 +627,12 @@ namespace IxneVex
             {
                 drawBackTile();
 
-                Color hex = Color.Green;
+                Color tint = Color.Green;
                 // Same 21 by 16 grid and side tiles as in the game 3 playfield, but with no
                 // enemies or bullets.
                 for (float x = 160; x < 808; x += 32)
                     for (float y = 104; y < 616; y += 32)
-                        spriteBatch.Draw(spriteBank[0], new Vector2(x, y), hex);
+                        spriteBatch.Draw(spriteBank[0], new Vector2(x, y), tint);
 
                 spriteBatch.Draw(spriteBank[4], new Vector2(160, 72), Color.White);
                 spriteBatch.Draw(spriteBank[4], new Vector2(800, 72), Color.White);

@@ -172,7 +172,7 @@ namespace IxneVex
             if(stateEngine.currentGame==GameList.GRIDWARRIOR) {
                 // The text shows "OK!" unless a counter is running. counter2 is checked after
                 // counter3, so "ACTIVE" wins when both are above zero.
-                string tankString="OK!";
+                string shieldString="OK!";
                 sCentreText("SCORE",font36,1000,120,Color.Green);
                 sCentreText("" + stateEngine.score1,font36,1000,170,Color.LightGreen);
                 sCentreText("LIVES",font36,1000,230,Color.Green);
@@ -181,12 +181,12 @@ namespace IxneVex
                 sCentreText("" + stateEngine.wave,font36,1000,390,Color.LightGreen);
                 sCentreText("SHIELD",font36,1000,450,Color.Green);
                 if(player.counter3>0) {
-                    tankString="CHARGING";
+                    shieldString="CHARGING";
                 }
                 if(player.counter2>0) {
-                    tankString="ACTIVE";
+                    shieldString="ACTIVE";
                 }
-                sCentreText(tankString,font36,1000,500,Color.LightGreen);
+                sCentreText(shieldString,font36,1000,500,Color.LightGreen);
 
             }
              if(stateEngine.currentGame==GameList.SEEKER) {
@@ -292,12 +292,12 @@ namespace IxneVex
                 sCentreText(""+itime,font36,640,102,Color.Goldenrod);
                 sCentreText(""+stateEngine.wave,font18,940,102,Color.Goldenrod);
                 spriteBatch.Draw(spriteBank[21],new Vector2(1122,72),Color.White);
-                int yes;
+                int barHeight;
                 // The power bar grows upward from y 643. For example, a power of 100 draws a
                 // 20x100 strip covering y 543..643. A negative power makes a rectangle with
                 // negative height.
-                yes=(int)(stateEngine.power);
-                spriteBatch.Draw(spriteBank[22],new Rectangle(1127,643-yes,20,yes),Color.White);
+                barHeight=(int)(stateEngine.power);
+                spriteBatch.Draw(spriteBank[22],new Rectangle(1127,643-barHeight,20,barHeight),Color.White);
                 float speedCount;
                 string forSpeed;
                 // The shown speed is player.speed times 11.25, cut to a whole number. For example,
@@ -348,18 +348,17 @@ namespace IxneVex
                     if (!stateEngine.flag1) {
                         spriteBatch.Draw(trans,new Rectangle(951,447,202,1),Color.WhiteSmoke);
                         spriteBatch.Draw(trans,new Rectangle(951,648,202,1),Color.WhiteSmoke);
-                        // MAXPOWERUP is used here as the side height and as the dot bound for a
-                        // box framed at 202 pixels. The frame lines only meet the sides when its
-                        // value matches that height.
-                        spriteBatch.Draw(trans,new Rectangle(951,448,1,MAXPOWERUP),Color.WhiteSmoke);
-                        spriteBatch.Draw(trans,new Rectangle(1152,448,1,MAXPOWERUP),Color.WhiteSmoke);
+                        // The sides are 200 high and the dots are bounded at 200, inside the
+                        // 202-pixel frame.
+                        spriteBatch.Draw(trans,new Rectangle(951,448,1,200),Color.WhiteSmoke);
+                        spriteBatch.Draw(trans,new Rectangle(1152,448,1,200),Color.WhiteSmoke);
                         foreach(GameObject g in baddy) {
                             if (g.alive) {
                                 float xPos,yPos;
                                 xPos=g.position.X;yPos=g.position.Y;
                                 xPos=xPos/12.8f;
                                 yPos=yPos/12.8f;
-                                if (xPos>0&&xPos<(MAXPOWERUP)&&yPos>0&&yPos<(MAXPOWERUP))
+                                if (xPos>0&&xPos<200&&yPos>0&&yPos<200)
                                     spriteBatch.Draw(trans,new Rectangle((int)(xPos+952),(int)(yPos+448),2,2),Color.White);
                             }
                         }
@@ -521,15 +520,15 @@ namespace IxneVex
                         {
                             gColor=Color.Red;
                         }
-                        int isWidth,isHeight,isWidth2,isHeight2;
+                        int width,height,halfWidth,halfHeight;
 
                          // Game 9 takes the size from the texture in spriteBank, not from the
                          // object's own sprite field. This draw is not culled vertically.
-                         isWidth=spriteBank[zombie[cnt].sPointer].Width;
-                         isHeight=spriteBank[zombie[cnt].sPointer].Height;
-                         isWidth2=isWidth/2;
-                         isHeight2=isHeight/2;
-                        spriteBatch.Draw(spriteBank[zombie[cnt].sPointer],new Rectangle((int)lPos.X,(int)lPos.Y,isWidth,isHeight),null,gColor,zombie[cnt].direction,new Vector2(isWidth2,isHeight2),SpriteEffects.None,0f);
+                         width=spriteBank[zombie[cnt].sPointer].Width;
+                         height=spriteBank[zombie[cnt].sPointer].Height;
+                         halfWidth=width/2;
+                         halfHeight=height/2;
+                        spriteBatch.Draw(spriteBank[zombie[cnt].sPointer],new Rectangle((int)lPos.X,(int)lPos.Y,width,height),null,gColor,zombie[cnt].direction,new Vector2(halfWidth,halfHeight),SpriteEffects.None,0f);
                     }
                 }
             }

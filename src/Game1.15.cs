@@ -138,33 +138,33 @@ namespace IxneVex
         {
             Color eColour;
             Vector2 enemPos;
-            foreach (GameObject aCol in baddy)
+            foreach (GameObject aBaddy in baddy)
             {
-                if (aCol.alive == true)
+                if (aBaddy.alive == true)
                 {
                     eColour = Color.White;
-                    if (aCol.counter1 == 1)
+                    if (aBaddy.counter1 == 1)
                     {
                         eColour = Color.Blue;
                     }
-                    if (aCol.counter1 == 2)
+                    if (aBaddy.counter1 == 2)
                     {
                         eColour = Color.Red;
                     }
-                    if (aCol.counter1 == 3)
+                    if (aBaddy.counter1 == 3)
                     {
                         eColour = Color.Yellow;
                     }
-                    if (aCol.counter1 == 4)
+                    if (aBaddy.counter1 == 4)
                     {
                         eColour = Color.LightGreen;
                     }
-                    enemPos = aCol.position;
+                    enemPos = aBaddy.position;
                     if (isCam == 1)
                     {
-                        enemPos = aCol.position - cameraOff + new Vector2(640, 360);
+                        enemPos = aBaddy.position - cameraOff + new Vector2(640, 360);
                     }
-                    spriteBatch.Draw(spriteBank[aCol.sPointer], new Rectangle((int)enemPos.X, (int)enemPos.Y, aCol.sprite.Width, aCol.sprite.Height), null, eColour, aCol.direction, new Vector2(aCol.sprite.Width / 2, aCol.sprite.Height / 2), SpriteEffects.None, 0f);
+                    spriteBatch.Draw(spriteBank[aBaddy.sPointer], new Rectangle((int)enemPos.X, (int)enemPos.Y, aBaddy.sprite.Width, aBaddy.sprite.Height), null, eColour, aBaddy.direction, new Vector2(aBaddy.sprite.Width / 2, aBaddy.sprite.Height / 2), SpriteEffects.None, 0f);
                 }
             }
         }    
@@ -174,25 +174,25 @@ namespace IxneVex
         {
             Color pColour;
             Vector2 bulPos;
-            foreach (GameObject aCol in pBullet)
+            foreach (GameObject aBul in pBullet)
             {
                 pColour = Color.White;
-                if (aCol.alive == true)
+                if (aBul.alive == true)
                 {
                     // The hit flash counts down inside the draw call, so beenHit is the number of
                     // draws that show red, not update ticks. Drawing this twice a frame halves the
                     // flash.
-                    if (aCol.beenHit > 0)
+                    if (aBul.beenHit > 0)
                     {
-                        aCol.beenHit--;
+                        aBul.beenHit--;
                         pColour = Color.Red;
                     }
-                    bulPos = aCol.position;
+                    bulPos = aBul.position;
                     if (isCam == 1)
                     {
-                        bulPos = aCol.position - cameraOff + new Vector2(640, 360);
+                        bulPos = aBul.position - cameraOff + new Vector2(640, 360);
                     }
-                    spriteBatch.Draw(spriteBank[aCol.sPointer], new Rectangle((int)bulPos.X, (int)bulPos.Y, aCol.sprite.Width, aCol.sprite.Height), null, pColour, aCol.direction, new Vector2(aCol.sprite.Width / 2, aCol.sprite.Height / 2), SpriteEffects.None, 0f);
+                    spriteBatch.Draw(spriteBank[aBul.sPointer], new Rectangle((int)bulPos.X, (int)bulPos.Y, aBul.sprite.Width, aBul.sprite.Height), null, pColour, aBul.direction, new Vector2(aBul.sprite.Width / 2, aBul.sprite.Height / 2), SpriteEffects.None, 0f);
                 }
             }
         }
@@ -201,16 +201,16 @@ namespace IxneVex
         public void drawPlayerBullets(int isCam)
         {
             Vector2 bulPos;
-            foreach (GameObject aCol in pBullet)
+            foreach (GameObject aBul in pBullet)
             {
-                if (aCol.alive == true)
+                if (aBul.alive == true)
                 {
-                    bulPos = aCol.position;
+                    bulPos = aBul.position;
                     if (isCam == 1)
                     {
-                        bulPos = aCol.position - cameraOff + new Vector2(640, 360);
+                        bulPos = aBul.position - cameraOff + new Vector2(640, 360);
                     }
-                    spriteBatch.Draw(spriteBank[aCol.sPointer], new Rectangle((int)bulPos.X, (int)bulPos.Y, aCol.sprite.Width, aCol.sprite.Height), null, Color.White, aCol.direction, new Vector2(aCol.sprite.Width / 2, aCol.sprite.Height / 2), SpriteEffects.None, 0f);
+                    spriteBatch.Draw(spriteBank[aBul.sPointer], new Rectangle((int)bulPos.X, (int)bulPos.Y, aBul.sprite.Width, aBul.sprite.Height), null, Color.White, aBul.direction, new Vector2(aBul.sprite.Width / 2, aBul.sprite.Height / 2), SpriteEffects.None, 0f);
                 }
             }
         }
@@ -219,16 +219,16 @@ namespace IxneVex
         public void drawEnemyBullets(int isCam)
         {
             Vector2 bulPos;
-            foreach (GameObject aCol in eBullet)
+            foreach (GameObject aBul in eBullet)
             {
-                if (aCol.alive == true)
+                if (aBul.alive == true)
                 {
-                    bulPos = aCol.position;
+                    bulPos = aBul.position;
                     if (isCam == 1)
                     {
-                        bulPos = aCol.position - cameraOff + new Vector2(640, 360);
+                        bulPos = aBul.position - cameraOff + new Vector2(640, 360);
                     }
-                    spriteBatch.Draw(spriteBank[aCol.sPointer], new Rectangle((int)bulPos.X, (int)bulPos.Y, aCol.sprite.Width, aCol.sprite.Height), null, Color.White, aCol.direction, new Vector2(aCol.sprite.Width / 2, aCol.sprite.Height / 2), SpriteEffects.None, 0f);
+                    spriteBatch.Draw(spriteBank[aBul.sPointer], new Rectangle((int)bulPos.X, (int)bulPos.Y, aBul.sprite.Width, aBul.sprite.Height), null, Color.White, aBul.direction, new Vector2(aBul.sprite.Width / 2, aBul.sprite.Height / 2), SpriteEffects.None, 0f);
                 }   
             }
         }
@@ -258,8 +258,8 @@ namespace IxneVex
         /// </summary>
         public void sDrawCentre(Texture2D aSprite, Vector2 aVec)
         {
-            Vector2 aaVec = new Vector2(aVec.X - aSprite.Width / 2, aVec.Y - aSprite.Height / 2);
-            spriteBatch.Draw(aSprite, aaVec, Color.White);
+            Vector2 topLeft = new Vector2(aVec.X - aSprite.Width / 2, aVec.Y - aSprite.Height / 2);
+            spriteBatch.Draw(aSprite, topLeft, Color.White);
         }
 
 
@@ -535,12 +535,12 @@ namespace IxneVex
         public void createExplosion
             (Vector2 at, int w, int h)
         {
-            bool creator = false;
+            bool created = false;
             foreach (Explosion exp in explosion)
             {
                 if (!exp.active)
                 {
-                    if (!creator)
+                    if (!created)
                     {
                         exp.active = true;
                         exp.exX = 0;
@@ -555,7 +555,7 @@ namespace IxneVex
                         }
                         exp.width = w;
                         exp.height = h;
-                        creator = true;
+                        created = true;
                     }
                 }
             }
@@ -576,15 +576,15 @@ namespace IxneVex
 
         public void drawExplosions(int isCam)
         {
-            Vector2 a_pos;
+            Vector2 aPos;
             foreach (Explosion exp in explosion)
             {
                 if (exp.active)
                 {
-                    a_pos = exp.position;
+                    aPos = exp.position;
                     if (isCam == 1)
                     {
-                        a_pos = exp.position - cameraOff + new Vector2(640, 360);
+                        aPos = exp.position - cameraOff + new Vector2(640, 360);
                     }
                     // Each frame is an 80x80 cell of bang, scaled to width x height. The origin
                     // (40,40) rotates it about its centre.
@@ -592,12 +592,12 @@ namespace IxneVex
                         (
                             bang,
                             new Rectangle(
-                                (int)a_pos.X,
-                                (int)a_pos.Y,
+                                (int)aPos.X,
+                                (int)aPos.Y,
                                 exp.width,
                                 exp.height),
                             new Rectangle(
-                                (int)exp.exX,
+                                exp.exX,
                                 exp.exY,
                                 80, 80),
                             Color.White,
