@@ -34,10 +34,10 @@ namespace IxneVex
             {
                 drawBackTile();
                 drawPlayerBullets(0);
-                // Game 9 draws the drawEnemiesz layer under explosions and the drawEnemies layer
+                // Game 9 draws the drawZombies layer under explosions and the drawEnemies layer
                 // after them, so the second layer covers the effects while blocks, status and
                 // player stay above everything.
-                drawEnemiesz(0);
+                drawZombies(0);
                 drawExplosions(0);
                 drawParticles(0);
                 drawEnemies(0);
@@ -53,11 +53,11 @@ namespace IxneVex
 
                 // The argument 1 is passed to every layer call in this game, while most other
                 // games pass 0; keep all calls in one scene on the same value.
-                drawBlocksz(1);
+                drawBorderedBlocks(1);
                 drawCollectables(1);
                 drawPlayerBullets(1);
                 drawPlayer(1);
-                drawEnemiesz(1);
+                drawZombies(1);
                 drawParticles(1);
                 drawExplosions(1);
 

@@ -498,7 +498,7 @@ namespace IxneVex
                 }
             }
         }
-        public void drawEnemiesz(int isCam) {
+        public void drawZombies(int isCam) {
             // Slots are scanned up to MAXZOMBIES, so the zombie array must hold at least that many
             // entries.
             for(int cnt=0;cnt<MAXZOMBIES;cnt++) {

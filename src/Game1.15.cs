@@ -84,7 +84,7 @@ namespace IxneVex
         /// Unlike drawBlocks, this walks indices 0..999 directly, so block must hold at least 1000
         /// entries. It also always draws white and adds per-side borders.
         /// </summary>
-        public void drawBlocksz(int isCam)
+        public void drawBorderedBlocks(int isCam)
         {
             Vector2 blockPos;
             for (int b = 0; b < 1000; b++)

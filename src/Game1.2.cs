@@ -115,7 +115,7 @@ namespace IxneVex
                     stateEngine.ready = true;
                     stateEngine.counter3 = 0;
                     stateEngine.counter4 = 0;
-                    // counter8 starts at 0 so the first updateRC call moves it to 1, the same
+                    // counter8 starts at 0 so the first updateRoadColour call moves it to 1, the same
                     // colour sequence a new game gets.
                     stateEngine.counter8 = 0;
                     stateEngine.power = 500;
@@ -125,10 +125,10 @@ namespace IxneVex
                     float i, j;
                     int newBlock;
                     // Rows run from y = 640 up to y = -512 in steps of 128, which makes 10 rows.
-                    // updateRC runs once per row, so every tile in a row shares one colour.
+                    // updateRoadColour runs once per row, so every tile in a row shares one colour.
                     for (i = 640; i > -513; i -= 128)
                     {
-                        updateRC();
+                        updateRoadColour();
                         // Columns run from x = 448 to x = 1088 in steps of 128, which makes 6
                         // tiles per row and 60 tiles in all.
                         for (j = 448; j < 1216; j += 128)
@@ -528,7 +528,7 @@ namespace IxneVex
                 }
                 if (stateEngine.currentGame == GameList.ROFLCOPTER)
                 {
-                    updateRoflCoptor();
+                    updateRoflCopter();
                 }
                 if (stateEngine.currentGame == GameList.RUBBISHROBOTS)
                 {
@@ -569,7 +569,7 @@ namespace IxneVex
                 }
                 if (stateEngine.currentGame == GameList.ROFLCOPTER)
                 {
-                    initRoflCoptor();
+                    initRoflCopter();
                 }
                 if (stateEngine.currentGame == GameList.RUBBISHROBOTS)
                 {
@@ -794,7 +794,7 @@ namespace IxneVex
         /// Moves to the next road colour on each call. counter8 is increased before it is read, so
         /// it cycles 1, 2, 3, 0 within 0..3.
         /// </summary>
-        public void updateRC()
+        public void updateRoadColour()
         {
             //Select the Next Colour
             stateEngine.counter8++;
@@ -833,7 +833,7 @@ namespace IxneVex
             int newBlock;
             for (i = 640; i > -513; i -= 128)
             {
-                updateRC();
+                updateRoadColour();
                 for (j = 448; j < 1216; j += 128)
                 {
                     newBlock = stateEngine.counter3;

@@ -858,7 +858,7 @@ namespace IxneVex
                 float rowY, tileX;
                 int newBlock;
                 rowY = pBullet[lastleft].position.Y - 128;
-                updateRC();
+                updateRoadColour();
                 // cameraOff.Y counts the rows laid this course, one further up for each, from the
                 // 0 the builders set. The row where it reaches goal is the finish line.
                 cameraOff.Y--;

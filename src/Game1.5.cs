@@ -18,7 +18,7 @@ namespace IxneVex
         /// and last the spawning of obstacles and enemies. Because the collision checks run before
         /// anything moves, each hit test uses the positions left by the previous frame.
         /// </summary>
-        public void updateRoflCoptor()
+        public void updateRoflCopter()
         {
             //check collections
             //input and player things
@@ -84,7 +84,7 @@ namespace IxneVex
                                         baddie.alive = false;
                                         PlaySFX(0);
                                         createExplosion(baddie.position, 128, 128);
-                                        updateRolfPow(baddie.position);
+                                        updateRoflPow(baddie.position);
                                         // A type 1 enemy that is climbing, with Y velocity below
                                         // zero, is worth 100 points. One that is level or falling
                                         // is worth 10. The two conditions are exact opposites, so
@@ -109,7 +109,7 @@ namespace IxneVex
                                         PlaySFX(0);
                                         createExplosion(baddie.position, 80, 80);
                                         stateEngine.score1 += 30;
-                                        updateRolfPow(baddie.position);
+                                        updateRoflPow(baddie.position);
                                     }
                                 }
                                 if (baddie.typeCode == 3)
@@ -122,7 +122,7 @@ namespace IxneVex
                                         PlaySFX(0);
                                         createExplosion(baddie.position, 80, 80);
                                         stateEngine.score1 += 50;
-                                        updateRolfPow(baddie.position);
+                                        updateRoflPow(baddie.position);
                                     }
                                 }
                                 // Type 4 can only absorb shots here. It is never killed, never
@@ -146,10 +146,10 @@ namespace IxneVex
                                         PlaySFX(0);
                                         createExplosion(baddie.position, 80, 80);
                                         stateEngine.score1 += 80;
-                                        updateRolfPow(baddie.position);
+                                        updateRoflPow(baddie.position);
                                     }
                                 }
-                                // Type 6 scores 30 points but does not call updateRolfPow, unlike
+                                // Type 6 scores 30 points but does not call updateRoflPow, unlike
                                 // the other enemy kills in this loop.
                                 if (baddie.typeCode == 6)
                                 {
@@ -1007,7 +1007,7 @@ namespace IxneVex
         /// wave as they were, and after a game over the wave timer stands at 0, which would raise
         /// the wave on the first frame.
         /// </summary>
-        public void initRoflCoptor()
+        public void initRoflCopter()
         {
             stateEngine.score1 = 0;
             stateEngine.lives1 = 3;
@@ -1026,7 +1026,7 @@ namespace IxneVex
         /// in ten, drops the pickup for weapon 1, 2 or 3 into the first free slot; if every slot
         /// is alive the drop is lost. The pickup drifts left with the walls.
         /// </summary>
-        public void updateRolfPow(Vector2 aPos)
+        public void updateRoflPow(Vector2 aPos)
         {
             int chanceOfPowerUp = random.Next(30) + 1;
             if (chanceOfPowerUp <= 3)
