@@ -57,8 +57,7 @@ namespace IxneVex
                         // already hit something this frame cannot kill a second enemy.
                         if (enemy.alive == true && bullet.alive == true && enemy.typeCode == 1) //standard baddy hit by standard bullet
                         {
-                            Rectangle e = enemy.hitbox();
-                            if (e.Intersects(bullet.hitbox()))
+                            if (enemy.hitbox().Intersects(bullet.hitbox()))
                             {
                                 bullet.alive = false;
                                 enemy.alive = false;
@@ -94,8 +93,7 @@ namespace IxneVex
                 {
                     if (enemy.alive == true)
                     {
-                        Rectangle e = enemy.hitbox();
-                        if (e.Intersects(player.rHitBox(10))) { death = true; }
+                        if (enemy.hitbox().Intersects(player.rHitBox(10))) { death = true; }
                     }
                 }
             }
@@ -107,8 +105,7 @@ namespace IxneVex
                 {
                     if (enemy.alive == true)
                     {
-                        Rectangle e = enemy.hitbox();
-                        if (e.Intersects(player.sHitBox(64, 64)))
+                        if (enemy.hitbox().Intersects(player.sHitBox(64, 64)))
                         {
                             enemy.alive = false;
                             PlaySFX(0);
@@ -125,14 +122,12 @@ namespace IxneVex
                     // standard baddies, 2 for the edge baddies' shots, which use a 32 by 18 box.
                     if (bad.alive == true && bad.counter1 == 1) //yellow and blue bullets
                     {
-                        Rectangle e = bad.hitbox();
-                        if (e.Intersects(player.rHitBox(10))) { death = true; }
+                        if (bad.hitbox().Intersects(player.rHitBox(10))) { death = true; }
                     }
 
                     if (bad.alive == true && bad.counter1 == 2) //red
                     {
-                        Rectangle e = bad.sHitBox(32, 18);
-                        if (e.Intersects(player.rHitBox(10))) { death = true; }
+                        if (bad.sHitBox(32, 18).Intersects(player.rHitBox(10))) { death = true; }
                     }
                 }
             }
@@ -143,14 +138,12 @@ namespace IxneVex
                 {
                     if (bad.alive == true && bad.counter1 == 1) //yellow and blue bullets
                     {
-                        Rectangle e = bad.hitbox();
-                        if (e.Intersects(player.sHitBox(64, 64))) { bad.alive = false; }
+                        if (bad.hitbox().Intersects(player.sHitBox(64, 64))) { bad.alive = false; }
                     }
 
                     if (bad.alive == true && bad.counter1 == 2) //red bullets
                     {
-                        Rectangle e = bad.sHitBox(32, 18);
-                        if (e.Intersects(player.sHitBox(64, 64))) { bad.alive = false; }
+                        if (bad.sHitBox(32, 18).Intersects(player.sHitBox(64, 64))) { bad.alive = false; }
                     }
                 }
             }

@@ -47,8 +47,7 @@ namespace IxneVex
             {
                 if (who.alive)
                 {
-                    Rectangle rectr = who.hitbox();
-                    if (rectr.Intersects(player.hitbox()))
+                    if (who.hitbox().Intersects(player.hitbox()))
                     {
                         who.alive = false;
                         stateEngine.weapon1 = who.typeCode;
@@ -77,8 +76,7 @@ namespace IxneVex
                                     // The 14 by 64 box is used for type 1 both here and in the
                                     // player-contact pass, so one enemy gets the same collision
                                     // against shots and against the player.
-                                    Rectangle rectr = baddie.sHitBox(14, 64);
-                                    if (rectr.Intersects(who.hitbox()))
+                                    if (baddie.sHitBox(14, 64).Intersects(who.hitbox()))
                                     {
                                         who.alive = false;
                                         baddie.alive = false;
@@ -101,8 +99,7 @@ namespace IxneVex
                                 }
                                 if (baddie.typeCode == 2)
                                 {
-                                    Rectangle rectr = baddie.hitbox();
-                                    if (rectr.Intersects(who.hitbox()))
+                                    if (baddie.hitbox().Intersects(who.hitbox()))
                                     {
                                         who.alive = false;
                                         baddie.alive = false;
@@ -114,8 +111,7 @@ namespace IxneVex
                                 }
                                 if (baddie.typeCode == 3)
                                 {
-                                    Rectangle rectr = baddie.hitbox();
-                                    if (rectr.Intersects(who.hitbox()))
+                                    if (baddie.hitbox().Intersects(who.hitbox()))
                                     {
                                         who.alive = false;
                                         baddie.alive = false;
@@ -130,16 +126,14 @@ namespace IxneVex
                                 // wall or by leaving the screen.
                                 if (baddie.typeCode == 4)
                                 {
-                                    Rectangle rectr = baddie.sHitBox(30, 30);
-                                    if (rectr.Intersects(who.hitbox()))
+                                    if (baddie.sHitBox(30, 30).Intersects(who.hitbox()))
                                     {
                                         who.alive = false;
                                     }
                                 }
                                 if (baddie.typeCode == 5)
                                 {
-                                    Rectangle rectr = baddie.hitbox();
-                                    if (rectr.Intersects(who.hitbox()))
+                                    if (baddie.hitbox().Intersects(who.hitbox()))
                                     {
                                         who.alive = false;
                                         baddie.alive = false;
@@ -153,8 +147,7 @@ namespace IxneVex
                                 // the other enemy kills in this loop.
                                 if (baddie.typeCode == 6)
                                 {
-                                    Rectangle rectr = baddie.rHitBox(18);
-                                    if (rectr.Intersects(who.hitbox()))
+                                    if (baddie.rHitBox(18).Intersects(who.hitbox()))
                                     {
                                         who.alive = false;
                                         baddie.alive = false;
@@ -170,8 +163,7 @@ namespace IxneVex
                         {
                             if (stack.active)
                             {
-                                Rectangle rectr = stack.hitbox();
-                                if (rectr.Intersects(who.hitbox()))
+                                if (stack.hitbox().Intersects(who.hitbox()))
                                 {
                                     who.alive = false;
                                 }
@@ -199,24 +191,21 @@ namespace IxneVex
                         }
                         if (baddie.typeCode == 2 || baddie.typeCode == 3 || baddie.typeCode == 5)
                         {
-                            Rectangle rectr = baddie.hitbox();
-                            if (rectr.Intersects(player.sHitBox(71, 26)))
+                            if (baddie.hitbox().Intersects(player.sHitBox(71, 26)))
                             {
                                 boom = true;
                             }
                         }
                         if (baddie.typeCode == 4)
                         {
-                            Rectangle rectr = baddie.sHitBox(30, 30);
-                            if (rectr.Intersects(player.sHitBox(71, 26)))
+                            if (baddie.sHitBox(30, 30).Intersects(player.sHitBox(71, 26)))
                             {
                                 boom = true;
                             }
                         }
                         if (baddie.typeCode == 6)
                         {
-                            Rectangle rectr = baddie.rHitBox(18);
-                            if (rectr.Intersects(player.sHitBox(71, 26)))
+                            if (baddie.rHitBox(18).Intersects(player.sHitBox(71, 26)))
                             {
                                 boom = true;
                             }
@@ -230,8 +219,7 @@ namespace IxneVex
                 {
                     if (bullet.alive)
                     {
-                       Rectangle rectr = bullet.hitbox();
-                        if (rectr.Intersects(player.sHitBox(71, 26)))
+                        if (bullet.hitbox().Intersects(player.sHitBox(71, 26)))
                         {
                             boom = true;
                         }
@@ -250,8 +238,7 @@ namespace IxneVex
                         {
                             if (stack.active)
                             {
-                                Rectangle rectr = stack.hitbox();
-                                if (rectr.Intersects(bullet.hitbox()))
+                                if (stack.hitbox().Intersects(bullet.hitbox()))
                                 {
                                     bullet.alive = false;
                                 }
@@ -274,8 +261,7 @@ namespace IxneVex
                         {
                             if (stack.active)
                             {
-                                Rectangle rectr = baddie.hitbox();
-                                if (rectr.Intersects(stack.hitbox()))
+                                if (baddie.hitbox().Intersects(stack.hitbox()))
                                 {
                                     baddie.velocity = new Vector2(-2.0f, -4.0f);
                                     baddie.position = old;
@@ -290,8 +276,7 @@ namespace IxneVex
                         {
                             if (stack.active)
                             {
-                                Rectangle rectr = baddie.hitbox();
-                                if (rectr.Intersects(stack.hitbox()))
+                                if (baddie.hitbox().Intersects(stack.hitbox()))
                                 {
                                     baddie.velocity = new Vector2(-2.0f, -8.0f);
                                     baddie.position = old;
@@ -329,8 +314,7 @@ namespace IxneVex
                         {
                             if (stack.active)
                             {
-                                Rectangle rectr = baddie.sHitBox(30, 30);
-                                if (rectr.Intersects(stack.hitbox()))
+                                if (baddie.sHitBox(30, 30).Intersects(stack.hitbox()))
                                 {
                                     baddie.alive = false;
                                     createExplosion(baddie.position, 100, 100);
@@ -345,8 +329,7 @@ namespace IxneVex
                 {
                     if (stack.active)
                     {
-                        Rectangle rectr = stack.hitbox();
-                        if (rectr.Intersects(player.sHitBox(71,26)))
+                        if (stack.hitbox().Intersects(player.sHitBox(71,26)))
                         {
                             boom = true;
                         }
@@ -633,8 +616,7 @@ namespace IxneVex
                                  baddie.counter3--;
                                  if (baddie.counter3 < 0)
                                  {
-                                     int rand = random.Next(30) + 1;
-                                     if (rand == 1)
+                                     if (random.Next(30) + 1 == 1)
                                      {
                                          bool fired = false;
                                          foreach (GameObject bullet in eBullet)
@@ -668,8 +650,7 @@ namespace IxneVex
                                  baddie.counter3--;
                                  if (baddie.counter3 < 0)
                                  {
-                                     int rand = random.Next(30) + 1;
-                                     if (rand == 1)
+                                     if (random.Next(30) + 1 == 1)
                                      {
                                          // Type 3 fires a pair of bullets at ±0.4 radians, about
                                          // 23 degrees, at speed 7, with a base delay of 170.
@@ -720,8 +701,7 @@ namespace IxneVex
                                  baddie.counter3--;
                                  if (baddie.counter3 < 0)
                                  {
-                                     int rand = random.Next(35) + 1;
-                                     if (rand == 1)
+                                     if (random.Next(35) + 1 == 1)
                                      {
                                          int fired = 0;
                                          foreach (GameObject bullet in eBullet)
@@ -771,8 +751,7 @@ namespace IxneVex
                                  baddie.counter3--;
                                  if (baddie.counter3 < 0)
                                  {
-                                     int rand = random.Next(30) + 1;
-                                     if (rand == 1)
+                                     if (random.Next(30) + 1 == 1)
                                      {
                                          updateViperBullet(7, baddie.position, 4);
                                          baddie.counter3 = 160 - stateEngine.wave * 5;
@@ -797,8 +776,7 @@ namespace IxneVex
                             // Each column has a 1 in 5 chance of picking a new height of 1 to 6
                             // blocks. Otherwise it keeps the last height, which makes runs of flat
                             // wall.
-                            int rand = random.Next(5) + 1;
-                            if (rand == 1)
+                            if (random.Next(5) + 1 == 1)
                             {
                                 stateEngine.counter1 = random.Next(6) + 1;
                             }

@@ -421,8 +421,7 @@ namespace IxneVex
                             gb.velocity = new Vector2(2, 0);
                             // polar 2 makes it enter from the right at x 1300 and move left,
                             // instead of entering from the left at -30 and moving right.
-                            int polar = random.Next(2) + 1;
-                            if(polar == 2)
+                            if(random.Next(2) + 1 == 2)
                             {
                                 gb.position.X = 1300;
                                 gb.velocity.X = -2;
